@@ -1,0 +1,4 @@
+namespace OBNENOR.Service {
+    public partial class ArrayOfOrderitem : System.Collections.Generic.List<orderitem> {
+    }
+}

@@ -1,0 +1,12 @@
+#pragma warning disable 1591
+
+namespace OBNENOR.Service {
+    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="ArrayOfOrderitem", Namespace="http://freeoptimize.nl/", ItemName="orderitem")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    public partial class ArrayOfOrderitem : System.Collections.Generic.List<orderitem> {
+    }
+}
+
+#pragma warning restore 1591
