@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.Resources;
-using OBNENOR.Utilities;
 using VelveRen;
 using VelveRen.Utilities;
 using VelveRen.General;

@@ -184,7 +184,7 @@ namespace OBNENOR
                     oListViewItem.SubItems.Add(oWorkSheetItem.StructureString);
                     // A Usage other than these three adds no subitem, so the last column stays
                     // blank.
-                    if (oWorkSheetItem.Usage == Usage.Buy) { oListViewItem.SubItems.Add("Inkoop"); }
+                    if (oWorkSheetItem.Usage == Usage.Purchase) { oListViewItem.SubItems.Add("Inkoop"); }
                     if (oWorkSheetItem.Usage == Usage.Remaining) { oListViewItem.SubItems.Add("Restmateriaal"); }
                     if (oWorkSheetItem.Usage == Usage.Stock) { oListViewItem.SubItems.Add("Voorraad"); }
                     this.listViewItems.Items.Add(oListViewItem);

@@ -8,7 +8,6 @@ using System.Resources;
 using OBNENOR.Properties;
 using VelveRen.General;
 using VelveRen.Utilities;
-using VelveRen.Service;
 using System.Linq;
 using System.Data;
 using System.Reflection;

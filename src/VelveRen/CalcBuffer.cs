@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VSLibrary;
-using DAL.Classes.ProductionSchedule;
 using System.Xml.Serialization;
 namespace VelveRen
 {
@@ -50,7 +48,7 @@ namespace VelveRen
         public Part CurrentPart;
         public bool HasBigItem()
         {
-            if (CurrentPart.Type == PartType.Post)
+            if (CurrentPart.Type == PartType.Panel)
             {
                 foreach (Part p in CutMaterial.Items)
                 {

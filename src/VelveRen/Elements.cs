@@ -6,7 +6,6 @@ using System.Collections.Specialized;
 using System.Reflection;
 using VelveRen.General;
 using VelveRen.DataExchange;
-using VelveRen.Common;
 
 namespace VelveRen
 {

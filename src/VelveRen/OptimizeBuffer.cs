@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Data.Linq;
 using System.Linq;
 
-using TalnoRo;
 
 namespace VelveRen
 {
@@ -305,7 +304,7 @@ namespace VelveRen
                 // and not the part's own axes; beams show length only.
                 if (cutpart.Turned)
                 {
-                    if (cutpart.Type == PartType.Pallet)
+                    if (cutpart.Type == PartType.Panel)
                         linedescription = cutpart.Width + " x " + cutpart.Length;
                     else
                         linedescription = (cutpart.Length).ToString();
@@ -397,7 +396,7 @@ namespace VelveRen
                         linedescription = "";
                         if (P.Turned)
                         {
-                            if (P.Type == PartType.Pallet)
+                            if (P.Type == PartType.Panel)
                                 linedescription = (P.Width).ToString() + " x " + (P.Length).ToString();
                             else
                                 linedescription = (P.Length).ToString();
@@ -500,11 +499,11 @@ namespace VelveRen
             CutMaterial.Items.Clear();
             CurrPart = this._MainPart.DuplicateAsPart();
             CurrPart.Length = CurrPart.Length - 2 * this._Setup.Margin;
-            if (CurrPart.Type == PartType.Pallet)
+            if (CurrPart.Type == PartType.Panel)
                 CurrPart.Width = CurrPart.Width - 2 * this._Setup.Margin;
             // Auto first cut takes the horizontal direction only when the cut direction setting is
             // horizontal; otherwise the current direction is left as it was before.
-            if (this._Setup.FirstCut == Directions.Auto && this._Setup.CutDirection == Directions.Horizontal)
+            if (this._Setup.FirstCut == Directions.None && this._Setup.CutDirection == Directions.Horizontal)
                 _CurrCutDirection = CutDirection.Horizontal;
 
             if (_Setup.FirstCut == Directions.Horizontal)
@@ -541,7 +540,7 @@ namespace VelveRen
             }
             else
             {
-                if (Structure == Directions.Auto)
+                if (Structure == Directions.None)
                     MaxPart = (int)_MainPart.Surface / (Length * Width) + 1;
 
                 if (Structure == Directions.Horizontal)

@@ -242,14 +242,14 @@ namespace VelveRen
                 {
                     if (AJob.Structure == Directions.None)
                     {
-                        if(Setup.MaterialDetail.Type == PlateTypes.Mather) 
+                        if(Setup.MaterialDetail.Type == PartType.Panel) 
                             bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width - (2 * Setup.Margin) >= AJob.Width || it.Width - (2 * Setup.Margin) >= AJob.Length && it.Length - (2 * Setup.Margin) >= AJob.Width;                       
                         else
                             bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width >= AJob.Width;
                         
                     }
                     //of horizontal
-                    if (AJob.Structure == Directions.Horizontal && Setup.MaterialDetail.Type == PlateTypes.Mather)
+                    if (AJob.Structure == Directions.Horizontal && Setup.MaterialDetail.Type == PartType.Panel)
                     {
                         if (it.Structure == Directions.Horizontal)
                         {
@@ -261,7 +261,7 @@ namespace VelveRen
                         }
                     }
                     //of vertical
-                    if (AJob.Structure == Directions.Vertical && Setup.MaterialDetail.Type == PlateTypes.Mather)
+                    if (AJob.Structure == Directions.Vertical && Setup.MaterialDetail.Type == PartType.Panel)
                     {
                         if (it.Structure == Directions.Vertical)
                         {
@@ -283,7 +283,7 @@ namespace VelveRen
                     bresult = false;
                     if (AJob.Structure == Directions.None)
                     {
-                        if (Setup.MaterialDetail.Type == PlateTypes.Mather)
+                        if (Setup.MaterialDetail.Type == PartType.Panel)
                             bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width - (2 * Setup.Margin) >= AJob.Width  ||  it.Width - (2 * Setup.Margin) >= AJob.Length && it.Length - (2 * Setup.Margin) >= AJob.Width;
                         else
                             bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width >= AJob.Width;   

@@ -311,7 +311,7 @@ namespace VelveRen
         {
             bool flag = false;
             bool flag2 = false;
-            if (APart.Type == PartType.Standaard)
+            if (APart.Type == PartType.Panel)
             {
                 if ((APart.Structure == Directions.Vertical) && (RefPart.Structure == Directions.Horizontal))
                 {
