@@ -1,4 +1,0 @@
-namespace OBNENOR.Service {
-    public partial class ArrayOfOrderitem : System.Collections.Generic.List<orderitem> {
-    }
-}
