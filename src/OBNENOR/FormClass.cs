@@ -7,6 +7,7 @@ namespace OBNENOR
 		/// </summary>
 		Card,
 		Lookup,
-		Document
+		Document,
+		Details
 	};
 }

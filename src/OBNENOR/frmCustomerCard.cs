@@ -76,7 +76,7 @@ namespace OBNENOR
             Settings.Default.Reload();
             // Each insert consumes the next number of the customer series, even if the new row is
             // later left empty.
-            Settings.Default.NoSeries_Customer = Util.IncStr(Settings.Default.NoSeries_Customer);
+            Settings.Default.NoSeries_Customer = new Util().IncStr(Settings.Default.NoSeries_Customer);
             cnts.Init();
             cnts.No = Settings.Default.NoSeries_Customer;
             cnts.Insert();
@@ -93,9 +93,9 @@ namespace OBNENOR
         /// </summary>
         public void OnLookupOK()
         {
-            if (LookupForm != null && LookupForm is frmCustomerList)
+            if (LookupForm != null && LookupForm is frmVendorList)
             {
-                frmCustomerList frm = (frmCustomerList)LookupForm;
+                frmVendorList frm = (frmVendorList)LookupForm;
                 this.contactsBindingSource.Position = frm.contactsBindingSource.Position;
             }
         }
@@ -121,7 +121,8 @@ namespace OBNENOR
 
         private void itmList_Click(object sender, EventArgs e)
         {
-            frmCustomerList frm = new frmCustomerList();
+            frmVendorList frm = new frmVendorList();
+            frm.Text = rm.GetString("FRM_NAME_CUSTOMERLIST", culture);
             frm.MdiParent = MdiParent;
             frm.FormClass = FormClass.Lookup;
             // The list gets the same data source, so positions in both forms mean the same row.

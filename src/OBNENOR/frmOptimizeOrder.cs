@@ -1033,7 +1033,7 @@ namespace OBNENOR
                     case PartType.Beam:
 						if (element.Material != string.Empty && element.Heigth > 0m && element.Width > 0)
 						{
-							newvalue = element.Material + " " + element.Heigth.ToString() + " x " + element.Width.ToString();
+							string newvalue = element.Material + " " + element.Heigth.ToString() + " x " + element.Width.ToString();
 							newvalue = newvalue.ToUpper();
 							this.MainForm.vm.AddLengthMaterial(newvalue);
 						}
@@ -1819,9 +1819,9 @@ namespace OBNENOR
 
 		private void sideFinishingListToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			frmSideFinishList frmSideFinishList = new frmSideFinishList();
+			frmSideFinishing frmSideFinishList = new frmSideFinishing();
 			frmSideFinishList.MdiParent = this.MdiParent;
-			frmSideFinishList.sf = this.OptimizeCenter.Finishing;
+			frmSideFinishList.sideFinishingListBindingSource.DataSource = this.OptimizeCenter.Finishing;
 			frmSideFinishList.Show();
 		}
 

@@ -78,7 +78,7 @@ namespace OBNENOR
 
             OBNENOR.Properties.Settings.Default.Reload();
 
-            OBNENOR.Properties.Settings.Default.NoSeries_Project = Util.IncStr(OBNENOR.Properties.Settings.Default.NoSeries_Project);
+            OBNENOR.Properties.Settings.Default.NoSeries_Project = new Util().IncStr(OBNENOR.Properties.Settings.Default.NoSeries_Project);
             projects.Init();
             projects.No = OBNENOR.Properties.Settings.Default.NoSeries_Project;
             projects.Insert();
@@ -93,7 +93,8 @@ namespace OBNENOR
         public void LookupCustomer()
         {
 
-            frmCustomerList frm = new frmCustomerList();
+            frmVendorList frm = new frmVendorList();
+            frm.Text = rm.GetString("FRM_NAME_CUSTOMERLIST", culture);
 
             frm.MdiParent = this.MdiParent;
             frm.FormClass = FormClass.Lookup;
@@ -112,9 +113,9 @@ namespace OBNENOR
         {
             // The lookup form is shared with the project list, so the type check makes sure only a
             // customer pick fills the contact fields.
-            if (LookupForm != null && LookupForm is frmCustomerList)
+            if (LookupForm != null && LookupForm is frmVendorList)
             {
-                frmCustomerList frm = (frmCustomerList)LookupForm;
+                frmVendorList frm = (frmVendorList)LookupForm;
                 VelveRen.General.Contact cust = (VelveRen.General.Contact)frm.contactsBindingSource.Current;
                 VelveRen.General.Project project = (VelveRen.General.Project)projectsBindingSource.Current;
                 project.CustomerNo = cust.No;
