@@ -23,14 +23,21 @@ namespace OBNENOR.Tests
         readonly FreeOptimizeSoapClient client;
         readonly string session;
 
-        public ServiceTests()
+        /// <summary>The service replacement on a free loopback port, keeping its store in memory.</summary>
+        internal static OptimizeServer StartServer()
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            server = new OptimizeServer(port, null);
+            OptimizeServer server = new OptimizeServer(port, null);
             server.Start();
+            return server;
+        }
+
+        public ServiceTests()
+        {
+            server = StartServer();
             client = new FreeOptimizeSoapClient(new BasicHttpBinding { MaxReceivedMessageSize = 20000000 }, new EndpointAddress(server.Url));
             session = client.Login("gebruiker", "wachtwoord", "");
         }
@@ -42,7 +49,7 @@ namespace OBNENOR.Tests
         }
 
         /// <summary>An order as frmOptimizeOrder.Save sends it: OptimizeEngine.SaveOrder's document.</summary>
-        static string Order(string no, params VelveRen.General.Element[] parts)
+        internal static string Order(string no, params VelveRen.General.Element[] parts)
         {
             OptimizeEngine engine = new OptimizeEngine();
             engine.JobInfo.No = no;

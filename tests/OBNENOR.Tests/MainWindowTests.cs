@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.ServiceModel;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using OBNENOR.Properties;
+using OBNENOR.Service;
+using OptimizeService;
+using Xunit;
+
+namespace OBNENOR.Tests
+{
+    /// <summary>
+    /// The program's start path against the service replacement.
+    /// </summary>
+    public class MainWindowTests : IDisposable
+    {
+        internal const string Account = "TEST";
+        readonly OptimizeServer server;
+
+        public MainWindowTests()
+        {
+            server = ServiceTests.StartServer();
+            Settings.Default.Url = server.Url;
+            Settings.Default.AccountNo = Account;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                f.Dispose();
+            server.Stop();
+        }
+
+        /// <summary>The main window as Program.Main starts it, shown and loaded.</summary>
+        internal static frmMain Start()
+        {
+            frmMain main = new frmMain();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        internal static void Click(ToolStrip menu, string text)
+        {
+            menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                .Single(i => i.Text == text).PerformClick();
+        }
+
+        [Fact]
+        public void StartSignsInLoadsItemsAndOrdersAndRecordCommandsReachTheActiveChild()
+        {
+            FreeOptimizeSoapClient client = new FreeOptimizeSoapClient(new BasicHttpBinding(), new EndpointAddress(server.Url));
+            string session = client.Login("", "", "");
+            client.SaveItem(session, Account, new XElement("item", new XElement("entryno", "E1"), new XElement("length", "2800"),
+                new XElement("width", "2070"), new XElement("heigth", "18"), new XElement("material", "MDF"),
+                new XElement("structure", "0"), new XElement("type", "0"), new XElement("blocked", "False")).ToString());
+            client.SaveOrder(session, Account, ServiceTests.Order("ORD1", EngineTests.Panel(1, 600, 400, "MDF", 18)));
+            client.Abort();
+
+            frmMain main = Start();
+
+            Assert.False(string.IsNullOrEmpty(main.sesionid));
+            Assert.Equal(main.sesionid, main.vm.Sessionid);
+            Assert.Equal(2800, main.vm.Items.Single().Length);
+            Assert.Equal("MDF 18", main.vm.PanelMaterial.Single());
+            Assert.Equal("ORD1", main.vm.Orders.Single().documentno);
+
+            main.NewOrder();
+            Application.DoEvents();
+            frmOptimizeOrder order = main.MdiChildren.OfType<frmOptimizeOrder>().Single();
+            order.Activate();
+            Application.DoEvents();
+            Assert.Same(order, main.CurrActiveForm);
+            order.OptimizeCenter.PanelParts.Items.Add(EngineTests.Panel(1, 600, 400, "MDF", 18));
+            order.OptimizeCenter.PanelParts.Items.Add(EngineTests.Panel(1, 500, 300, "MDF", 18));
+            order.SourceTable.ResetBindings(false);
+            order.SourceTable.Position = 0;
+
+            Click(main.MainMenuStrip, "V&olgende");
+
+            Assert.Equal(1, order.SourceTable.Position);
+        }
+    }
+}
