@@ -182,6 +182,9 @@ namespace VelveRen
 
         public void CalcWastePercentage()
         {
+            // Without a total surface there is no percentage to take yet.
+            if (_TotalSurface != 0)
+                _WastePercentage = _WasteSurface / (_TotalSurface / 100);
         }
     }
 }

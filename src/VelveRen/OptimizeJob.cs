@@ -5,6 +5,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using VelveRen;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data.OleDb;
 
 
@@ -61,10 +62,113 @@ namespace VelveRen
         public List<CalcBuffer> calculationlist = new List<CalcBuffer>();
         public CalcBuffer calculationbuffer ;
 
+        /// <summary>
+        /// Cuts the buffer's sheet with guillotine cuts. The margin comes off every side of a panel
+        /// and off both ends of a beam. The first piece, in the order of the sort level, that fits
+        /// a free area is laid in its top-left corner and parted from the rest by two cuts: first
+        /// one across the whole area in the area's direction, then one across the strip that holds
+        /// the piece. The area beyond the strip keeps its direction; the rest of the strip is cut
+        /// on in the same direction with cut method 1 and in the turned direction with method 0.
+        /// A beam is cut across only, along its length. An area that no piece fits is an offcut.
+        /// </summary>
         public void cutcalculationbuffer(ref CalcBuffer buffer)
         {
-         
+            Part sheet = buffer.CurrentPart;
+            int margin = _Setup.Margin;
+            Parts pieces = SortedPieces(buffer);
+            OptimizeInfo info = buffer.Info;
+            buffer.CutMaterial.Items.Clear();
+            buffer.UsableMaterial.Clear();
+            if (sheet.Type == PartType.Beam)
+                CutArea(buffer, pieces, margin, 0, sheet.Length - 2 * margin, sheet.Width, CutDirection.Vertical, ref info);
+            else
+                CutArea(buffer, pieces, margin, margin, sheet.Length - 2 * margin, sheet.Width - 2 * margin, buffer.StartCutDirection, ref info);
+            buffer.Info = info;
+        }
 
+        /// <summary>
+        /// The candidate pieces in cutting order: sort level 0 puts the largest surface first, 1
+        /// the longest length, 2 the widest width and 3 the longest side. A piece that would lie
+        /// against the sheet's grain is left out.
+        /// </summary>
+        private Parts SortedPieces(CalcBuffer buffer)
+        {
+            IEnumerable<Part> pieces = buffer.Parts.Items.FindAll(p => GrainFits(p, buffer.CurrentPart));
+            switch (buffer.sortlevel)
+            {
+                case 1: pieces = pieces.OrderByDescending(p => p.Length).ThenByDescending(p => p.Width); break;
+                case 2: pieces = pieces.OrderByDescending(p => p.Width).ThenByDescending(p => p.Length); break;
+                case 3: pieces = pieces.OrderByDescending(p => Math.Max(p.Length, p.Width)).ThenByDescending(p => Math.Min(p.Length, p.Width)); break;
+                default: pieces = pieces.OrderByDescending(p => p.Surface); break;
+            }
+            Parts result = new Parts();
+            result.Items = pieces.ToList();
+            return result;
+        }
+
+        /// <summary>
+        /// A piece with a grain lies along the grain of a sheet that has one: unturned when both
+        /// run the same way, turned when they cross.
+        /// </summary>
+        private static bool GrainFits(Part piece, Part sheet)
+        {
+            return piece.Structure == Directions.None || sheet.Structure == Directions.None || (piece.Structure == sheet.Structure) != piece.Turned;
+        }
+
+        private void CutArea(CalcBuffer buffer, Parts pieces, int left, int top, int length, int width, CutDirection direction, ref OptimizeInfo info)
+        {
+            if (length <= 0 || width <= 0)
+                return;
+            Part piece = pieces.Items.Find(p => p.Length <= length && p.Width <= width);
+            if (piece == null)
+            {
+                Part offcut = buffer.CurrentPart.Duplicate();
+                offcut.Quantity = 1;
+                offcut.Length = length;
+                offcut.Width = width;
+                offcut.Left = left;
+                offcut.Top = top;
+                buffer.UsableMaterial.Add(offcut);
+                return;
+            }
+
+            Part cut = piece.Duplicate();
+            cut.Quantity = 1;
+            cut.Material = buffer.CurrentPart.Material;
+            cut.Left = left;
+            cut.Top = top;
+            buffer.CutMaterial.Add(cut);
+            // a part and its turned twin share the group, so placing either one uses the part up
+            pieces.DeleteByGroupEntryNo(piece.GroupEntryNo);
+
+            int saw = _Setup.SawWidth;
+            CutDirection inner = direction;
+            if (buffer.CutMethode == 0)
+                inner = direction == CutDirection.Horizontal ? CutDirection.Vertical : CutDirection.Horizontal;
+            if (direction == CutDirection.Horizontal)
+            {
+                if (width > piece.Width)
+                    AddCut(ref info, length);
+                if (length > piece.Length)
+                    AddCut(ref info, piece.Width);
+                CutArea(buffer, pieces, left + piece.Length + saw, top, length - piece.Length - saw, piece.Width, inner, ref info);
+                CutArea(buffer, pieces, left, top + piece.Width + saw, length, width - piece.Width - saw, direction, ref info);
+            }
+            else
+            {
+                if (length > piece.Length)
+                    AddCut(ref info, width);
+                if (width > piece.Width)
+                    AddCut(ref info, piece.Length);
+                CutArea(buffer, pieces, left, top + piece.Width + saw, piece.Length, width - piece.Width - saw, inner, ref info);
+                CutArea(buffer, pieces, left + piece.Length + saw, top, length - piece.Length - saw, width, direction, ref info);
+            }
+        }
+
+        private static void AddCut(ref OptimizeInfo info, int length)
+        {
+            info.Cuts += 1;
+            info.CutLength += length;
         }
 
     
@@ -403,7 +507,7 @@ namespace VelveRen
                         newitem.AddMaxPart(aPart.Quantity, aPart.Length, aPart.Width, aPart.Heigth, aPart.Structure, aPart.Type, aPart.Parts);
                     }
                     newitem.JobIndex = j;
-                    item.Parts.SortParts();
+                    newitem.Parts.SortParts();
                     newitem.Progress += Progress;
                     newitem.Error += Error;
                     _Jobs.Add(newitem);
@@ -602,7 +706,7 @@ namespace VelveRen
                             calculationlist.Add(CreateBuffer(CutDirection.Horizontal, CutOption, vwsItem,ref _Parts, 2));
                             calculationlist.Add(CreateBuffer(CutDirection.Vertical, CutOption, vwsItem, ref _Parts, 2));
                             calculationlist.Add(CreateBuffer(CutDirection.Horizontal, CutOption, vwsItem,ref _Parts, 3));
-                            calculationlist.Add(CreateBuffer(CutDirection.Vertical, CutOption, vwsItem, ref _Parts, 4));
+                            calculationlist.Add(CreateBuffer(CutDirection.Vertical, CutOption, vwsItem, ref _Parts, 3));
                             break;
 
                         case Directions.Horizontal:
@@ -826,10 +930,6 @@ namespace VelveRen
                         currinfo.Quantity = tempqty;
                         currinfo.Material = _BestCalculation.MainPart.Refrance;
                         currinfo.TotalSurface += _BestCalculation.MainPart.Surface / 1000000;
-                        // The stored WasteSurface was already scaled to square metres above, so
-                        // dividing by 1,000,000 again makes it a million times smaller than
-                        // TotalSurface. The percentage computed from the two depends on this.
-                        currinfo.WasteSurface += _BestCalculation.Info.WasteSurface / 1000000;
                         // TotalSurface and WasteSurface are in square metres. The totals below
                         // multiply them by Quantity because each plan stands for that many
                         // identical sheets.
@@ -845,6 +945,16 @@ namespace VelveRen
                         _Info.WasteSurface += _BestCalculation.Info.WasteSurface * _BestCalculation.Info.Quantity;
                         _Info.WastePercentage = _Info.WasteSurface / (_Info.TotalSurface / 100);
                     }
+                }
+
+                // A purchase pass that cuts nothing would repeat for ever: the parts left fit on
+                // no purchase sheet.
+                if (vwsYirmilikOncelik == 2 && (_BestCalculation == null || tempqty <= 0))
+                {
+                    ex = new UnKnownMaterialExeption() { ID = 30000, Material = _Parts[0].SizeRef() };
+                    if (Error != null)
+                        Error(ex);
+                    throw ex;
                 }
                 
                 // The progress bar is based on how many distinct part entries are left, not on
