@@ -154,8 +154,7 @@ namespace VelveRen
         {
             System.Drawing.Graphics TargetGraphics;
             // The bitmap is sized to the bounds. For beams it is replaced by a strip maxbeamheigth
-            // high, so the graphics already made from the first bitmap draw onto an image that is
-            // never shown.
+            // high, and the graphics are taken anew from that strip.
             Bitmap clipbitmap = new Bitmap(bounds.Width, bounds.Height);
             if (clipimage)
                 TargetGraphics = System.Drawing.Graphics.FromImage(clipbitmap); 
@@ -168,8 +167,11 @@ namespace VelveRen
             // Beams are drawn as a fixed strip about 10 mm high, whatever their width, so length
             // is the only scaled size for them.
             int maxbeamheigth = (int)(Convert.ToDecimal(10) * dpimmy);
-            if (this.MainPart.Type == PartType.Beam)
+            if (this.MainPart.Type == PartType.Beam && clipimage)
+            {
                 clipbitmap = new Bitmap(bounds.Width, maxbeamheigth);
+                TargetGraphics = System.Drawing.Graphics.FromImage(clipbitmap);
+            }
             int roundy = 0;
             int roundx = 0;
             int maxzoom = 1;
@@ -228,10 +230,12 @@ namespace VelveRen
                 optirect.Y = (int)((decimal)cutpart.Top * dpimmy) / maxzoom;
                 optirect.Width = (int)((decimal)cutpart.Length * dpimmx) / maxzoom;
                 optirect.Height = (int)((decimal)cutpart.Width * dpimmy) / maxzoom;
-                // Offset by bounds even when drawing into the clip bitmap, so with clipimage set
-                // the parts are shifted by bounds.X and bounds.Y again when the bitmap is copied.
-                optirect.X += bounds.X;
-                optirect.Y += bounds.Y;
+                // The clip bitmap starts at the origin; it is moved by bounds when it is copied.
+                if (!clipimage)
+                {
+                    optirect.X += bounds.X;
+                    optirect.Y += bounds.Y;
+                }
                 if (this.MainPart.Type == PartType.Beam)
                     optirect.Height = maxbeamheigth;
                 TargetGraphics.FillRectangle(mainbrush, optirect);
@@ -385,8 +389,11 @@ namespace VelveRen
                     optirect.Y = (int)((decimal)P.Top * dpimmy) / maxzoom;
                     optirect.Width = (int)((decimal)P.Length * dpimmx) / maxzoom;
                     optirect.Height = (int)((decimal)P.Width * dpimmy) / maxzoom;
-                    optirect.X += bounds.X;
-                    optirect.Y += bounds.Y;
+                    if (!clipimage)
+                    {
+                        optirect.X += bounds.X;
+                        optirect.Y += bounds.Y;
+                    }
                     if (P.Type == PartType.Beam)
                         optirect.Height = maxbeamheigth;
 

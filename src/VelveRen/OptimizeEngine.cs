@@ -176,9 +176,111 @@ namespace VelveRen
 			value.AppendChild(el);
 		}
 
+		private OptimizeSetup ReadSetup(XmlNode n)
+		{
+			OptimizeSetup os = new OptimizeSetup();
+			os.Type = (PartType)ElsaFen.General.ReadPath.ToInt16("type", n);
+			if (!ElsaFen.General.ReadPath.ToBoolean("default", n))
+			{
+				MaterialDetail md = new MaterialDetail();
+				md.Dimentions = ElsaFen.General.ReadPath.ToString("materialdetail", n);
+				md.Material = ElsaFen.General.ReadPath.ToString("material", n);
+				md.Type = os.Type;
+				os.MaterialDetail = md;
+			}
+			os.CutDirection = (Directions)ElsaFen.General.ReadPath.ToInt16("cutdirection", n);
+			os.FirstCut = (Directions)ElsaFen.General.ReadPath.ToInt16("firstcut", n);
+			os.SawWidth = ElsaFen.General.ReadPath.ToInt16("sawwidth", n);
+			os.ReuseWaste = ElsaFen.General.ReadPath.ToBoolean("reusewaste", n);
+			os.SmallPartsFirst = ElsaFen.General.ReadPath.ToBoolean("combinesmallparts", n);
+			os.WasteLimit = ElsaFen.General.ReadPath.ToInt16("maxwastpercentage", n);
+			os.MinWasteLength = ElsaFen.General.ReadPath.ToDecimal("minwastelength", n);
+			os.MinWasteWidth = ElsaFen.General.ReadPath.ToDecimal("minwastewidth", n);
+			os.Margin = ElsaFen.General.ReadPath.ToInt16("margin", n);
+			os.Changed = false;
+			return os;
+		}
+
+		/// <summary>
+		/// Reads an order as SaveOrder writes it: the header, the default and per-material setups,
+		/// the elements and the items (stock items are the ones marked as waste). The order
+		/// replaces the engine's parts, items and jobs.
+		/// </summary>
 		public void OpenOrder(XmlDocument value)
 		{
+			XmlNode header = value.SelectSingleNode("order/header");
+			sesionid = ElsaFen.General.ReadPath.ToString("sessionid", header);
+			_JobInfo.No = ElsaFen.General.ReadPath.ToString("documentno", header);
+			_JobInfo.Name = ElsaFen.General.ReadPath.ToString("name", header);
+			_JobInfo.CustomerNo = ElsaFen.General.ReadPath.ToString("customerno", header);
+			_JobInfo.Address = ElsaFen.General.ReadPath.ToString("address", header);
+			_JobInfo.PostCode = ElsaFen.General.ReadPath.ToString("postcode", header);
+			_JobInfo.City = ElsaFen.General.ReadPath.ToString("city", header);
+			_JobInfo.EMail = ElsaFen.General.ReadPath.ToString("email", header);
+			_JobInfo.PhoneNo = ElsaFen.General.ReadPath.ToString("phone", header);
+			_JobInfo.Description = ElsaFen.General.ReadPath.ToString("description", header);
+			_JobInfo.Refrance = ElsaFen.General.ReadPath.ToString("refrance", header);
 
+			_MainJobs.Items.Clear();
+			foreach (XmlNode n in value.SelectNodes("order/setups/setup"))
+			{
+				OptimizeSetup os = ReadSetup(n);
+				if (!ElsaFen.General.ReadPath.ToBoolean("default", n))
+				{
+					OptimizeJob oj = new OptimizeJob();
+					oj.Setup = os;
+					_MainJobs.Items.Add(oj);
+				}
+				else if (os.Type == PartType.Panel)
+					_PanelSetup = os;
+				else
+					_LengthSetup = os;
+			}
+
+			_PanelParts.Items.Clear();
+			_LengthParts.Items.Clear();
+			foreach (XmlNode n in value.SelectNodes("order/elements/element"))
+			{
+				VelveRen.General.Element e = new VelveRen.General.Element();
+				e.Type = (PartType)ElsaFen.General.ReadPath.ToInt16("type", n);
+				e.Quantity = ElsaFen.General.ReadPath.ToInt16("quantity", n);
+				e.Length = ElsaFen.General.ReadPath.ToInt16("length", n);
+				e.Width = ElsaFen.General.ReadPath.ToInt16("width", n);
+				e.Heigth = ElsaFen.General.ReadPath.ToDecimal("height", n);
+				Directions structure;
+				Enum.TryParse(ElsaFen.General.ReadPath.ToString("structure", n), true, out structure);
+				e.Structure = structure;
+				e.Description = ElsaFen.General.ReadPath.ToString("description", n);
+				e.Material = ElsaFen.General.ReadPath.ToString("material", n);
+				e.ColorCode = ElsaFen.General.ReadPath.ToString("colorcode", n);
+				e.L1 = ElsaFen.General.ReadPath.ToString("l1", n);
+				e.L2 = ElsaFen.General.ReadPath.ToString("l2", n);
+				e.W1 = ElsaFen.General.ReadPath.ToString("w1", n);
+				e.W2 = ElsaFen.General.ReadPath.ToString("w2", n);
+				if (e.Type == PartType.Panel)
+					_PanelParts.Items.Add(e);
+				else
+					_LengthParts.Items.Add(e);
+			}
+
+			_VendorItems.Items.Clear();
+			foreach (XmlNode n in value.SelectNodes("order/items/item | order/stockitems/stockitem"))
+			{
+				WorkSheetItem wsi = new WorkSheetItem();
+				wsi.Type = (PartType)ElsaFen.General.ReadPath.ToInt16("type", n);
+				wsi.Quantity = ElsaFen.General.ReadPath.ToInt16("quantity", n);
+				wsi.Length = ElsaFen.General.ReadPath.ToInt16("length", n);
+				wsi.Width = ElsaFen.General.ReadPath.ToInt16("width", n);
+				wsi.Heigth = ElsaFen.General.ReadPath.ToDecimal("height", n);
+				wsi.Description = ElsaFen.General.ReadPath.ToString("description", n);
+				wsi.Material = ElsaFen.General.ReadPath.ToString("material", n);
+				wsi.ItemNo = ElsaFen.General.ReadPath.ToString("itemno", n);
+				wsi.Bloked = ElsaFen.General.ReadPath.ToBoolean("blocked", n);
+				wsi.Waste = n.Name == "stockitem";
+				wsi.WasteLimit = ElsaFen.General.ReadPath.ToInt16("wastelimit", n);
+				wsi.Structure = (Directions)ElsaFen.General.ReadPath.ToInt16("structure", n);
+				_VendorItems.Items.Add(wsi);
+			}
 		}
 
 		public XmlDocument SaveOrder()
@@ -867,7 +969,7 @@ namespace VelveRen
 				Results.Items.Clear();
 				// Results and totals are reset before the main jobs are walked, so each run
 				// replaces rather than adds to earlier output.
-				Info.Init();
+				_Info.Init();
 				JobList Jobs = new JobList();
 
 
@@ -1047,8 +1149,8 @@ namespace VelveRen
 						{
 							_Results.Items.Add(ob);
 							_Info.Quantity += ob.Info.Quantity;
-							_Info.TotalSurface += ob.Info.TotalSurface;
-							_Info.WasteSurface += ob.Info.WasteSurface;
+							_Info.TotalSurface += ob.Info.TotalSurface * ob.Info.Quantity;
+							_Info.WasteSurface += ob.Info.WasteSurface * ob.Info.Quantity;
 							// Recomputed after every buffer so the percentage always reflects the
 							// running totals; e.g. waste 300 over total 1200 gives 300 / (1200 /
 							// 100) = 25. A zero running TotalSurface throws DivideByZeroException
@@ -1151,13 +1253,15 @@ namespace VelveRen
 		//load engine state
 		public void LoadFromFile(string FileName)
 		{
-			// The deserialized engine is local and discarded, so this engine's state is unchanged
-			// by the call.
 			XmlSerializer formatter = new XmlSerializer(typeof(OptimizeEngine));
 			TextReader reader = new StreamReader(FileName);
 			OptimizeEngine oe = (OptimizeEngine)formatter.Deserialize(reader);
 
 			reader.Close();
+			// Takes over every value the file holds: the serialized properties.
+			foreach (System.Reflection.PropertyInfo pi in typeof(OptimizeEngine).GetProperties())
+				if (pi.CanWrite && !pi.IsDefined(typeof(XmlIgnoreAttribute), false))
+					pi.SetValue(this, pi.GetValue(oe, null), null);
 
 		}
 	}

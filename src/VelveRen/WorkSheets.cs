@@ -317,10 +317,10 @@ namespace VelveRen
         /// <param name="Length">The length of the element</param>
         /// <param name="Width">The width of the element</param>
         /// <param name="Structure">The structure direction of the element</param>
-        /// <param name="Type">Panel, other element types are not availlible at this moment</param>
+        /// <param name="Type">Panel or Beam</param>
         public void Add(int Quantity,int Length,int Width, Directions Structure, PartType Type)
         {
-            Add(PartType.Panel, Quantity, (decimal)Length, (decimal)Width, (decimal)0, "", Structure);
+            Add(Type, Quantity, (decimal)Length, (decimal)Width, (decimal)0, "", Structure);
         }
         public void SortParts()
         {
