@@ -989,7 +989,7 @@ namespace VelveRen
 
 						foreach (VelveRen.General.Element e in _PanelParts.Items)
 						{
-							if (e.Refrance == _MainJobs.Items[ip].Setup.MaterialDetail.Dimentions) _mainparts.Add(e.Quantity, e.Length, e.Width, e.Heigth, e.Structure, e.Type, e.Material);
+							if (!e.Empty() && e.Refrance == _MainJobs.Items[ip].Setup.MaterialDetail.Dimentions) _mainparts.Add(e.Quantity, e.Length, e.Width, e.Heigth, e.Structure, e.Type, e.Material);
 
 						}
 
@@ -998,7 +998,7 @@ namespace VelveRen
 					{
 						foreach (VelveRen.General.Element e in _LengthParts.Items)
 						{
-							if (e.Refrance == _MainJobs.Items[ip].Setup.MaterialDetail.Dimentions) _mainparts.Add(e.Quantity, e.Length, e.Width, e.Heigth, e.Structure, e.Type, e.Material);
+							if (!e.Empty() && e.Refrance == _MainJobs.Items[ip].Setup.MaterialDetail.Dimentions) _mainparts.Add(e.Quantity, e.Length, e.Width, e.Heigth, e.Structure, e.Type, e.Material);
 
 						}
 					}

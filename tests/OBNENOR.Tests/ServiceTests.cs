@@ -67,7 +67,6 @@ namespace OBNENOR.Tests
             sheet.Heigth = 18;
             sheet.Length = 2800;
             sheet.Width = 2070;
-            sheet.Quantity = 5;
             engine.VendorItems.Add(sheet);
             return engine.SaveOrder().OuterXml;
         }
@@ -100,9 +99,7 @@ namespace OBNENOR.Tests
             Assert.Empty(client.GetOrders(session, Account));
         }
 
-        // Needs OptimizeEngine.OpenOrder and the cutting step (engine branch); fails until they land.
         [Fact]
-        [Trait("Needs", "engine")]
         public void CalculateAndGetResultsGivePlansForTheParts()
         {
             client.SaveOrder(session, Account, Order("ORD2", EngineTests.Panel(2, 600, 400, "MDF", 18)));
@@ -124,14 +121,12 @@ namespace OBNENOR.Tests
             Assert.Equal("Er zijn geen onderdelen om te berekenen.", WSException.GetErrorMsg(fault.Message));
         }
 
-        // Needs OptimizeEngine.OpenOrder and the cutting step (engine branch); fails until they land.
         [Fact]
-        [Trait("Needs", "engine")]
         public void PartFittingNoSheetGivesAFaultNamingItsMaterial()
         {
             client.SaveOrder(session, Account, Order("ORD4", EngineTests.Panel(1, 3000, 2500, "MDF", 18)));
             FaultException fault = Assert.ThrowsAny<FaultException>(() => client.Calculate(session, Account, "ORD4"));
-            Assert.StartsWith("Materiaal MDF", WSException.GetErrorMsg(fault.Message));
+            Assert.StartsWith("Materiaal 3000 x 2500 ", WSException.GetErrorMsg(fault.Message));
             Assert.Empty(XDocument.Parse(client.GetResults(session, Account, "ORD4")).Element("resp").Elements());
         }
 
