@@ -59,7 +59,7 @@ namespace OBNENOR
             // contactsBindingSource
             // 
             this.contactsBindingSource.DataMember = "Items";
-            this.contactsBindingSource.DataSource = typeof(VelveRen.General.Contacts);
+            this.contactsBindingSource.DataSource = new VelveRen.General.Contacts();
             this.contactsBindingSource.CurrentChanged += new System.EventHandler(this.contactsBindingSource_CurrentChanged);
             // 
             // txtbxNo

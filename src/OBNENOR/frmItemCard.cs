@@ -199,7 +199,7 @@ namespace OBNENOR
 			// itemsBindingSource
 			// 
 			this.itemsBindingSource.DataMember = "Items";
-			this.itemsBindingSource.DataSource = typeof(VelveRen.WorkSheets);
+			this.itemsBindingSource.DataSource = new VelveRen.WorkSheets();
 			this.itemsBindingSource.CurrentChanged += new System.EventHandler(this.itemsBindingSource_CurrentChanged);
 			this.itemsBindingSource.AddingNew += new System.ComponentModel.AddingNewEventHandler(this.itemsBindingSource_AddingNew);
 			// 
@@ -458,12 +458,12 @@ namespace OBNENOR
 			// workSheetsBindingSource
 			// 
 			this.workSheetsBindingSource.DataMember = "Items";
-			this.workSheetsBindingSource.DataSource = typeof(VelveRen.WorkSheets);
+			this.workSheetsBindingSource.DataSource = new VelveRen.WorkSheets();
 			// 
 			// materialsBindingSource
 			// 
 			this.materialsBindingSource.DataMember = "Items";
-			this.materialsBindingSource.DataSource = typeof(VelveRen.General.Materials);
+			this.materialsBindingSource.DataSource = new VelveRen.General.Materials();
 			// 
 			// cmsItem
 			// 

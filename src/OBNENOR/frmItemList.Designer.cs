@@ -167,14 +167,14 @@ namespace OBNENOR {
             // 
             // workSheetsBindingSource
             // 
-            this.workSheetsBindingSource.DataSource = typeof(VelveRen.WorkSheets);
+            this.workSheetsBindingSource.DataSource = new VelveRen.WorkSheets();
             this.workSheetsBindingSource.CurrentChanged += new System.EventHandler(this.workSheetsBindingSource_CurrentChanged);
             this.workSheetsBindingSource.CurrentItemChanged += new System.EventHandler(this.workSheetsBindingSource_CurrentItemChanged);
             // 
             // materialsBindingSource
             // 
             this.materialsBindingSource.DataMember = "Items";
-            this.materialsBindingSource.DataSource = typeof(VelveRen.General.Materials);
+            this.materialsBindingSource.DataSource = new VelveRen.General.Materials();
             // 
             // btnCancel
             // 

@@ -224,11 +224,16 @@ namespace OBNENOR
 
         public void OpenSelectedOrder()
         {
-            if (lvOrders.SelectedItems.Count == 0) return;
+            if (lvOrders.SelectedItems.Count > 0)
+                OpenOrder(lvOrders.SelectedItems[0].Text);
+        }
+
+        public void OpenOrder(string documentno)
+        {
             frmOptimizeOrder order = new frmOptimizeOrder();
             order.MdiParent = this;
             order.MainForm = this;
-            order.OpenFile(lvOrders.SelectedItems[0].Text, false);
+            order.OpenFile(documentno, false);
             order.Show();
         }
 

@@ -31,7 +31,7 @@ namespace OBNENOR
             components = new System.ComponentModel.Container();
             materialsBindingSource = new BindingSource(components);
             materialsBindingSource.DataMember = "Items";
-            materialsBindingSource.DataSource = typeof(VelveRen.General.Materials);
+            materialsBindingSource.DataSource = new VelveRen.General.Materials();
             dataGridView = new DataGridView();
             dataGridView.AutoGenerateColumns = false;
             dataGridView.DataSource = materialsBindingSource;

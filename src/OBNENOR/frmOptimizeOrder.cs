@@ -2868,7 +2868,7 @@ namespace OBNENOR
 			// partsBindingSource
 			// 
 			this.partsBindingSource.DataMember = "Items";
-            this.partsBindingSource.DataSource = typeof(VelveRen.Elements);
+            this.partsBindingSource.DataSource = new VelveRen.Elements();
             this.partsBindingSource.AddingNew += new System.ComponentModel.AddingNewEventHandler(this.partsBindingSource_AddingNew);
             this.partsBindingSource.CurrentChanged += new System.EventHandler(this.partsBindingSource_CurrentChanged);
 			// 
@@ -3536,7 +3536,7 @@ namespace OBNENOR
 			// materialsBindingSource
 			// 
 			this.materialsBindingSource.DataMember = "Items";
-            this.materialsBindingSource.DataSource = typeof(VelveRen.General.Materials);
+            this.materialsBindingSource.DataSource = new VelveRen.General.Materials();
             this.materialsBindingSource.CurrentChanged += new System.EventHandler(this.materialsBindingSource_CurrentChanged);
 			// 
 			// btnProject
@@ -3876,7 +3876,7 @@ namespace OBNENOR
 			// bindingLengthParts
 			// 
 			this.bindingLengthParts.DataMember = "Items";
-            this.bindingLengthParts.DataSource = typeof(VelveRen.Elements);
+            this.bindingLengthParts.DataSource = new VelveRen.Elements();
             this.bindingLengthParts.AddingNew += new System.ComponentModel.AddingNewEventHandler(this.bindingLengthParts_AddingNew);
             this.bindingLengthParts.CurrentChanged += new System.EventHandler(this.bindingLengthParts_CurrentChanged);
 			// 

@@ -98,7 +98,7 @@ namespace OBNENOR
             // workSheetsBindingSource
             // 
             this.workSheetsBindingSource.DataMember = "Items";
-            this.workSheetsBindingSource.DataSource = typeof(VelveRen.WorkSheets);
+            this.workSheetsBindingSource.DataSource = new VelveRen.WorkSheets();
             this.workSheetsBindingSource.CurrentChanged += new System.EventHandler(this.workSheetsBindingSource_CurrentChanged);
             // 
             // workSheetsDataGridView

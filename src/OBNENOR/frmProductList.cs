@@ -31,7 +31,7 @@ namespace OBNENOR
             components = new System.ComponentModel.Container();
             itemsBindingSource = new BindingSource(components);
             itemsBindingSource.DataMember = "Items";
-            itemsBindingSource.DataSource = typeof(VelveRen.General.Products);
+            itemsBindingSource.DataSource = new VelveRen.General.Products();
             dataGridView = new DataGridView();
             dataGridView.AutoGenerateColumns = false;
             dataGridView.ReadOnly = true;

@@ -55,7 +55,7 @@ namespace OBNENOR
             // productionItemsBindingSource
             // 
             this.productionItemsBindingSource.DataMember = "Items";
-            this.productionItemsBindingSource.DataSource = typeof(VelveRen.General.ProductionItems);
+            this.productionItemsBindingSource.DataSource = new VelveRen.General.ProductionItems();
             this.productionItemsBindingSource.AddingNew += new System.ComponentModel.AddingNewEventHandler(this.productionItemsBindingSource_AddingNew);
             // 
             // productionItemsDataGridView

@@ -142,7 +142,7 @@ namespace OBNENOR
             // projectsBindingSource
             // 
             this.projectsBindingSource.DataMember = "Items";
-            this.projectsBindingSource.DataSource = typeof(VelveRen.General.Projects);
+            this.projectsBindingSource.DataSource = new VelveRen.General.Projects();
             this.projectsBindingSource.CurrentChanged += new System.EventHandler(this.projectsBindingSource_CurrentChanged);
             // 
             // lblHomePage

@@ -77,12 +77,12 @@ namespace OBNENOR
             // projectsBindingSource
             // 
             this.projectsBindingSource.DataMember = "Items";
-            this.projectsBindingSource.DataSource = typeof(VelveRen.General.Projects);
+            this.projectsBindingSource.DataSource = new VelveRen.General.Projects();
             // 
             // contactsBindingSource
             // 
             this.contactsBindingSource.DataMember = "Items";
-            this.contactsBindingSource.DataSource = typeof(VelveRen.General.Contacts);
+            this.contactsBindingSource.DataSource = new VelveRen.General.Contacts();
             // 
             // noDataGridViewTextBoxColumn
             // 

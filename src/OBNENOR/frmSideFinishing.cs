@@ -117,7 +117,7 @@ namespace OBNENOR
             // sideFinishingListBindingSource
             // 
             this.sideFinishingListBindingSource.DataMember = "Items";
-            this.sideFinishingListBindingSource.DataSource = typeof(VelveRen.SideFinishingList);
+            this.sideFinishingListBindingSource.DataSource = new VelveRen.SideFinishingList();
             // 
             // frmSideFinishing
             // 

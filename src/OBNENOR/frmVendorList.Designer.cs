@@ -117,7 +117,7 @@ namespace OBNENOR
             // contactsBindingSource
             // 
             this.contactsBindingSource.DataMember = "Items";
-            this.contactsBindingSource.DataSource = typeof(VelveRen.General.Contacts);
+            this.contactsBindingSource.DataSource = new VelveRen.General.Contacts();
             // 
             // cmsVendor
             // 

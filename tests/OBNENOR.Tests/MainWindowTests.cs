@@ -67,19 +67,21 @@ namespace OBNENOR.Tests
             Assert.Equal("ORD1", main.vm.Orders.Single().documentno);
 
             main.NewOrder();
+            Assert.Same(main, main.MdiChildren.OfType<frmOptimizeOrder>().Single().MdiParent);
+
+            main.m_vendors.Items.Add(new VelveRen.General.Contact() { No = "L1" });
+            main.m_vendors.Items.Add(new VelveRen.General.Contact() { No = "L2" });
+            main.OpenVendorList();
             Application.DoEvents();
-            frmOptimizeOrder order = main.MdiChildren.OfType<frmOptimizeOrder>().Single();
-            order.Activate();
+            frmVendorList list = main.MdiChildren.OfType<frmVendorList>().Single();
+            list.Activate();
             Application.DoEvents();
-            Assert.Same(order, main.CurrActiveForm);
-            order.OptimizeCenter.PanelParts.Items.Add(EngineTests.Panel(1, 600, 400, "MDF", 18));
-            order.OptimizeCenter.PanelParts.Items.Add(EngineTests.Panel(1, 500, 300, "MDF", 18));
-            order.SourceTable.ResetBindings(false);
-            order.SourceTable.Position = 0;
+            Assert.Same(list, main.CurrActiveForm);
+            list.contactsBindingSource.Position = 0;
 
             Click(main.MainMenuStrip, "V&olgende");
 
-            Assert.Equal(1, order.SourceTable.Position);
+            Assert.Equal(1, list.contactsBindingSource.Position);
         }
     }
 }

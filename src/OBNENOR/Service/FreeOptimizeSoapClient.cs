@@ -52,44 +52,59 @@ namespace OBNENOR.Service {
                 base(binding, remoteAddress) {
         }
 
+        /// <summary>
+        /// Makes the call without the caller's SynchronizationContext: Mono's channel waits for the
+        /// reply through it, and on a window's thread that wait never ends.
+        /// </summary>
+        static T Call<T>(System.Func<T> call) {
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try {
+                return call();
+            }
+            finally {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
         public string Login(string username, string password, string appid) {
-            return Channel.Login(username, password, appid);
+            return Call(() => Channel.Login(username, password, appid));
         }
 
         public ArrayOfOrderitem GetOrders(string sessionid, string accountno) {
-            return Channel.GetOrders(sessionid, accountno);
+            return Call(() => Channel.GetOrders(sessionid, accountno));
         }
 
         public string GetOrder(string sessionid, string accountno, string documentno) {
-            return Channel.GetOrder(sessionid, accountno, documentno);
+            return Call(() => Channel.GetOrder(sessionid, accountno, documentno));
         }
 
         public void SaveOrder(string sessionid, string accountno, string order) {
-            Channel.SaveOrder(sessionid, accountno, order);
+            Call(() => { Channel.SaveOrder(sessionid, accountno, order); return true; });
         }
 
         public bool DeleteOrder(string sessionid, string accountno, string documentno) {
-            return Channel.DeleteOrder(sessionid, accountno, documentno);
+            return Call(() => Channel.DeleteOrder(sessionid, accountno, documentno));
         }
 
         public void Calculate(string sessionid, string accountno, string documentno) {
-            Channel.Calculate(sessionid, accountno, documentno);
+            Call(() => { Channel.Calculate(sessionid, accountno, documentno); return true; });
         }
 
         public string GetResults(string sessionid, string accountno, string documentno) {
-            return Channel.GetResults(sessionid, accountno, documentno);
+            return Call(() => Channel.GetResults(sessionid, accountno, documentno));
         }
 
         public string GetItems(string sessionid, string accountno) {
-            return Channel.GetItems(sessionid, accountno);
+            return Call(() => Channel.GetItems(sessionid, accountno));
         }
 
         public void SaveItem(string sessionid, string accountno, string item) {
-            Channel.SaveItem(sessionid, accountno, item);
+            Call(() => { Channel.SaveItem(sessionid, accountno, item); return true; });
         }
 
         public bool DeleteItem(string sessionid, string accountno, string entryno) {
-            return Channel.DeleteItem(sessionid, accountno, entryno);
+            return Call(() => Channel.DeleteItem(sessionid, accountno, entryno));
         }
     }
 }
