@@ -333,7 +333,7 @@ namespace OBNENOR.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("1000, 640")]
+        [global::System.Configuration.DefaultSettingValueAttribute("850, 620")]
         public global::System.Drawing.Size frmProjectSize {
             get {
                 return ((global::System.Drawing.Size)(this["frmProjectSize"]));
