@@ -167,7 +167,7 @@ namespace OBNENOR {
             // 
             // workSheetsBindingSource
             // 
-            this.workSheetsBindingSource.DataSource = new VelveRen.WorkSheets();
+            this.workSheetsBindingSource.DataSource = typeof(VelveRen.WorkSheets);
             this.workSheetsBindingSource.CurrentChanged += new System.EventHandler(this.workSheetsBindingSource_CurrentChanged);
             this.workSheetsBindingSource.CurrentItemChanged += new System.EventHandler(this.workSheetsBindingSource_CurrentItemChanged);
             // 
