@@ -560,14 +560,15 @@ namespace OBNENOR
 						}
 					}
 					// Items were added to the underlying list directly, not through the
-					// BindingSource. ResetBindings is what makes the grid show them.
+					// BindingSource. ResetBindings is what makes the grid show them; with metadata, as
+					// Mono's grid fails on a plain reset of a list that was empty (so do the imports).
 					if (dataGridView == this.dataGridView)
 					{
-						this.partsBindingSource.ResetBindings(false);
+						this.partsBindingSource.ResetBindings(true);
 					}
 					if (dataGridView == dgvLengthParts)
 					{
-						this.bindingLengthParts.ResetBindings(false);
+						this.bindingLengthParts.ResetBindings(true);
 					}
 					if (num4 > 0)
 					{
@@ -806,6 +807,8 @@ namespace OBNENOR
 		/// </summary>
 		public void NewJob()
 		{
+			textBoxNo.ReadOnly = false;
+			OptimizeCenter.JobInfo.No = string.Empty;
 			OptimizeCenter.VendorItems.DeleteAll();
             foreach (WorkSheetItem workSheetItem in this.MainForm.vm.Items)
 			{
@@ -2118,8 +2121,9 @@ namespace OBNENOR
 		}
 
 		/// <summary>
-		/// Reads a CSV whose first line is the header. Fields are matched by the Dutch header
-		/// names, the same way as in ImportFile. Every row becomes a part of the given type.
+		/// Reads a CAD cut list (CSV) whose first line is the header. Fields are matched by the cut
+		/// list's header names (Copies, Length(L), Width(W), Thickness(T), Material Name,
+		/// Description), as ImportFile does. Every row becomes a part of the given type.
 		/// </summary>
 		public void ImportSketchupFile(string filename, PartType type)
 		{
@@ -2147,7 +2151,7 @@ namespace OBNENOR
 				{
 					list = this.ReadLine(text5, text2);
 					flag = true;
-					num2 = list.IndexOf("Dikte");
+					num2 = list.IndexOf("Thickness(T)");
 				}
 				else
 				{
@@ -2160,24 +2164,24 @@ namespace OBNENOR
 					element.ColorCode = string.Empty;
 					element.StructureString = "Geen";
 					element.Type = type;
-					element.Quantity = this.ReadIntFromList(data, list, "Aantal");
-					element.Length = this.ReadIntFromList(data, list, "Lengte");
-					element.Width = this.ReadIntFromList(data, list, "Breedte");
-					element.Heigth = this.ReadIntFromList(data, list, "Dikte");
+					element.Quantity = this.ReadIntFromList(data, list, "Copies");
+					element.Length = this.ReadIntFromList(data, list, "Length(L)");
+					element.Width = this.ReadIntFromList(data, list, "Width(W)");
+					element.Heigth = this.ReadIntFromList(data, list, "Thickness(T)");
 					element.StructureString = this.ReadValueFromList(data, list, "Structuur");
 					if (element.StructureString == string.Empty)
 					{
 						element.StructureString = "Geen";
 					}
-					element.Description = this.ReadValueFromList(data, list, "Omschrijving");
-					element.Heigth = this.ReadIntFromList(data, list, "Dikte");
+					element.Description = this.ReadValueFromList(data, list, "Description");
+					element.Heigth = this.ReadIntFromList(data, list, "Thickness(T)");
 					if (num2 == -1)
 					{
-						element.Refrance = this.ReadValueFromList(data, list, "Materiaal");
+						element.Refrance = this.ReadValueFromList(data, list, "Material Name");
 					}
 					else
 					{
-						element.Material = this.ReadValueFromList(data, list, "Materiaal");
+						element.Material = this.ReadValueFromList(data, list, "Material Name");
 					}
 					if (element.Type == PartType.Panel)
 					{
@@ -2207,12 +2211,13 @@ namespace OBNENOR
 					}
 				}
 			}
+			streamReader.Close();
 			if (type == PartType.Panel)
 			{
-				this.partsBindingSource.ResetBindings(false);
+				this.partsBindingSource.ResetBindings(true);
 				return;
 			}
-			this.bindingLengthParts.ResetBindings(false);
+			this.bindingLengthParts.ResetBindings(true);
 		}
 
 		/// <summary>
@@ -2307,12 +2312,13 @@ namespace OBNENOR
 					}
 				}
 			}
+			streamReader.Close();
 			if (type == PartType.Panel)
 			{
-				this.partsBindingSource.ResetBindings(false);
+				this.partsBindingSource.ResetBindings(true);
 				return;
 			}
-			this.bindingLengthParts.ResetBindings(false);
+			this.bindingLengthParts.ResetBindings(true);
 		}
 
 		/// <summary>
@@ -2407,7 +2413,9 @@ namespace OBNENOR
 			frmOrderItemListPanel.m_materials = frmMain.m_materials;
 			frmOrderItemListPanel.MainForm = frmMain;
 			frmOrderItemListPanel.Engine = this.OptimizeCenter;
-			frmOrderItemListPanel._StockItems = this._StockItems;
+			frmOrderItemListPanel.MainItems = new WorkSheets();
+			frmOrderItemListPanel.MainItems.Items.AddRange(frmMain.vm.Items);
+			frmOrderItemListPanel._StockItems = this._StockItems ?? frmMain.m_reusablematerial;
 			frmOrderItemListPanel.VendorItems = this.OptimizeCenter.VendorItems.Duplicate();
 			frmOrderItemListPanel.OwnerForm = this;
 			if (frmOrderItemListPanel.ShowDialog() == DialogResult.OK)
@@ -2496,7 +2504,8 @@ namespace OBNENOR
 		}
 		private void cancelToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
-			client.Abort();
+			if (client != null)
+				client.Abort();
 		}
 
 		/// <summary>

@@ -294,7 +294,7 @@ namespace OptimizeService
                 WorkSheetItem sheet = plan.MainPart;
                 results.Add(new XElement("orderresult",
                     new XElement("quantity", info.Quantity),
-                    new XElement("material", info.Material),
+                    new XElement("material", sheet.Material),
                     new XElement("sawwidth", info.SawWidth),
                     new XElement("wastesurface", info.WasteSurface),
                     new XElement("wastepercentage", info.WastePercentage),
