@@ -1,0 +1,188 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using OBNENOR.Properties;
+using OBNENOR.Service;
+using OptimizeService;
+using VelveRen;
+using VelveRen.General;
+using Xunit;
+
+namespace OBNENOR.Tests
+{
+    /// <summary>
+    /// The order window's jobs, opened from the main window as the program does, against the
+    /// service replacement with a purchase sheet (MDF 18) and a purchase beam (VUREN 44 x 70).
+    /// </summary>
+    public class OrderTests : IDisposable
+    {
+        readonly OptimizeServer server;
+        readonly frmMain main;
+
+        public OrderTests()
+        {
+            server = ServiceTests.StartServer();
+            Settings.Default.Url = server.Url;
+            Settings.Default.AccountNo = MainWindowTests.Account;
+            FreeOptimizeSoapClient client = new FreeOptimizeSoapClient(new BasicHttpBinding(), new EndpointAddress(server.Url));
+            string session = client.Login("", "", "");
+            client.SaveItem(session, MainWindowTests.Account, Item("P1", 0, 2800, 2070, 18, "MDF"));
+            client.SaveItem(session, MainWindowTests.Account, Item("B1", 1, 5400, 70, 44, "VUREN"));
+            client.Abort();
+            main = MainWindowTests.Start();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in main.MdiChildren)
+                f.Dispose();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                f.Dispose();
+            server.Stop();
+        }
+
+        static string Item(string no, int type, int length, int width, int height, string material)
+        {
+            return new XElement("item", new XElement("entryno", no), new XElement("type", type), new XElement("length", length),
+                new XElement("width", width), new XElement("heigth", height), new XElement("material", material),
+                new XElement("structure", "0"), new XElement("blocked", "False")).ToString();
+        }
+
+        static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>A new order as the user starts it (Ctrl+N) and numbers it.</summary>
+        frmOptimizeOrder NewOrder(string no, params Element[] parts)
+        {
+            main.NewOrder();
+            frmOptimizeOrder order = main.MdiChildren.OfType<frmOptimizeOrder>().Last();
+            TextBox number = Find<TextBox>(order, "textBoxNo");
+            number.Text = no;
+            number.DataBindings[0].WriteValue();
+            foreach (Element part in parts)
+                (part.Type == PartType.Beam ? order.OptimizeCenter.LengthParts : order.OptimizeCenter.PanelParts).Items.Add(part);
+            return order;
+        }
+
+        static Element Beam(int quantity, int length)
+        {
+            Element e = new Element();
+            e.Type = PartType.Beam;
+            e.Quantity = quantity;
+            e.Length = length;
+            e.Refrance = "VUREN 44 X 70";
+            return e;
+        }
+
+        /// <summary>Opens the order from the main window's list (double-click).</summary>
+        frmOptimizeOrder OpenFromList(string no)
+        {
+            main.LoadOrders();
+            ListView list = main.Controls.OfType<ListView>().Single();
+            list.Items.Cast<ListViewItem>().Single(i => i.Text == no).Selected = true;
+            main.OpenSelectedOrder();
+            return main.MdiChildren.OfType<frmOptimizeOrder>().Last();
+        }
+
+        [Fact]
+        public void SavedOrderOpensAgainWithHeaderPartsSettingsAndItems()
+        {
+            Element side = EngineTests.Panel(2, 600, 400, "MDF", 18);
+            side.Structure = Directions.Horizontal;
+            side.Description = "Zijwand";
+            frmOptimizeOrder order = NewOrder("ord7", side, EngineTests.Panel(4, 800, 300, "MDF", 18), Beam(3, 1200));
+            order.OptimizeCenter.JobInfo.Description = "Kast";
+            Find<NumericUpDown>(order, "nudSawWidthPanel").Value = 4;
+            Find<NumericUpDown>(order, "nudMarginPanel").Value = 10;
+            Find<ComboBox>(order, "cmbxFirstCutPanel").SelectedIndex = 2;
+            Find<NumericUpDown>(order, "nudSawWidthLength").Value = 3;
+            order.Save();
+
+            frmOptimizeOrder opened = OpenFromList("ORD7");
+
+            Assert.Equal("Kast", main.vm.Orders.Single().description);
+            OptimizeEngine engine = opened.OptimizeCenter;
+            Assert.Equal("Kast", engine.JobInfo.Description);
+            Assert.Equal(new[] { "2 600 400 MDF 18 Horizontaal Zijwand", "4 800 300 MDF 18 Geen " },
+                engine.PanelParts.Items.Select(p => p.Quantity + " " + p.Length + " " + p.Width + " " + p.Refrance + " " + p.StructureString + " " + p.Description));
+            Assert.Equal("VUREN 44 X 70", engine.LengthParts.Items.Single().Refrance);
+            Assert.Equal(new[] { 4, 10, (int)Directions.Vertical, 3 },
+                new[] { engine.PanelSetup.SawWidth, engine.PanelSetup.Margin, (int)engine.PanelSetup.FirstCut, engine.LengthSetup.SawWidth });
+            Assert.Equal(new[] { "MDF 18", "VUREN 44 X 70" }, engine.VendorItems.Items.Select(i => i.MaterialRef()));
+        }
+
+        [Fact]
+        public void PastedAndImportedPartsAreAdded()
+        {
+            frmOptimizeOrder order = NewOrder("ORD8");
+            string nl = Environment.NewLine;
+            Clipboard.SetText("Aantal\tLengte\tBreedte\tDikte\tMateriaal\tStructuur\tOmschrijving" + nl
+                + "2\t600\t400\t18\tMDF\tHorizontaal\tZijwand" + nl + "4\t800\t300\t18\tMDF\t\tPlank" + nl);
+            order.ActiveControl = Find<DataGridView>(order, "dataGridView");
+            order.Past();
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "Aantal;Lengte;Breedte;Materiaal;Omschrijving\n3;700;350;MDF 18;Deur\n");
+            order.ImportFile(file, PartType.Panel);
+            File.WriteAllText(file, "Aantal;Lengte;Materiaal\n5;1200;VUREN 44 X 70\n");
+            order.ImportFile(file, PartType.Beam);
+            File.WriteAllText(file, "Part #;Sub-Assembly;Description;Copies;Thickness(T);Width(W);Length(L);Material Type;Material Name;Can Rotate\n"
+                + "1;Kast;Bodem;2;18;300;500;Sheet Good;MDF;false\n");
+            order.ImportSketchupFile(file, PartType.Panel);
+            File.Delete(file);
+
+            Assert.Equal(new[] { "2 600 400 MDF 18 Horizontaal Zijwand", "4 800 300 MDF 18 Geen Plank", "3 700 350 MDF 18 Geen Deur", "2 500 300 MDF 18 Geen Bodem" },
+                order.OptimizeCenter.PanelParts.Items.Select(p => p.Quantity + " " + p.Length + " " + p.Width + " " + p.Refrance + " " + p.StructureString + " " + p.Description));
+            Element beam = order.OptimizeCenter.LengthParts.Items.Single();
+            Assert.Equal("5 1200 VUREN 44 X 70", beam.Quantity + " " + beam.Length + " " + beam.Refrance);
+            Assert.Equal(4, order.partsBindingSource.Count);
+        }
+
+        [Fact]
+        public void OptimiseFillsTheStatisticsAndOpensTheCuttingPlan()
+        {
+            frmOptimizeOrder order = NewOrder("", EngineTests.Panel(2, 600, 400, "MDF", 18), Beam(3, 1200));
+            order.OptimizeOrder(false);
+            Assert.Empty(main.vm.Client.GetOrders(main.sesionid, MainWindowTests.Account));
+            Assert.Empty(main.MdiChildren.OfType<frmCuttingPlan>());
+
+            TextBox number = Find<TextBox>(order, "textBoxNo");
+            number.Text = "ORD9";
+            number.DataBindings[0].WriteValue();
+            order.OptimizeOrder(false);
+
+            OptimizeBuffer[] plans = order.OptimizeCenter.Results.Items.ToArray();
+            Assert.Equal(new[] { PartType.Panel, PartType.Beam }, plans.Select(p => p.MainPart.Type).Distinct().ToArray());
+            Assert.Equal(5, plans.Sum(p => p.Info.Quantity * p.CutMaterial.Items.Count));
+            string[] stats = Find<ListView>(order, "listView2").Items.Cast<ListViewItem>()
+                .Select(i => i.SubItems[1].Text + " " + i.SubItems[3].Text.Split(' ').Last()).ToArray();
+            Assert.Equal(new[] { "2800 X 2070   MDF 18 m2.", "5400   VUREN 70 X 44 m2." }, stats);
+            frmCuttingPlan plan = main.MdiChildren.OfType<frmCuttingPlan>().Single();
+            Assert.Equal(plans.Length, Find<ListView>(plan, "listView1").Items.Count);
+            plan.Close();
+        }
+
+        [Fact]
+        public void DeleteRemovesTheOrderFromTheServiceAndTheList()
+        {
+            NewOrder("ORD10", EngineTests.Panel(1, 600, 400, "MDF", 18)).Save();
+            frmOptimizeOrder opened = OpenFromList("ORD10");
+            opened.ActiveControl = Find<TextBox>(opened, "txtbxDescription");
+            Timer answer = new Timer { Interval = 300 };
+            answer.Tick += delegate { answer.Stop(); Application.OpenForms.Cast<Form>().Last().DialogResult = DialogResult.OK; };
+            answer.Start();
+
+            opened.Delete();
+
+            Assert.Empty(main.vm.Orders);
+            Assert.Empty(main.Controls.OfType<ListView>().Single().Items);
+            main.LoadOrders();
+            Assert.Empty(main.vm.Orders);
+            Assert.True(opened.IsDisposed);
+        }
+    }
+}
