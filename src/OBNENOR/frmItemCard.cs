@@ -521,10 +521,8 @@ namespace OBNENOR
 		#endregion
 		#region Membervariable
 		public bool m_usedatabase = false;
-		public Form LookupForm;
 
 		#endregion
-		public new frmBase OwnerForm;
 
 
 		#region AdditionalProperties
@@ -588,10 +586,9 @@ namespace OBNENOR
 		}
 		public override void InsertNewRow()
 		{
-			// DataSource must be the WorkSheets list itself here; the designer sets it to a Type,
-			// so this cast throws unless a WorkSheets instance was assigned before a row is
-			// inserted.
-			VelveRen.WorkSheets ws = (VelveRen.WorkSheets)this.itemsBindingSource.DataSource;
+			// The new item is added to the shared item list through the binding source, which
+			// builds it in itemsBindingSource_AddingNew.
+			VelveRen.WorkSheetItem ws = (VelveRen.WorkSheetItem)this.itemsBindingSource.AddNew();
 
 			// Update Nosseries
 			OBNENOR.Properties.Settings.Default.Reload();
@@ -603,14 +600,13 @@ namespace OBNENOR
 
 			ws.Init();
 			ws.ItemNo = OBNENOR.Properties.Settings.Default.NoSeries_Item;
-			ws.Insert();
 			// The new row is appended at the end, so MoveLast makes it the current item before
 			// focus goes to the description.
 			this.itemsBindingSource.MoveLast();
 			this.txtbxDescription.Select();
 
-			// Save only after Insert succeeds; if Init or Insert throws, the incremented series
-			// stays unsaved and the number is reused next time.
+			// Save only after the item is numbered; if Init throws, the incremented series stays
+			// unsaved and the number is reused next time.
 			OBNENOR.Properties.Settings.Default.Save();
 
 			// Refresh data
@@ -688,6 +684,7 @@ namespace OBNENOR
 			listForm.MdiParent = this.MdiParent;
 			// Setting a position before Show keeps the list on the item being edited.
 			listForm.FormClass = FormClass.Lookup;
+			listForm.itemsBindingSource.DataMember = "";
 			listForm.itemsBindingSource.DataSource = this.itemsBindingSource.DataSource;
 			listForm.itemsBindingSource.Position = this.itemsBindingSource.Position;
 
@@ -796,12 +793,12 @@ namespace OBNENOR
 
 		private void itemsBindingSource_AddingNew(object sender, System.ComponentModel.AddingNewEventArgs e)
 		{
-			// The new item is built with its defaults but never assigned to e.NewObject, so the
-			// binding source creates its own object instead.
+			// The new item is built with its defaults and handed to the binding source.
 			VelveRen.WorkSheetItem wsi = new VelveRen.WorkSheetItem();
 
 			wsi.Type = VelveRen.PartType.Panel;
 			wsi.Structure = VelveRen.Directions.None;
+			e.NewObject = wsi;
 
 		}
 

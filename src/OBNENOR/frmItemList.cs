@@ -159,11 +159,6 @@ namespace OBNENOR
         }
         void frmMainItems_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (WindowState == FormWindowState.Normal)
-            {
-                OBNENOR.Properties.Settings.Default.frmItemCardLocation = Location;
-                OBNENOR.Properties.Settings.Default.frmItemCardSize = Size;
-            }
             if (MdiParent != null)
             {
                 frmMain m = (frmMain)MdiParent;
@@ -193,7 +188,9 @@ namespace OBNENOR
             frmMain m = (frmMain)MdiParent;
             frmItemCard f = new frmItemCard();
             f.MdiParent = MdiParent;
+            f.MainForm = MainForm;
             f.materialsBindingSource.DataSource = m.m_materials;
+            f.itemsBindingSource.DataMember = "";
             f.itemsBindingSource.DataSource = this.itemsBindingSource.DataSource;
             // The card shares this list's data source and opens on the same current item, so edits
             // made in the card show up here.

@@ -131,6 +131,7 @@ namespace OBNENOR
             // The card shares this list's data source and starts on the selected row.
             frmProjectCard child = new frmProjectCard();
             child.MdiParent = this.MdiParent;
+            child.MainForm = MainForm;
             child.projectsBindingSource.DataSource = projectsBindingSource.DataSource;
             child.projectsBindingSource.Position = projectsBindingSource.Position;
 

@@ -138,6 +138,7 @@ namespace OBNENOR
             frmMain xFather = (frmMain)this.MdiParent;
             frmVendorCard xNewFrm = new frmVendorCard();
             xNewFrm.MdiParent = this.MdiParent;
+            xNewFrm.MainForm = MainForm;
             // The card wraps the same data, so edits show here. Its position starts at the
             // selected row and moves independently afterwards.
             xNewFrm.contactsBindingSource.DataSource = this.contactsBindingSource.DataSource;

@@ -18,7 +18,11 @@ namespace VelveRen.Utilities
         {
             _Components = components;
             _CurrForm = currform;
-
+            // Mono's ContextMenuStrip(IContainer) does not add the menu to the container, so the
+            // form's own context menus are added here for the shortcut search below.
+            foreach (System.Reflection.FieldInfo field in currform.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+                if (components != null && field.GetValue(currform) is ContextMenuStrip && ((Component)field.GetValue(currform)).Site == null)
+                    components.Add((Component)field.GetValue(currform));
 
 
             _CurrForm.KeyDown +=
@@ -96,7 +100,7 @@ namespace VelveRen.Utilities
                                 intKeyType += (int)Keys.Control;
                             if (e.Shift)
                                 intKeyType += (int)Keys.Shift;
-                            intKeyType += e.KeyValue;
+                            intKeyType += (int)e.KeyCode;
 
                             int n = (int)mnuItem.ShortcutKeys;
                             if (n == intKeyType)
