@@ -174,7 +174,7 @@ namespace OBNENOR {
             // materialsBindingSource
             // 
             this.materialsBindingSource.DataMember = "Items";
-            this.materialsBindingSource.DataSource = typeof(VelveRen.General.Materials);
+            this.materialsBindingSource.DataSource = new VelveRen.General.Materials();
             // 
             // btnCancel
             // 
