@@ -631,6 +631,16 @@ namespace OBNENOR
         /// </summary>
         public virtual void InsertNewRow()
         {
+            // The row goes into the focused grid's list, else into the form's binding source.
+            if (InsertAllowed)
+            {
+                DataGridView dg = ActiveControl as DataGridView;
+                BindingSource src = dg != null && dg.DataSource is BindingSource ? (BindingSource)dg.DataSource : GetBindingSource();
+                if (src != null)
+                {
+                    src.AddNew();
+                }
+            }
         }
 
 
@@ -691,6 +701,24 @@ namespace OBNENOR
                 // dialogs keep their own.
                 if (FormBorderStyle == FormBorderStyle.Sizable)
                 WindowState = main.childstate;
+            }
+            // Mono's DataGridView throws when a row is typed into its new-row line, so there rows
+            // are added with InsertNewRow (F3) instead.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                NoNewRowLine(this);
+            }
+        }
+
+        private static void NoNewRowLine(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is DataGridView)
+                {
+                    ((DataGridView)c).AllowUserToAddRows = false;
+                }
+                NoNewRowLine(c);
             }
         }
 

@@ -599,6 +599,7 @@ namespace OBNENOR
 			OBNENOR.Properties.Settings.Default.NoSeries_Item = util.IncStr(OBNENOR.Properties.Settings.Default.NoSeries_Item);
 
 			ws.Init();
+			ws.EntryNo = System.Guid.NewGuid().ToString();
 			ws.ItemNo = OBNENOR.Properties.Settings.Default.NoSeries_Item;
 			// The new row is appended at the end, so MoveLast makes it the current item before
 			// focus goes to the description.

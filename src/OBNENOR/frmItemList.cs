@@ -195,6 +195,8 @@ namespace OBNENOR
             // The card shares this list's data source and opens on the same current item, so edits
             // made in the card show up here.
             f.itemsBindingSource.Position = this.itemsBindingSource.Position;
+            // Items added or edited on the card are saved on the service like the list's own.
+            f.itemsBindingSource.CurrentItemChanged += itemsBindingSource_CurrentItemChanged;
             f.Show();
         }
 
@@ -248,7 +250,7 @@ namespace OBNENOR
 
         private void itemsBindingSource_CurrentItemChanged(object sender, EventArgs e)
         {
-            VelveRen.WorkSheetItem itm = (VelveRen.WorkSheetItem)this.itemsBindingSource.Current;
+            VelveRen.WorkSheetItem itm = (VelveRen.WorkSheetItem)((BindingSource)sender).Current;
             if (itm == null)
             {
                 return;
