@@ -219,6 +219,8 @@ namespace OBNENOR
             order.MdiParent = this;
             order.MainForm = this;
             order.NewJob();
+            // a new order that was saved shows in the order list once its window closes
+            order.FormClosed += delegate { LoadOrders(); };
             order.Show();
         }
 

@@ -560,15 +560,14 @@ namespace OBNENOR
 						}
 					}
 					// Items were added to the underlying list directly, not through the
-					// BindingSource. ResetBindings is what makes the grid show them; with metadata, as
-					// Mono's grid fails on a plain reset of a list that was empty (so do the imports).
+					// BindingSource. ResetBindings is what makes the grid show them.
 					if (dataGridView == this.dataGridView)
 					{
-						this.partsBindingSource.ResetBindings(true);
+						this.partsBindingSource.ResetBindings(false);
 					}
 					if (dataGridView == dgvLengthParts)
 					{
-						this.bindingLengthParts.ResetBindings(true);
+						this.bindingLengthParts.ResetBindings(false);
 					}
 					if (num4 > 0)
 					{
@@ -2214,10 +2213,10 @@ namespace OBNENOR
 			streamReader.Close();
 			if (type == PartType.Panel)
 			{
-				this.partsBindingSource.ResetBindings(true);
+				this.partsBindingSource.ResetBindings(false);
 				return;
 			}
-			this.bindingLengthParts.ResetBindings(true);
+			this.bindingLengthParts.ResetBindings(false);
 		}
 
 		/// <summary>
@@ -2315,10 +2314,10 @@ namespace OBNENOR
 			streamReader.Close();
 			if (type == PartType.Panel)
 			{
-				this.partsBindingSource.ResetBindings(true);
+				this.partsBindingSource.ResetBindings(false);
 				return;
 			}
-			this.bindingLengthParts.ResetBindings(true);
+			this.bindingLengthParts.ResetBindings(false);
 		}
 
 		/// <summary>
