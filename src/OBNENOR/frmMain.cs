@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -321,7 +320,6 @@ namespace OBNENOR
         /// </summary>
         public ExchangeMappings GetMappings(string file)
         {
-            if (!File.Exists(file)) return new ExchangeMappings();
             return Read<ExchangeMappings>(file);
         }
 
