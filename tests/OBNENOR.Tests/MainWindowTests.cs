@@ -11,26 +11,37 @@ using Xunit;
 namespace OBNENOR.Tests
 {
     /// <summary>
-    /// The program's start path against the service replacement.
+    /// The program's windows on the service replacement, started on a free port; the windows
+    /// are closed and the service stopped after each test.
     /// </summary>
-    public class MainWindowTests : IDisposable
+    public abstract class ProgramTests : IDisposable
     {
-        internal const string Account = "TEST";
-        readonly OptimizeServer server;
+        protected readonly OptimizeServer server;
 
-        public MainWindowTests()
+        protected ProgramTests()
         {
             server = ServiceTests.StartServer();
             Settings.Default.Url = server.Url;
-            Settings.Default.AccountNo = Account;
+            Settings.Default.AccountNo = MainWindowTests.Account;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            // owned windows first: Mono's MdiClient fails when their owner disposes them
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Owner != null).ToArray())
+                f.Dispose();
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.MdiParent == null).ToArray())
                 f.Dispose();
             server.Stop();
         }
+    }
+
+    /// <summary>
+    /// The program's start path against the service replacement.
+    /// </summary>
+    public class MainWindowTests : ProgramTests
+    {
+        internal const string Account = "TEST";
 
         /// <summary>The main window as Program.Main starts it, shown and loaded.</summary>
         internal static frmMain Start()

@@ -17,22 +17,11 @@ namespace OBNENOR.Tests
     /// <summary>
     /// The master-data windows as the main window opens them, on the service replacement.
     /// </summary>
-    public class MasterDataTests : IDisposable
+    public class MasterDataTests : ProgramTests
     {
-        readonly OptimizeServer server;
-
-        public MasterDataTests()
+        public override void Dispose()
         {
-            server = ServiceTests.StartServer();
-            Settings.Default.Url = server.Url;
-            Settings.Default.AccountNo = MainWindowTests.Account;
-        }
-
-        public void Dispose()
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                f.Dispose();
-            server.Stop();
+            base.Dispose();
             // The cards save the number series and SaveMasterData writes beside the test host:
             // both are put back as they were.
             Settings.Default.Reset();

@@ -17,16 +17,12 @@ namespace OBNENOR.Tests
     /// The order window's jobs, opened from the main window as the program does, against the
     /// service replacement with a purchase sheet (MDF 18) and a purchase beam (VUREN 44 x 70).
     /// </summary>
-    public class OrderTests : IDisposable
+    public class OrderTests : ProgramTests
     {
-        readonly OptimizeServer server;
         readonly frmMain main;
 
         public OrderTests()
         {
-            server = ServiceTests.StartServer();
-            Settings.Default.Url = server.Url;
-            Settings.Default.AccountNo = MainWindowTests.Account;
             FreeOptimizeSoapClient client = new FreeOptimizeSoapClient(new BasicHttpBinding(), new EndpointAddress(server.Url));
             string session = client.Login("", "", "");
             client.SaveItem(session, MainWindowTests.Account, Item("P1", 0, 2800, 2070, 18, "MDF"));
@@ -35,14 +31,6 @@ namespace OBNENOR.Tests
             main = MainWindowTests.Start();
         }
 
-        public void Dispose()
-        {
-            foreach (Form f in main.MdiChildren)
-                f.Dispose();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                f.Dispose();
-            server.Stop();
-        }
 
         static string Item(string no, int type, int length, int width, int height, string material)
         {

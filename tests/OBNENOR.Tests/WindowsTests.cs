@@ -12,30 +12,8 @@ namespace OBNENOR.Tests
     /// <summary>
     /// Every window opens the way the program opens it, so a missing resource or setting fails.
     /// </summary>
-    public class WindowsTests : IDisposable
+    public class WindowsTests : ProgramTests
     {
-        readonly OptimizeServer server;
-
-        public WindowsTests()
-        {
-            // Under Mono a service call made from a thread with the Windows Forms context can
-            // wait for ever on a continuation posted to that same thread (see the report).
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            server = ServiceTests.StartServer();
-            Settings.Default.Url = server.Url;
-            Settings.Default.AccountNo = MainWindowTests.Account;
-        }
-
-        public void Dispose()
-        {
-            // owned windows first: Mono's MdiClient fails when their owner disposes them
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Owner != null).ToArray())
-                f.Dispose();
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.MdiParent == null).ToArray())
-                f.Dispose();
-            server.Stop();
-        }
-
         static void Click(object window, string item)
         {
             object control = window.GetType().GetField(item, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
