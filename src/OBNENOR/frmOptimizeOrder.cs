@@ -1343,6 +1343,7 @@ namespace OBNENOR
 			frmCuttingPlan frmCuttingPlan = new frmCuttingPlan();
 			frmCuttingPlan.Owner = this;
 			frmCuttingPlan.MdiParent = MdiParent;
+			frmCuttingPlan.MainForm = MainForm;
 			frmCuttingPlan.OptimizeCenter = OptimizeCenter;
 			frmCuttingPlan.Show();
 		}
@@ -1416,6 +1417,7 @@ namespace OBNENOR
 			frmItemProposition frmItemProposition = new frmItemProposition();
 			frmItemProposition.Owner = this;
 			frmItemProposition.MdiParent = this.MdiParent;
+			frmItemProposition.MainForm = MainForm;
 			frmItemProposition.CompressedParts = workSheets;
 			frmItemProposition.Show();
 		}
@@ -1823,6 +1825,7 @@ namespace OBNENOR
 		{
 			frmSideFinishing frmSideFinishList = new frmSideFinishing();
 			frmSideFinishList.MdiParent = this.MdiParent;
+			frmSideFinishList.MainForm = MainForm;
 			frmSideFinishList.sideFinishingListBindingSource.DataSource = this.OptimizeCenter.Finishing;
 			frmSideFinishList.Show();
 		}
@@ -1866,6 +1869,7 @@ namespace OBNENOR
 		{
 			frmProjectList frmProjectList = new frmProjectList();
 			frmProjectList.MdiParent = this.MdiParent;
+			frmProjectList.MainForm = MainForm;
 			frmProjectList.FormClass = FormClass.Lookup;
             frmMain frmMain = (frmMain)MdiParent;
             frmProjectList.projectsBindingSource.DataSource = frmMain.m_projects;

@@ -81,6 +81,7 @@ namespace VelveRen
             set { _DetailInfo = value; }
         }
         [XmlElement("Unitprice")]
+        [Reporting("Price")]
         public decimal UnitPrice
         {
             get { return _UnitPrice; }

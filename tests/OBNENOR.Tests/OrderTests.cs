@@ -1,6 +1,9 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -8,6 +11,7 @@ using OBNENOR.Properties;
 using OBNENOR.Service;
 using OptimizeService;
 using VelveRen;
+using VelveRen.Drawing.Printing;
 using VelveRen.General;
 using Xunit;
 
@@ -151,6 +155,79 @@ namespace OBNENOR.Tests
             Assert.Equal(new[] { "2800 X 2070   MDF 18 m2.", "5400   VUREN 70 X 44 m2." }, stats);
             frmCuttingPlan plan = main.MdiChildren.OfType<frmCuttingPlan>().Single();
             Assert.Equal(plans.Length, Find<ListView>(plan, "listView1").Items.Count);
+            plan.Close();
+        }
+
+        /// <summary>Every text that a report's header and body sections hold.</summary>
+        static string[] Texts(PrintEngine report)
+        {
+            FieldInfo controls = typeof(PrintElement).GetField("_PrintControls", BindingFlags.NonPublic | BindingFlags.Instance);
+            return report.Headers.Items.Concat(report.Bodys.Items)
+                .SelectMany(s => (PrintControls)controls.GetValue(s)).SelectMany(c => c.Lines.Items).Where(t => t != null).ToArray();
+        }
+
+        static PreviewPageInfo[] Preview(PrintEngine report)
+        {
+            PreviewPrintController controller = new PreviewPrintController();
+            report.PrintController = controller;
+            report.Print();
+            return controller.GetPreviewPageInfo();
+        }
+
+        [Fact]
+        public void CuttingPlanPrintsEveryReportWithTheOrdersPlansAndParts()
+        {
+            Element side = EngineTests.Panel(1, 2700, 2000, "MDF", 18);
+            side.Description = "Zijwand";
+            Element top = EngineTests.Panel(1, 2600, 1900, "MDF", 18);
+            top.Description = "Blad";
+            Element back = EngineTests.Panel(1, 2500, 1800, "MDF", 18);
+            back.Description = "Rug";
+            frmOptimizeOrder order = NewOrder("ORD11", side, top, back, Beam(3, 1200));
+            order.OptimizeCenter.JobInfo.Name = "Jansen";
+            order.OptimizeOrder(false);
+            frmCuttingPlan plan = main.MdiChildren.OfType<frmCuttingPlan>().Single();
+            PrintEngine[] reports = null;
+            Timer dialog = new Timer { Interval = 200 };
+            dialog.Tick += delegate
+            {
+                frmPrintDialog print = Application.OpenForms.OfType<frmPrintDialog>().SingleOrDefault();
+                if (print == null)
+                    return;
+                dialog.Stop();
+                reports = Find<ListView>(print, "listViewReports").Items.Cast<ListViewItem>().Select(i => (PrintEngine)i.Tag).ToArray();
+                print.Close();
+            };
+            dialog.Start();
+            plan.Activate();
+            MainWindowTests.Click(main.MainMenuStrip, "&Afdrukken");
+
+            Assert.Equal(new[] { "Artikellijst", "Zaagspecificatie", "Zaaglijst", "Onderdelenlijst", "Artikelvoorstel" }, reports.Select(r => r.DocumentName));
+            Assert.All(reports, r => Assert.NotEmpty(Preview(r)));
+            Assert.Contains("2800", Texts(reports[0]));
+            foreach (PrintEngine report in reports.Skip(1))
+                Assert.Contains("Jansen", Texts(report));
+            Assert.Equal(new[] { "1/Zijwand", "1/Blad", "1/Rug" }, Texts(reports[1]).Where(t => t.StartsWith("1/")));
+            string[] figures = Texts(reports[2]).Where(t => t.StartsWith("Zaagplan ")).ToArray();
+            Assert.Equal(Enumerable.Range(1, 4).Select(n => "Zaagplan " + n), figures);
+            Assert.Equal(new[] { "Zijwand", "Blad", "Rug", "1200" }, Texts(reports[3]).Where(t => t == "Zijwand" || t == "Blad" || t == "Rug" || t == "1200"));
+            Assert.Equal(new[] { "MDF", "VUREN" }, Texts(reports[4]).Where(t => t == "MDF" || t == "VUREN"));
+
+            // the cutting list runs over two pages, and each plan is drawn (the parts' fill)
+            PreviewPageInfo[] pages = Preview(reports[2]);
+            Assert.Equal(2, pages.Length);
+            Bitmap first = (Bitmap)pages[0].Image;
+            Assert.Contains(Enumerable.Range(0, first.Height / 4).SelectMany(y => Enumerable.Range(0, first.Width / 4).Select(x => first.GetPixel(x * 4, y * 4))), c => c.B - c.R > 40);
+            // printed, each page goes to the printer as one image (Mono's printer graphics misplace text)
+            string file = Path.GetTempFileName();
+            reports[2].PrintController = new StandardPrintController();
+            reports[2].PrinterSettings.PrintToFile = true;
+            reports[2].PrinterSettings.PrintFileName = file;
+            reports[2].Print();
+            string printed = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Contains("%%Pages: 2", printed);
+            Assert.Equal(2, printed.Split(new[] { "/ImageType 1" }, StringSplitOptions.None).Length - 1);
             plan.Close();
         }
 

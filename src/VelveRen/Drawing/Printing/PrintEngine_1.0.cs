@@ -427,6 +427,30 @@ namespace VelveRen.Drawing.Printing
 
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
+            // Mono's printer graphics place text in points whatever the page unit, so there a
+            // printed page is drawn into a 300 dpi image first; the preview draws directly.
+            if (Type.GetType("Mono.Runtime") == null || PrintController.IsPreview)
+            {
+                DrawPage(e);
+                return;
+            }
+            using (Bitmap page = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3))
+            {
+                using (Graphics graphics = Graphics.FromImage(page))
+                {
+                    // Text follows the image's own resolution only through a transform.
+                    graphics.ScaleTransform(300 / graphics.DpiX, 300 / graphics.DpiY);
+                    graphics.Clear(Color.White);
+                    PrintPageEventArgs pageArgs = new PrintPageEventArgs(graphics, e.MarginBounds, e.PageBounds, e.PageSettings);
+                    DrawPage(pageArgs);
+                    e.HasMorePages = pageArgs.HasMorePages;
+                }
+                e.Graphics.DrawImage(page, e.PageBounds);
+            }
+        }
+
+        private void DrawPage(PrintPageEventArgs e)
+        {
             // Everything below works in device pixels, so the per-mm factors must come from this
             // page's Graphics DPI before any conversion is used. The conversion helpers read
             // _xPixPerMM and _yPixPerMM and give 0 until these lines have run.
