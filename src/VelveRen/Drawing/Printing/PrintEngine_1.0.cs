@@ -438,7 +438,7 @@ namespace VelveRen.Drawing.Printing
             {
                 using (Graphics graphics = Graphics.FromImage(page))
                 {
-                    // Text follows the image's own resolution only through a transform.
+                    // laid out at the image graphics' own resolution, then scaled up to 300 dpi
                     graphics.ScaleTransform(300 / graphics.DpiX, 300 / graphics.DpiY);
                     graphics.Clear(Color.White);
                     PrintPageEventArgs pageArgs = new PrintPageEventArgs(graphics, e.MarginBounds, e.PageBounds, e.PageSettings);
