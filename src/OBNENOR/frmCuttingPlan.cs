@@ -314,13 +314,12 @@ namespace OBNENOR
                 else
                 {
                     // Surface over 1,000,000 assumes millimetres squared, e.g. 2 panels of
-                    // 2,500,000 give 5.00; the unit text appended is m3 although the figure is an
-                    // area.
+                    // 2,500,000 give 5.00 m2.
                     quantity = ((decimal)m_item.Info.Quantity * m_item.MainPart.Surface) / (decimal)1000000;
                     decimal wasteQuantity = quantity / 100 * m_item.Info.WastePercentage;
 
-                    m_lvitem.SubItems.Add(quantity.ToString("0.00") + " m3");
-                    m_lvitem.SubItems.Add(wasteQuantity.ToString("0.00") + " m3");
+                    m_lvitem.SubItems.Add(quantity.ToString("0.00") + " m2");
+                    m_lvitem.SubItems.Add(wasteQuantity.ToString("0.00") + " m2");
                 }
 
                 // Waste percentage

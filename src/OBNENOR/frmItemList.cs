@@ -291,7 +291,7 @@ namespace OBNENOR
             item.Add(new System.Xml.Linq.XElement("length", itm.Length.ToString()));
             item.Add(new System.Xml.Linq.XElement("width", itm.Width.ToString()));
             item.Add(new System.Xml.Linq.XElement("heigth", itm.Heigth.ToString()));
-            item.Add(new System.Xml.Linq.XElement("length", itm.Length.ToString()));
+            item.Add(new System.Xml.Linq.XElement("itemno", itm.ItemNo));
             item.Add(new System.Xml.Linq.XElement("material", itm.Material));
             item.Add(new System.Xml.Linq.XElement("description", itm.Description));
             item.Add(new System.Xml.Linq.XElement("unitprice", itm.UnitPrice.ToString(enLang)));

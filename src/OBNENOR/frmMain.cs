@@ -172,6 +172,7 @@ namespace OBNENOR
             {
                 WorkSheetItem item = new WorkSheetItem();
                 item.EntryNo = ElsaFen.General.ReadPath.ToString("entryno", node);
+                item.ItemNo = ElsaFen.General.ReadPath.ToString("itemno", node);
                 item.Type = (PartType)ElsaFen.General.ReadPath.ToInt16("type", node);
                 item.Length = ElsaFen.General.ReadPath.ToInt16("length", node);
                 item.Width = ElsaFen.General.ReadPath.ToInt16("width", node);

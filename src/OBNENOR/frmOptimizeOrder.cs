@@ -479,9 +479,12 @@ namespace OBNENOR
 					int num2 = list.IndexOf("Materiaal");
 					int num3 = list.IndexOf("Dikte");
 					int num4 = 0;
-					// Every data row must end with a line break. Text after the last break is not
-					// read.
-					for (num = text.IndexOf(Environment.NewLine); num > 0; num = text.IndexOf(Environment.NewLine))
+					// A last row without a line break is read too; an empty line is counted below.
+					if (text.Length > 0 && !text.EndsWith(Environment.NewLine))
+					{
+						text += Environment.NewLine;
+					}
+					for (num = text.IndexOf(Environment.NewLine); num >= 0; num = text.IndexOf(Environment.NewLine))
 					{
 						text2 = text.Substring(0, num);
 						text = text.Remove(0, num + Environment.NewLine.Length);
@@ -654,23 +657,32 @@ namespace OBNENOR
                 // width   material height". Two results only merge when these strings match
                 // exactly, including case.
                 Statistic statistic = list.Find((Statistic st) => st.Material == materialstr);
+				// Surfaces are per sheet, so they are multiplied by the sheet count. Example:
+				// 3 sheets with TotalSurface 5.95 and WasteSurface 0.70 give Total 17.85 and
+				// TotalWaste 2.10. Beams count their length in metres, as the cutting plan does:
+				// 3 bars of 5400 give 16.2 m, and the waste is that times the waste percentage.
+				decimal total = current.Info.TotalSurface * current.Info.Quantity;
+				decimal waste = current.Info.WasteSurface * current.Info.Quantity;
+				if (current.MainPart.Type == PartType.Beam)
+				{
+					total = (decimal)current.Info.Quantity * (decimal)current.MainPart.Length / 1000m;
+					waste = total / 100 * current.Info.WastePercentage;
+				}
 				if (statistic == null)
 				{
 					statistic = new Statistic();
+					statistic.Type = current.MainPart.Type;
 					statistic.Quantity = current.Info.Quantity;
                     statistic.Material = materialstr;
-					// Surfaces are per sheet, so they are multiplied by the sheet count. Example:
-					// 3 sheets with TotalSurface 5.95 and WasteSurface 0.70 give Total 17.85 and
-					// TotalWaste 2.10.
-					statistic.Total = current.Info.TotalSurface * current.Info.Quantity;
-					statistic.TotalWaste += current.Info.WasteSurface * current.Info.Quantity;
+					statistic.Total = total;
+					statistic.TotalWaste += waste;
 					list.Add(statistic);
 				}
 				else
 				{
 					statistic.Quantity += current.Info.Quantity;
-					statistic.Total += current.Info.TotalSurface * current.Info.Quantity;
-					statistic.TotalWaste += current.Info.WasteSurface * current.Info.Quantity;
+					statistic.Total += total;
+					statistic.TotalWaste += waste;
 				}
 				// Waste percentage is TotalWaste divided by one percent of Total. With the numbers
 				// above: 17.85 / 100 = 0.1785, and 2.10 / 0.1785 = 11.76 %.
@@ -1273,20 +1285,11 @@ namespace OBNENOR
 		}
 
 		/// <summary>
-		/// Closes child windows owned by this order and stores the window state. A minimized window
-		/// is stored as Normal, so the next order does not open minimized. The layout of both grids
-		/// is also saved for frmProject_Load.
+		/// Stores the window state. A minimized window is stored as Normal, so the next order does
+		/// not open minimized.
 		/// </summary>
 		private void frmProject_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			frmMain frmMain = (frmMain)base.MdiParent;
-			foreach (Form current in frmMain.MdiChildren)
-			{
-				if (current.Owner == this)
-				{
-					current.Close();
-				}
-			}
 			if (WindowState == FormWindowState.Maximized)
 			{
 				Settings.Default.ChildWinState = FormWindowState.Maximized;
@@ -1300,25 +1303,6 @@ namespace OBNENOR
 			if (base.WindowState == FormWindowState.Minimized)
 			{
 				Settings.Default.ChildWinState = FormWindowState.Normal;
-			}
-			try
-			{
-				ColumnSettings obj = new ColumnSettings();
-				foreach (DataGridViewColumn current2 in this.dataGridView.Columns)
-				{
-					obj.Items.Add(new ColumnSetting(current2.Width, current2.Visible, "panel", current2.Name, current2.Index));
-				}
-				foreach (DataGridViewColumn current3 in this.dgvLengthParts.Columns)
-				{
-					obj.Items.Add(new ColumnSetting(current3.Width, current3.Visible, "length", current3.Name, current3.Index));
-				}
-				XmlSerializer xmlSerializer = new XmlSerializer(typeof(ColumnSettings));
-				TextWriter textWriter = new StreamWriter(Application.StartupPath + "\\order_column_setup.xml");
-				xmlSerializer.Serialize(textWriter, obj);
-				textWriter.Close();
-			}
-			catch
-			{
 			}
 			Settings.Default.Save();
 		}
@@ -1526,8 +1510,8 @@ namespace OBNENOR
 
 		/// <summary>
 		/// Calculates the order on the service. The order number is required. Purchased items are
-		/// reloaded, the order is saved to the service, Calculate runs, and then the results are
-		/// loaded and the cutting plan is opened.
+		/// reloaded (unless assigned by hand), the order is saved to the service, Calculate runs,
+		/// and then the results are loaded and the cutting plan is opened.
 		/// </summary>
 		public void OptimizeOrder(bool confirm)
 		{
@@ -1557,20 +1541,24 @@ namespace OBNENOR
 				listView1.Items.Insert(0, listViewItem);
 				new FileInfo(Application.ExecutablePath);
 				_ = (frmMain)base.MdiParent;
-				List<WorkSheetItem> list = new List<WorkSheetItem>();
-				for (int i = 0; i < OptimizeCenter.VendorItems.Items.Count; i++)
+				// Items assigned by hand (BlockAutoUpdateItems) are kept as they are.
+				if (!OptimizeCenter.JobInfo.BlockAutoUpdateItems)
 				{
-					if (!OptimizeCenter.VendorItems.Items[i].Waste)
+					List<WorkSheetItem> list = new List<WorkSheetItem>();
+					for (int i = 0; i < OptimizeCenter.VendorItems.Items.Count; i++)
 					{
-						list.Add(OptimizeCenter.VendorItems.Items[i]);
+						if (!OptimizeCenter.VendorItems.Items[i].Waste)
+						{
+							list.Add(OptimizeCenter.VendorItems.Items[i]);
+						}
 					}
+					foreach (WorkSheetItem current in list)
+					{
+						OptimizeCenter.VendorItems.Items.Remove(current);
+					}
+                    this.LoadItemsToCalculation(PartType.Panel, false, MainForm.vm.Items);
+                    this.LoadItemsToCalculation(PartType.Beam, false, MainForm.vm.Items);
 				}
-				foreach (WorkSheetItem current in list)
-				{
-					OptimizeCenter.VendorItems.Items.Remove(current);
-				}
-                this.LoadItemsToCalculation(PartType.Panel, false, MainForm.vm.Items);
-                this.LoadItemsToCalculation(PartType.Beam, false, MainForm.vm.Items);
 
 				if (Settings.Default.Url != string.Empty)
 				{
@@ -1680,6 +1668,8 @@ namespace OBNENOR
 						part.Top = this.StrToInt(current2.Element("top").Value, ci);
 						part.Left = this.StrToInt(current2.Element("left").Value, ci);
 						part.Turned = this.StrToBool(current2.Element("turned").Value, ci);
+						// The sheet's material, so FindPart matches the part to the ordered one.
+						part.Material = workSheetItem.Material;
 						if (part.Turned)
 						{
 							part.Turned = true;
@@ -1818,6 +1808,39 @@ namespace OBNENOR
 				{
 					e.Cancel = true;
 				}
+			}
+			// Child windows owned by this order are closed, and the layout of both grids is saved
+			// for frmProject_Load, while this window still stands: Mono disposes a closed child
+			// before its FormClosed.
+			if (!e.Cancel)
+			{
+				frmMain frmMain = (frmMain)base.MdiParent;
+				foreach (Form current in frmMain.MdiChildren)
+				{
+					if (current.Owner == this)
+					{
+						current.Close();
+					}
+				}
+			}
+			try
+			{
+				ColumnSettings obj = new ColumnSettings();
+				foreach (DataGridViewColumn current2 in this.dataGridView.Columns)
+				{
+					obj.Items.Add(new ColumnSetting(current2.Width, current2.Visible, "panel", current2.Name, current2.Index));
+				}
+				foreach (DataGridViewColumn current3 in this.dgvLengthParts.Columns)
+				{
+					obj.Items.Add(new ColumnSetting(current3.Width, current3.Visible, "length", current3.Name, current3.Index));
+				}
+				XmlSerializer xmlSerializer = new XmlSerializer(typeof(ColumnSettings));
+				TextWriter textWriter = new StreamWriter(Application.StartupPath + "\\order_column_setup.xml");
+				xmlSerializer.Serialize(textWriter, obj);
+				textWriter.Close();
+			}
+			catch
+			{
 			}
 		}
 
@@ -2099,7 +2122,7 @@ namespace OBNENOR
 			{
 				sep = ";";
 			}
-			if (line.IndexOf(sep) > 0)
+			if (line.IndexOf(sep) >= num)
 			{
 				text = line.Substring(num, line.IndexOf(sep) - num);
 				line = line.Remove(0, line.IndexOf(sep) + sep.Length);

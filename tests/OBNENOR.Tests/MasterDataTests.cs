@@ -66,12 +66,14 @@ namespace OBNENOR.Tests
             MainWindowTests.Click(main.MainMenuStrip, "Artikeloverzicht");
             WorkSheetItem item = (WorkSheetItem)main.frmItemList.itemsBindingSource.Current;
             item.Description = "Spaanplaat";
+            item.ItemNo = "A100";
 
             main.LoadItems();
 
             WorkSheetItem loaded = main.vm.Items.Single();
             Assert.Equal("E1", loaded.EntryNo);
             Assert.Equal("Spaanplaat", loaded.Description);
+            Assert.Equal("A100", loaded.ItemNo);
             Assert.Equal(2070, loaded.Width);
         }
 

@@ -48,6 +48,22 @@ namespace OBNENOR.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        /// <summary>Answers the next modal box; the timer stops once it has.</summary>
+        static Timer Answer(DialogResult result)
+        {
+            Timer answer = new Timer { Interval = 300 };
+            answer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (box == null)
+                    return;
+                answer.Stop();
+                box.DialogResult = result;
+            };
+            answer.Start();
+            return answer;
+        }
+
         /// <summary>A new order as the user starts it (Ctrl+N) and numbers it.</summary>
         frmOptimizeOrder NewOrder(string no, params Element[] parts)
         {
@@ -113,17 +129,20 @@ namespace OBNENOR.Tests
         {
             frmOptimizeOrder order = NewOrder("ORD8");
             string nl = Environment.NewLine;
+            // an empty line between the rows is counted in a message; the last row has no line break
             Clipboard.SetText("Aantal\tLengte\tBreedte\tDikte\tMateriaal\tStructuur\tOmschrijving" + nl
-                + "2\t600\t400\t18\tMDF\tHorizontaal\tZijwand" + nl + "4\t800\t300\t18\tMDF\t\tPlank" + nl);
+                + "2\t600\t400\t18\tMDF\tHorizontaal\tZijwand" + nl + nl + "4\t800\t300\t18\tMDF\t\tPlank");
             order.ActiveControl = Find<DataGridView>(order, "dataGridView");
+            Timer message = Answer(DialogResult.OK);
             order.Past();
+            Assert.False(message.Enabled);
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, "Aantal;Lengte;Breedte;Materiaal;Omschrijving\n3;700;350;MDF 18;Deur\n");
+            File.WriteAllText(file, "Aantal;Lengte;Breedte;Structuur;Materiaal;Omschrijving\n3;700;350;;MDF 18;Deur\n");
             order.ImportFile(file, PartType.Panel);
             File.WriteAllText(file, "Aantal;Lengte;Materiaal\n5;1200;VUREN 44 X 70\n");
             order.ImportFile(file, PartType.Beam);
             File.WriteAllText(file, "Part #;Sub-Assembly;Description;Copies;Thickness(T);Width(W);Length(L);Material Type;Material Name;Can Rotate\n"
-                + "1;Kast;Bodem;2;18;300;500;Sheet Good;MDF;false\n");
+                + "1;;Bodem;2;18;300;500;Sheet Good;MDF;false\n");
             order.ImportSketchupFile(file, PartType.Panel);
             File.Delete(file);
 
@@ -150,12 +169,67 @@ namespace OBNENOR.Tests
             OptimizeBuffer[] plans = order.OptimizeCenter.Results.Items.ToArray();
             Assert.Equal(new[] { PartType.Panel, PartType.Beam }, plans.Select(p => p.MainPart.Type).Distinct().ToArray());
             Assert.Equal(5, plans.Sum(p => p.Info.Quantity * p.CutMaterial.Items.Count));
+            // panels in square metres, the one bar of 5400 in metres
             string[] stats = Find<ListView>(order, "listView2").Items.Cast<ListViewItem>()
-                .Select(i => i.SubItems[1].Text + " " + i.SubItems[3].Text.Split(' ').Last()).ToArray();
-            Assert.Equal(new[] { "2800 X 2070   MDF 18 m2.", "5400   VUREN 70 X 44 m2." }, stats);
+                .Select(i => i.SubItems[1].Text + " " + i.SubItems[3].Text).ToArray();
+            Assert.Equal(new[] { "2800 X 2070   MDF 18 " + 5.80m.ToString("0.00") + " m2.", "5400   VUREN 70 X 44 " + 5.40m.ToString("0.00") + " m." }, stats);
             frmCuttingPlan plan = main.MdiChildren.OfType<frmCuttingPlan>().Single();
-            Assert.Equal(plans.Length, Find<ListView>(plan, "listView1").Items.Count);
+            Assert.Equal(new[] { 5.80m.ToString("0.00") + " m2", 5.40m.ToString("0.00") + " m" },
+                Find<ListView>(plan, "listView1").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
             plan.Close();
+        }
+
+        [Fact]
+        public void ItemExcludedInTheAssignDialogStaysExcludedWhenOptimisedAgain()
+        {
+            FreeOptimizeSoapClient client = new FreeOptimizeSoapClient(new BasicHttpBinding(), new EndpointAddress(server.Url));
+            client.SaveItem(main.sesionid, MainWindowTests.Account, Item("P2", 0, 2440, 1220, 18, "MDF"));
+            client.Abort();
+            main.LoadItems();
+            frmOptimizeOrder order = NewOrder("ORD12", EngineTests.Panel(2, 600, 400, "MDF", 18));
+            order.OptimizeOrder(false);
+            main.MdiChildren.OfType<frmCuttingPlan>().Single().Close();
+            int used = order.OptimizeCenter.Results.Items.Single().MainPart.Length;
+
+            // Artikel toewijzen...: Geblokkeerd is ticked on the sheet that was cut, OK
+            EventHandler assign = null;
+            assign = delegate
+            {
+                Form dialog = Application.OpenForms.OfType<frmOrderItemListPanel>().SingleOrDefault();
+                if (dialog == null)
+                    return;
+                Application.Idle -= assign;
+                DataGridView grid = Find<DataGridView>(dialog, "workSheetsDataGridView");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((WorkSheetItem)r.DataBoundItem).Length == used)
+                    .Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Geblokkeerd");
+                grid.CurrentCell.Value = true;
+                Find<Button>(dialog, "btnOk").PerformClick();
+            };
+            Application.Idle += assign;
+            ((ToolStripMenuItem)typeof(frmOptimizeOrder).GetField("toolStripMenuItem7", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(order)).PerformClick();
+            order.OptimizeOrder(false);
+
+            Assert.True(order.OptimizeCenter.VendorItems.Items.Single(i => i.Length == used).Bloked);
+            Assert.NotEqual(used, order.OptimizeCenter.Results.Items.Single().MainPart.Length);
+            main.MdiChildren.OfType<frmCuttingPlan>().Single().Close();
+        }
+
+        [Fact]
+        public void OptimisedOrderClosesWithItsCuttingPlanAndKeepsItsHiddenColumn()
+        {
+            frmOptimizeOrder order = NewOrder("ORD13", EngineTests.Panel(1, 600, 400, "MDF", 18));
+            order.OptimizeOrder(false);
+            frmCuttingPlan plan = main.MdiChildren.OfType<frmCuttingPlan>().Single();
+            Find<DataGridView>(order, "dataGridView").Columns[1].Visible = false;
+            Timer answer = Answer(DialogResult.No);
+            order.Close();
+            answer.Stop();
+            Assert.True(plan.IsDisposed);
+
+            main.NewOrder();
+            File.Delete(Application.StartupPath + "\\order_column_setup.xml");
+            DataGridView grid = Find<DataGridView>(main.MdiChildren.OfType<frmOptimizeOrder>().Last(), "dataGridView");
+            Assert.Equal(new[] { 1 }, grid.Columns.Cast<DataGridViewColumn>().Where(c => !c.Visible).Select(c => c.Index));
         }
 
         /// <summary>Every text that a report's header and body sections hold.</summary>
@@ -174,6 +248,25 @@ namespace OBNENOR.Tests
             return controller.GetPreviewPageInfo();
         }
 
+        /// <summary>The reports of the print dialog that open shows; the dialog is closed.</summary>
+        static PrintEngine[] Reports(Action open)
+        {
+            PrintEngine[] reports = null;
+            Timer dialog = new Timer { Interval = 200 };
+            dialog.Tick += delegate
+            {
+                frmPrintDialog print = Application.OpenForms.OfType<frmPrintDialog>().SingleOrDefault();
+                if (print == null)
+                    return;
+                dialog.Stop();
+                reports = Find<ListView>(print, "listViewReports").Items.Cast<ListViewItem>().Select(i => (PrintEngine)i.Tag).ToArray();
+                print.Close();
+            };
+            dialog.Start();
+            open();
+            return reports;
+        }
+
         [Fact]
         public void CuttingPlanPrintsEveryReportWithTheOrdersPlansAndParts()
         {
@@ -187,20 +280,8 @@ namespace OBNENOR.Tests
             order.OptimizeCenter.JobInfo.Name = "Jansen";
             order.OptimizeOrder(false);
             frmCuttingPlan plan = main.MdiChildren.OfType<frmCuttingPlan>().Single();
-            PrintEngine[] reports = null;
-            Timer dialog = new Timer { Interval = 200 };
-            dialog.Tick += delegate
-            {
-                frmPrintDialog print = Application.OpenForms.OfType<frmPrintDialog>().SingleOrDefault();
-                if (print == null)
-                    return;
-                dialog.Stop();
-                reports = Find<ListView>(print, "listViewReports").Items.Cast<ListViewItem>().Select(i => (PrintEngine)i.Tag).ToArray();
-                print.Close();
-            };
-            dialog.Start();
             plan.Activate();
-            MainWindowTests.Click(main.MainMenuStrip, "&Afdrukken");
+            PrintEngine[] reports = Reports(() => MainWindowTests.Click(main.MainMenuStrip, "&Afdrukken"));
 
             Assert.Equal(new[] { "Artikellijst", "Zaagspecificatie", "Zaaglijst", "Onderdelenlijst", "Artikelvoorstel" }, reports.Select(r => r.DocumentName));
             Assert.All(reports, r => Assert.NotEmpty(Preview(r)));
@@ -229,6 +310,11 @@ namespace OBNENOR.Tests
             Assert.Contains("%%Pages: 2", printed);
             Assert.Equal(2, printed.Split(new[] { "/ImageType 1" }, StringSplitOptions.None).Length - 1);
             plan.Close();
+
+            // opened from the list and printed from the order window, the parts keep their descriptions
+            frmOptimizeOrder opened = OpenFromList("ORD11");
+            reports = Reports(() => Find<Button>(opened, "buttonPrint").PerformClick());
+            Assert.Equal(new[] { "1/Zijwand", "1/Blad", "1/Rug" }, Texts(reports[1]).Where(t => t.StartsWith("1/")));
         }
 
         [Fact]
@@ -237,9 +323,7 @@ namespace OBNENOR.Tests
             NewOrder("ORD10", EngineTests.Panel(1, 600, 400, "MDF", 18)).Save();
             frmOptimizeOrder opened = OpenFromList("ORD10");
             opened.ActiveControl = Find<TextBox>(opened, "txtbxDescription");
-            Timer answer = new Timer { Interval = 300 };
-            answer.Tick += delegate { answer.Stop(); Application.OpenForms.Cast<Form>().Last().DialogResult = DialogResult.OK; };
-            answer.Start();
+            Answer(DialogResult.OK);
 
             opened.Delete();
 
