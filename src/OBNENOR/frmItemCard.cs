@@ -636,9 +636,9 @@ namespace OBNENOR
 						VelveRen.General.Material mt = (VelveRen.General.Material)materialForm.materialsBindingSource.Current;
 						VelveRen.WorkSheetItem wi = (VelveRen.WorkSheetItem)this.itemsBindingSource.Current;
 						wi.Material = mt.Code;
-						// ResetCurrentItem pushes the changed Material into the bound text box,
-						// which does not see direct property writes.
-						itemsBindingSource.ResetCurrentItem();
+						// ResetBindings pushes the changed Material into the bound text boxes,
+						// which do not see direct property writes (nor, on Mono, ResetCurrentItem).
+						itemsBindingSource.ResetBindings(false);
 					}
 					catch (Exception)
 					{
@@ -652,7 +652,7 @@ namespace OBNENOR
 						VelveRen.General.Contact c = (VelveRen.General.Contact)vendorForm.contactsBindingSource.Current;
 						VelveRen.WorkSheetItem wi = (VelveRen.WorkSheetItem)this.itemsBindingSource.Current;
 						wi.Vendorno = c.No;
-						itemsBindingSource.ResetCurrentItem();
+						itemsBindingSource.ResetBindings(false);
 					}
 					catch (Exception)
 					{
@@ -731,6 +731,9 @@ namespace OBNENOR
 		#region Lookup
 		private void LookupMaterial()
 		{
+			// The fields are validated first: the material field's lookup sorts the materials, which
+			// must not happen under the open list (F6 opens it with the field still focused).
+			ValidateChildren();
 			frmMaterial materialForm = new frmMaterial();
 			materialForm.MdiParent = MdiParent;
 			materialForm.FormClass = FormClass.Lookup;
@@ -750,6 +753,8 @@ namespace OBNENOR
 		}
 		private void LookupVendor()
 		{
+			// Validated first, as for the material: the vendor field's lookup sorts the vendors.
+			ValidateChildren();
 			frmVendorList vendorForm = new frmVendorList();
 			vendorForm.MdiParent = MdiParent;
 			vendorForm.FormClass = FormClass.Lookup;
@@ -816,7 +821,7 @@ namespace OBNENOR
 				// The stored code comes from the found material, so the field takes that record's
 				// spelling of the code.
 				wi.Material = mt.Code;
-				itemsBindingSource.ResetCurrentItem();
+				itemsBindingSource.ResetBindings(false);
 			}
 
 		}
@@ -840,7 +845,7 @@ namespace OBNENOR
 				// throws on the next line.
 				VelveRen.General.Contact mt = fm.m_vendors.Find(txtbxVendorno.Text.ToUpper());
 				wi.Vendorno = mt.No;
-				itemsBindingSource.ResetCurrentItem();
+				itemsBindingSource.ResetBindings(false);
 			}
 
 		}

@@ -71,7 +71,6 @@ namespace OBNENOR {
             this.UnitPrice,
             this.Bloked});
             this.dataGridView.DataSource = this.itemsBindingSource;
-            this.dataGridView.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
             this.dataGridView.Location = new System.Drawing.Point(12, 12);
             this.dataGridView.Name = "dataGridView";
             this.dataGridView.Size = new System.Drawing.Size(599, 139);

@@ -78,6 +78,9 @@ namespace OBNENOR
             // stay hidden.
             btnOk.Visible = this.FormClass == OBNENOR.FormClass.Lookup;
             btnCancel.Visible = this.FormClass == OBNENOR.FormClass.Lookup;
+            // Edit on enter starts once the list is shown: set before, Mono begins an edit with an
+            // empty text when the rows are bound and commits it into the item on activation.
+            this.dataGridView.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
         }
         public override void reposControls()
         {
@@ -216,7 +219,8 @@ namespace OBNENOR
             // cell editing.
             if (dataGridView.ReadOnly)
             {
-                CloseLookUpOk();
+                // Closed once the grid has handled the click, as in the other lookups.
+                BeginInvoke(new MethodInvoker(CloseLookUpOk));
             }
         }
 

@@ -41,7 +41,7 @@ namespace OBNENOR
             dataGridView.Location = new Point(12, 12);
             dataGridView.Size = new Size(476, 306);
             dataGridView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            dataGridView.DoubleClick += delegate { if (FormClass == FormClass.Lookup) CloseLookUpOk(); };
+            dataGridView.DoubleClick += delegate { if (FormClass == FormClass.Lookup) BeginInvoke(new MethodInvoker(CloseLookUpOk)); };
             btnOk = new Button();
             btnOk.Text = "OK";
             btnOk.Location = new Point(332, 330);

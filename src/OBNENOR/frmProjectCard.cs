@@ -127,9 +127,9 @@ namespace OBNENOR
                 project.EMail = cust.EMail;
                 project.HomePage = cust.HomePage;
 
-                // The bound text boxes do not see property changes made in code until the current
-                // item is reset.
-                projectsBindingSource.ResetCurrentItem();
+                // The bound text boxes do not see property changes made in code until the bindings
+                // are reset (ResetCurrentItem does not reach them on Mono).
+                projectsBindingSource.ResetBindings(false);
             }
             
         }

@@ -148,7 +148,9 @@ namespace OBNENOR
 
         private void dataGridView_DoubleClick(object sender, EventArgs e)
         {
-            CloseLookUpOk();
+            // Closed once the grid has handled the click: closed within it, Mono's grid goes on
+            // with the disposed form.
+            BeginInvoke(new MethodInvoker(CloseLookUpOk));
         }
 
 

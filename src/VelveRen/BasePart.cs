@@ -214,7 +214,8 @@ namespace VelveRen
 
         /// <summary>
         /// Setting it splits the reference back into material, height and, for a beam, width; an
-        /// empty reference clears the material.
+        /// empty reference clears the material. The reference it already gives changes nothing, so
+        /// a bound text box written back unchanged keeps a material that has no height yet.
         /// </summary>
         [XmlIgnore]
         public string Refrance
@@ -222,6 +223,7 @@ namespace VelveRen
             get { return MaterialRef(); }
             set
             {
+                if (value == MaterialRef()) return;
                 string s = value == null ? "" : value.Trim();
                 int pos;
                 int width;

@@ -77,6 +77,66 @@ namespace OBNENOR.Tests
             Assert.Equal(2070, loaded.Width);
         }
 
+        static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Double-clicks the current row of a lookup list and lets it return.</summary>
+        static void DoubleClick(DataGridView grid)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void ItemCardShowsAndKeepsTheMaterialTypedOrChosenInTheLookup()
+        {
+            FreeOptimizeSoapClient client = new FreeOptimizeSoapClient(new BasicHttpBinding(), new EndpointAddress(server.Url));
+            string session = client.Login("", "", "");
+            client.SaveItem(session, MainWindowTests.Account, new XElement("item", new XElement("entryno", "E1"),
+                new XElement("description", "Plaat"), new XElement("heigth", "18"), new XElement("vendorno", "")).ToString());
+            frmMain main = MainWindowTests.Start();
+            main.m_materials.Items.Clear();
+            main.m_materials.Items.AddRange(new[] { new Material { Code = "SPAANPLAAT" }, new Material { Code = "MDF" }, new Material { Code = "EIKEN" } });
+            MainWindowTests.Click(main.MainMenuStrip, "Artikeloverzicht");
+            Application.DoEvents();
+            // opening the list changes nothing
+            Assert.Equal("Plaat", XDocument.Parse(client.GetItems(session, MainWindowTests.Account)).Descendants("description").Single().Value);
+
+            frmItemCard card = OpenFrom<frmItemCard>(main, main.frmItemList, "cardToolStripMenuItem");
+            TextBox material = Find<TextBox>(card, "txtbxMaterial");
+            card.ActiveControl = material;
+            material.Text = "spaan";
+            Find<Button>(card, "btnLookupMaterial").PerformClick();
+            Application.DoEvents();
+            Assert.Equal("SPAANPLAAT", material.Text);
+            frmMaterial lookup = main.MdiChildren.OfType<frmMaterial>().Single();
+            lookup.dataGridView.CurrentCell = lookup.dataGridView.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "MDF").Cells[0];
+            DoubleClick(lookup.dataGridView);
+
+            Assert.True(lookup.IsDisposed);
+            Assert.Equal(new[] { "MDF", "MDF 18" }, new[] { material.Text, Find<TextBox>(card, "txtbxRefrance").Text });
+            card.Close();
+            Application.DoEvents();
+            Assert.Equal("MDF", main.vm.Items.Single().Material);
+            Assert.Equal("MDF", XDocument.Parse(client.GetItems(session, MainWindowTests.Account)).Descendants("material").Single().Value);
+            client.Abort();
+        }
+
+        [Fact]
+        public void EmptyRowInsertedInTheMaterialsLeavesTheMaterialFound()
+        {
+            frmMain main = MainWindowTests.Start();
+            main.m_materials.Items.Clear();
+            main.m_materials.Items.Add(new Material { Code = "MDF" });
+            main.OpenMaterials();
+            Command(main, main.MdiChildren.OfType<frmMaterial>().Single(), "&Invoegen");
+
+            Assert.Equal(2, main.m_materials.Items.Count);
+            Assert.Equal("MDF", main.m_materials.Find("MD").Code);
+        }
+
         [Fact]
         public void VendorCustomerAndProjectAddedOnTheirCardsAreKeptAndTheCustomerLookupFillsTheProject()
         {
@@ -104,7 +164,10 @@ namespace OBNENOR.Tests
             projectCard.LookupCustomer();
             frmVendorList lookup = (frmVendorList)projectCard.LookupForm;
             lookup.contactsBindingSource.Position = 0;
-            lookup.CloseLookUpOk();
+            DoubleClick(Find<DataGridView>(lookup, "dataGridView"));
+            Assert.Equal("K00001", Find<TextBox>(projectCard, "txtbxCustomerNo").Text);
+            projectCard.Close();
+            Application.DoEvents();
 
             main.SaveMasterData();
             main.LoadMasterData();

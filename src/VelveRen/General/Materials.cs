@@ -35,6 +35,7 @@ namespace VelveRen.General
 
         public Material()
         {
+            _Code = "";
             _Description = "";
             _Filter = "";
         }
