@@ -56,7 +56,6 @@ namespace OBNENOR
             ToolStripMenuItem file = Menu(menu, rm.GetString("MAINMENU_HEADER_FILE"));
             Item(file, "&Nieuwe order", Keys.Control | Keys.N, delegate { NewOrder(); });
             Item(file, "Order &openen", Keys.Control | Keys.O, delegate { OpenSelectedOrder(); });
-            Item(file, "Orderlijst &vernieuwen", Keys.None, delegate { LoadOrders(); });
             file.DropDownItems.Add(new ToolStripSeparator());
             Item(file, "Op&slaan", Keys.Control | Keys.S, delegate { Child(f => f.Save()); });
             mnuPrint = Item(file, "&Afdrukken", Keys.Control | Keys.P, delegate { Child(f => { if (f is frmCuttingPlan) ((frmCuttingPlan)f).Print(); }); });
@@ -90,11 +89,6 @@ namespace OBNENOR
             Item(data, rm.GetString("FRM_NAME_CUSTOMERCARD"), Keys.None, delegate { OpenCustomerCard(); });
             Item(data, rm.GetString("FRM_NAME_PROJECTLIST"), Keys.None, delegate { OpenProjectList(); });
             Item(data, rm.GetString("TBL_NAME_SIDEFINISHING"), Keys.None, delegate { OpenSideFinishing(); });
-
-            ToolStripMenuItem window = Menu(menu, "&Venster");
-            Item(window, "&Trapsgewijs", Keys.None, delegate { LayoutMdi(MdiLayout.Cascade); });
-            Item(window, "&Naast elkaar", Keys.None, delegate { LayoutMdi(MdiLayout.TileVertical); });
-            menu.MdiWindowListItem = window;
 
             lvOrders = new ListView();
             lvOrders.Dock = DockStyle.Left;

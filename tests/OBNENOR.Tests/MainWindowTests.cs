@@ -1,11 +1,14 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using OBNENOR.Properties;
 using OBNENOR.Service;
 using OptimizeService;
+using VelveRen;
 using Xunit;
 
 namespace OBNENOR.Tests
@@ -18,9 +21,44 @@ namespace OBNENOR.Tests
     {
         protected readonly OptimizeServer server;
 
+        /// <summary>The service replacement on a free loopback port, keeping its store in memory.</summary>
+        internal static OptimizeServer StartServer()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            OptimizeServer server = new OptimizeServer(port, null);
+            server.Start();
+            return server;
+        }
+
+        /// <summary>An order as frmOptimizeOrder.Save sends it: OptimizeEngine.SaveOrder's document.</summary>
+        internal static string Order(string no, params VelveRen.General.Element[] parts)
+        {
+            OptimizeEngine engine = new OptimizeEngine();
+            engine.JobInfo.No = no;
+            engine.JobInfo.Description = "Kast";
+            engine.JobInfo.Refrance = "REF7";
+            OptimizeSetup setup = engine.PanelSetup;
+            setup.SawWidth = 4;
+            setup.Margin = 10;
+            engine.PanelSetup = setup;
+            engine.PanelParts.Items.AddRange(parts);
+            WorkSheetItem sheet = new WorkSheetItem();
+            sheet.Type = PartType.Panel;
+            sheet.ItemNo = "PL1";
+            sheet.Material = "MDF";
+            sheet.Heigth = 18;
+            sheet.Length = 2800;
+            sheet.Width = 2070;
+            engine.VendorItems.Add(sheet);
+            return engine.SaveOrder().OuterXml;
+        }
+
         protected ProgramTests()
         {
-            server = ServiceTests.StartServer();
+            server = StartServer();
             Settings.Default.Url = server.Url;
             Settings.Default.AccountNo = MainWindowTests.Account;
         }
@@ -66,7 +104,7 @@ namespace OBNENOR.Tests
             client.SaveItem(session, Account, new XElement("item", new XElement("entryno", "E1"), new XElement("length", "2800"),
                 new XElement("width", "2070"), new XElement("heigth", "18"), new XElement("material", "MDF"),
                 new XElement("structure", "0"), new XElement("type", "0"), new XElement("blocked", "False")).ToString());
-            client.SaveOrder(session, Account, ServiceTests.Order("ORD1", EngineTests.Panel(1, 600, 400, "MDF", 18)));
+            client.SaveOrder(session, Account, Order("ORD1", EngineTests.Panel(1, 600, 400, "MDF", 18)));
             client.Abort();
 
             frmMain main = Start();

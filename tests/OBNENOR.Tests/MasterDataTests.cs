@@ -138,6 +138,25 @@ namespace OBNENOR.Tests
         }
 
         [Fact]
+        public void SideFinishingAddedInTheCatalogueComesBackWithTheMasterData()
+        {
+            frmMain main = MainWindowTests.Start();
+            main.m_sidefinishings.Items.Clear();
+            MainWindowTests.Click(main.MainMenuStrip, "Kantenband");
+            frmSideFinishing catalogue = main.MdiChildren.OfType<frmSideFinishing>().Single();
+            Command(main, catalogue, "&Invoegen");
+            DataGridViewRow row = Find<DataGridView>(catalogue, "dataGridView").Rows[0];
+            row.Cells["itemNoDataGridViewTextBoxColumn"].Value = "KB22";
+            row.Cells["descriptionDataGridViewTextBoxColumn"].Value = "ABS wit 22 mm";
+
+            main.SaveMasterData();
+            main.LoadMasterData();
+
+            SideFinishing finishing = main.m_sidefinishings.Items.Single();
+            Assert.Equal("KB22 ABS wit 22 mm", finishing.ItemNo + " " + finishing.Description);
+        }
+
+        [Fact]
         public void VendorCustomerAndProjectAddedOnTheirCardsAreKeptAndTheCustomerLookupFillsTheProject()
         {
             frmMain main = MainWindowTests.Start();

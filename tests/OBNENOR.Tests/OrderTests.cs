@@ -36,11 +36,28 @@ namespace OBNENOR.Tests
         }
 
 
-        static string Item(string no, int type, int length, int width, int height, string material)
+        static string Item(string no, int type, int length, int width, int height, string material, bool blocked = false)
         {
             return new XElement("item", new XElement("entryno", no), new XElement("type", type), new XElement("length", length),
                 new XElement("width", width), new XElement("heigth", height), new XElement("material", material),
-                new XElement("structure", "0"), new XElement("blocked", "False")).ToString();
+                new XElement("structure", "0"), new XElement("blocked", blocked)).ToString();
+        }
+
+        /// <summary>Saves stock items on the service and loads them as the program does at its start.</summary>
+        void AddItems(params string[] items)
+        {
+            FreeOptimizeSoapClient client = new FreeOptimizeSoapClient(new BasicHttpBinding(), new EndpointAddress(server.Url));
+            foreach (string item in items)
+                client.SaveItem(main.sesionid, MainWindowTests.Account, item);
+            client.Abort();
+            main.LoadItems();
+        }
+
+        /// <summary>Runs an item of the order window's own menus.</summary>
+        static void Click(frmOptimizeOrder order, string menuItem)
+        {
+            ((ToolStripMenuItem)typeof(frmOptimizeOrder).GetField(menuItem, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(order)).PerformClick();
+            Application.DoEvents();
         }
 
         static T Find<T>(Control form, string name) where T : Control
@@ -182,10 +199,7 @@ namespace OBNENOR.Tests
         [Fact]
         public void ItemExcludedInTheAssignDialogStaysExcludedWhenOptimisedAgain()
         {
-            FreeOptimizeSoapClient client = new FreeOptimizeSoapClient(new BasicHttpBinding(), new EndpointAddress(server.Url));
-            client.SaveItem(main.sesionid, MainWindowTests.Account, Item("P2", 0, 2440, 1220, 18, "MDF"));
-            client.Abort();
-            main.LoadItems();
+            AddItems(Item("P2", 0, 2440, 1220, 18, "MDF"));
             frmOptimizeOrder order = NewOrder("ORD12", EngineTests.Panel(2, 600, 400, "MDF", 18));
             order.OptimizeOrder(false);
             main.MdiChildren.OfType<frmCuttingPlan>().Single().Close();
@@ -206,11 +220,42 @@ namespace OBNENOR.Tests
                 Find<Button>(dialog, "btnOk").PerformClick();
             };
             Application.Idle += assign;
-            ((ToolStripMenuItem)typeof(frmOptimizeOrder).GetField("toolStripMenuItem7", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(order)).PerformClick();
+            Click(order, "toolStripMenuItem7");
             order.OptimizeOrder(false);
 
             Assert.True(order.OptimizeCenter.VendorItems.Items.Single(i => i.Length == used).Bloked);
             Assert.NotEqual(used, order.OptimizeCenter.Results.Items.Single().MainPart.Length);
+            main.MdiChildren.OfType<frmCuttingPlan>().Single().Close();
+        }
+
+        [Fact]
+        public void ItemPropositionListsTheSheetAndBarOfEachPlan()
+        {
+            frmOptimizeOrder order = NewOrder("ORD14", EngineTests.Panel(2, 600, 400, "MDF", 18), Beam(3, 1200));
+            order.OptimizeOrder(false);
+            main.MdiChildren.OfType<frmCuttingPlan>().Single().Close();
+
+            Click(order, "ToolStripMenuItemItemProposition");
+
+            frmItemProposition proposition = main.MdiChildren.OfType<frmItemProposition>().Single();
+            Assert.Equal(new[] { "1 Plaat 2800 2070 18 MDF Inkoop", "1 Lengte 5400 70 44 VUREN Inkoop" }, Find<ListView>(proposition, "listViewItems")
+                .Items.Cast<ListViewItem>().Select(i => string.Join(" ", new[] { 2, 3, 4, 5, 6, 7, 9 }.Select(c => i.SubItems[c].Text))));
+            proposition.Close();
+        }
+
+        [Fact]
+        public void StockItemsAddedToTheCalculationAreTheUnblockedOnesOfItsMaterials()
+        {
+            AddItems(Item("P3", 0, 2440, 1220, 18, "MDF", true), Item("P4", 0, 2000, 1000, 18, "MDF"));
+            frmOptimizeOrder order = NewOrder("ORD15", EngineTests.Panel(1, 1800, 900, "MDF", 18));
+
+            Timer answer = Answer(DialogResult.OK);
+            Click(order, "ToolStripMenuItemloadItems");
+
+            Assert.False(answer.Enabled);
+            Assert.Equal(new[] { 2800, 2000 }, order.OptimizeCenter.VendorItems.Items.Select(i => i.Length));
+            order.OptimizeOrder(false);
+            Assert.Contains(order.OptimizeCenter.Results.Items.Single().MainPart.Length, new[] { 2800, 2000 });
             main.MdiChildren.OfType<frmCuttingPlan>().Single().Close();
         }
 
