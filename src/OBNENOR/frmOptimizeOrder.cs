@@ -1822,25 +1822,25 @@ namespace OBNENOR
 						current.Close();
 					}
 				}
-			}
-			try
-			{
-				ColumnSettings obj = new ColumnSettings();
-				foreach (DataGridViewColumn current2 in this.dataGridView.Columns)
+				try
 				{
-					obj.Items.Add(new ColumnSetting(current2.Width, current2.Visible, "panel", current2.Name, current2.Index));
+					ColumnSettings obj = new ColumnSettings();
+					foreach (DataGridViewColumn current2 in this.dataGridView.Columns)
+					{
+						obj.Items.Add(new ColumnSetting(current2.Width, current2.Visible, "panel", current2.Name, current2.Index));
+					}
+					foreach (DataGridViewColumn current3 in this.dgvLengthParts.Columns)
+					{
+						obj.Items.Add(new ColumnSetting(current3.Width, current3.Visible, "length", current3.Name, current3.Index));
+					}
+					XmlSerializer xmlSerializer = new XmlSerializer(typeof(ColumnSettings));
+					TextWriter textWriter = new StreamWriter(Application.StartupPath + "\\order_column_setup.xml");
+					xmlSerializer.Serialize(textWriter, obj);
+					textWriter.Close();
 				}
-				foreach (DataGridViewColumn current3 in this.dgvLengthParts.Columns)
+				catch
 				{
-					obj.Items.Add(new ColumnSetting(current3.Width, current3.Visible, "length", current3.Name, current3.Index));
 				}
-				XmlSerializer xmlSerializer = new XmlSerializer(typeof(ColumnSettings));
-				TextWriter textWriter = new StreamWriter(Application.StartupPath + "\\order_column_setup.xml");
-				xmlSerializer.Serialize(textWriter, obj);
-				textWriter.Close();
-			}
-			catch
-			{
 			}
 		}
 
