@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -54,6 +55,22 @@ namespace OBNENOR.Tests
             sheet.Width = 2070;
             engine.VendorItems.Add(sheet);
             return engine.SaveOrder().OuterXml;
+        }
+
+        /// <summary>Clicks a window's own button or menu item, found by its field name.</summary>
+        internal static void Click(object window, string item)
+        {
+            object control = window.GetType().GetField(item, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            if (control is Button)
+                ((Button)control).PerformClick();
+            else
+                ((ToolStripItem)control).PerformClick();
+            Application.DoEvents();
+        }
+
+        internal static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
         }
 
         protected ProgramTests()

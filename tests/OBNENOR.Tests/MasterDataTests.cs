@@ -77,11 +77,6 @@ namespace OBNENOR.Tests
             Assert.Equal(2070, loaded.Width);
         }
 
-        static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
         /// <summary>Double-clicks the current row of a lookup list and lets it return.</summary>
         static void DoubleClick(DataGridView grid)
         {

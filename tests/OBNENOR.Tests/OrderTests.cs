@@ -53,17 +53,6 @@ namespace OBNENOR.Tests
             main.LoadItems();
         }
 
-        /// <summary>Runs an item of the order window's own menus.</summary>
-        static void Click(frmOptimizeOrder order, string menuItem)
-        {
-            ((ToolStripMenuItem)typeof(frmOptimizeOrder).GetField(menuItem, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(order)).PerformClick();
-            Application.DoEvents();
-        }
-
-        static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
 
         /// <summary>Answers the next modal box; the timer stops once it has.</summary>
         static Timer Answer(DialogResult result)

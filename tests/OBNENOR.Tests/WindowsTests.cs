@@ -14,16 +14,6 @@ namespace OBNENOR.Tests
     /// </summary>
     public class WindowsTests : ProgramTests
     {
-        static void Click(object window, string item)
-        {
-            object control = window.GetType().GetField(item, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
-            if (control is Button)
-                ((Button)control).PerformClick();
-            else
-                ((ToolStripItem)control).PerformClick();
-            Application.DoEvents();
-        }
-
         static T Child<T>(frmMain main) where T : Form
         {
             return main.MdiChildren.OfType<T>().Last();
