@@ -810,7 +810,7 @@ namespace OBNENOR
 				specbodycontrol.Type = VelveRen.Drawing.Printing.PrintControlType.BottomLine;
 				specbodycontrol.Heigth = 1;
 				specbodycontrol.Width = 200;
-				specbodycontrol.ClientRect = new Rectangle(0, 0, 200, 4);
+				specbodycontrol.ClientRect = new Rectangle(0, 0, 190, 4);
 				specbodycontrol.Lines.Items.Add("s");
 
 				specbodysection = cuttingspeclist.Bodys.CreateSection();
@@ -834,7 +834,7 @@ namespace OBNENOR
 				specbodycontrol.Width = 200;
 				// This underline starts at x 20 so it sits under the part columns, which begin at
 				// 22, rather than under the quantity column.
-				specbodycontrol.ClientRect = new Rectangle(20, 0, 200, 4);
+				specbodycontrol.ClientRect = new Rectangle(20, 0, 170, 4);
 				specbodycontrol.Lines.Items.Add("s");
 
 

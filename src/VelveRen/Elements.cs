@@ -100,8 +100,8 @@ namespace VelveRen
         }
         public void LoadFromCSV(ExchangeMappings mappings, string filename, Materials materials)
         {
-            FileStream fs = File.OpenRead(filename);
-            StreamReader sr = new StreamReader(fs);
+            // The file is read whole and closed at once, so no row that throws leaves it open.
+            StreamReader sr = new StreamReader(new MemoryStream(File.ReadAllBytes(filename)));
             bool firstline = false;
             int po;
             List<string> fieldnames = new List<string>();

@@ -169,6 +169,8 @@ namespace VelveRen
             int maxbeamheigth = (int)(Convert.ToDecimal(10) * dpimmy);
             if (this.MainPart.Type == PartType.Beam && clipimage)
             {
+                TargetGraphics.Dispose();
+                clipbitmap.Dispose();
                 clipbitmap = new Bitmap(bounds.Width, maxbeamheigth);
                 TargetGraphics = System.Drawing.Graphics.FromImage(clipbitmap);
             }
@@ -396,6 +398,18 @@ namespace VelveRen
                     }
                     if (P.Type == PartType.Beam)
                         optirect.Height = maxbeamheigth;
+                    // The fill is drawn before the label text, so the label stays readable on it.
+                    TargetGraphics.FillRectangle(mainbrush, optirect);
+                    TargetGraphics.DrawRectangle(mainpen, optirect);
+
+                    // Waste offcuts get a 60 percent hatch over their fill unless part graphics
+                    // are hidden.
+                    if ((P.Waste) & (!drawsetup.HideWaste) && (!drawsetup.HidePartsGraphics))
+                    {
+                        HatchBrush hb = new HatchBrush(HatchStyle.Percent60, mainbrush.Color, mainpen.Color);
+                        TargetGraphics.FillRectangle(hb, optirect);
+                        TargetGraphics.DrawRectangle(mainpen, optirect);
+                    }
 
                     if (!drawsetup.HideWasteDescriptions)
                     {
@@ -452,19 +466,6 @@ namespace VelveRen
                             TargetGraphics.DrawString(multilines, new Font("Verdana", fontsize), new SolidBrush(Color.Black), optirect, format);
                         }
                     }
-                    // The fill is drawn after the label text, so with the translucent colour the
-                    // label shows through it, and in grayscale the white fill covers it.
-                    TargetGraphics.FillRectangle(mainbrush, optirect);
-                    TargetGraphics.DrawRectangle(mainpen, optirect);
-
-                    // Waste offcuts get a 60 percent hatch over their fill unless part graphics
-                    // are hidden.
-                    if ((P.Waste) & (!drawsetup.HideWaste) && (!drawsetup.HidePartsGraphics))
-                    {
-                        HatchBrush hb = new HatchBrush(HatchStyle.Percent60, mainbrush.Color, mainpen.Color);
-                        TargetGraphics.FillRectangle(hb, optirect);
-                        TargetGraphics.DrawRectangle(mainpen, optirect);
-                    }
                 }
             if (this.MainPart.Type == PartType.Beam)
                 optirect.Height = maxbeamheigth;
@@ -473,9 +474,9 @@ namespace VelveRen
                 // The centring offset is applied only here, so Center has an effect only when
                 // clipimage is set.
                 dest.DrawImage(clipbitmap, bounds.Left + roundx, bounds.Top + roundy);
-                if (clipbitmap != null)
-                    clipbitmap.Dispose();
+                TargetGraphics.Dispose();
             }
+            clipbitmap.Dispose();
            
         }
 

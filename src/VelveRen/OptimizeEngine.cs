@@ -862,9 +862,8 @@ namespace VelveRen
 						gevonden = false;
 						if (update)
 						{
-							// Every job receives the same shared default setup object, so later
-							// changes to MaterialDetail on _PanelSetup or _LengthSetup affect all
-							// jobs holding it.
+							// Every job receives its own copy of the default setup (OptimizeSetup is
+							// a struct), so each keeps its own MaterialDetail.
 							if (md.Type == PartType.Panel)
 								os = _PanelSetup;
 							else
@@ -1237,9 +1236,8 @@ namespace VelveRen
 			try
 			{
 				XmlSerializer formatter = new XmlSerializer(typeof(OptimizeEngine));
-				TextWriter writer = new StreamWriter(FileName);
-				formatter.Serialize(writer, this);
-				writer.Close();
+				using (TextWriter writer = new StreamWriter(FileName))
+					formatter.Serialize(writer, this);
 
 				return true;
 			}
@@ -1254,10 +1252,9 @@ namespace VelveRen
 		public void LoadFromFile(string FileName)
 		{
 			XmlSerializer formatter = new XmlSerializer(typeof(OptimizeEngine));
-			TextReader reader = new StreamReader(FileName);
-			OptimizeEngine oe = (OptimizeEngine)formatter.Deserialize(reader);
-
-			reader.Close();
+			OptimizeEngine oe;
+			using (TextReader reader = new StreamReader(FileName))
+				oe = (OptimizeEngine)formatter.Deserialize(reader);
 			// Takes over every value the file holds: the serialized properties.
 			foreach (System.Reflection.PropertyInfo pi in typeof(OptimizeEngine).GetProperties())
 				if (pi.CanWrite && !pi.IsDefined(typeof(XmlIgnoreAttribute), false))

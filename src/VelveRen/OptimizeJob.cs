@@ -392,9 +392,8 @@ namespace VelveRen
                         else
                             bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width >= AJob.Width;   
                     }
-                    // In the stock list the last item decides the result, because each pass of the
-                    // loop overwrites it.
-                    valid = bresult;
+                    // Once a stock part fits, the result stays true.
+                    valid = valid || bresult;
                 }
             }
 

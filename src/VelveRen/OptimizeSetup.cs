@@ -226,6 +226,12 @@ namespace VelveRen
             }
             set 
             { 
+                // Compared before the field is set; for beams the current value is compared with
+                // the requested one, so asking for Horizontal on a beam counts as a change.
+                if (_FirstCut != value)
+                {
+                    _Changed = true;
+                }
                 if (_Type == PartType.Beam)
                 {
                     _CutDirection = Directions.Vertical;
@@ -234,12 +240,6 @@ namespace VelveRen
                 else
                 {
                     _FirstCut = value;
-                }
-                // For beams this compares the forced Vertical with the requested value, so asking
-                // for Horizontal on a beam counts as a change.
-                if (_FirstCut != value)
-                {
-                    _Changed = true;
                 }
                 switch (_FirstCut)
                 {

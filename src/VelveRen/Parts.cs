@@ -290,6 +290,7 @@ namespace VelveRen
                 newPart.Heigth = CurrPart.Heigth;
                 newPart.Structure = CurrPart.Structure;
                 newPart.Type = CurrPart.Type;
+                newPart.Material = CurrPart.Material;
                 foreach (Part APart in CurrPart.Parts.Items)
                 {
                     Part part2 = new Part();

@@ -125,10 +125,9 @@ namespace VelveRen
         {
             foreach (SideFinishing T in _Items)
             {
-                // Codes are compared with exact, case-sensitive string equality. Stored ItemNo
-                // values are always upper-cased by the setter, so a lower-case Code never matches
-                // an entry.
-                if (T.ItemNo == Code)
+                // Codes are compared without regard to case, as the setter upper-cases the
+                // stored ItemNo values.
+                if (string.Compare(T.ItemNo, Code, true) == 0)
                 {
                     // Only ItemNo and Description are copied onto this list object's own inherited
                     // fields; the other properties keep their previous values.
@@ -146,12 +145,12 @@ namespace VelveRen
             {
                 // Returns the stored instance itself, so changes made by the caller alter the
                 // catalogue entry.
-                if (T.ItemNo == Code)
+                if (string.Compare(T.ItemNo, Code, true) == 0)
                     return T;
             }
             // When the code is missing, a new entry holding only the code is appended to the list
-            // and returned. Repeated lookups of an absent code therefore add it only once, unless
-            // its case differs.
+            // and returned. Repeated lookups of an absent code therefore add it only once, whatever
+            // its case.
             SideFinishing F = new SideFinishing();
             // With a null Code the setter ignores the value, so the new entry keeps a null ItemNo.
             F.ItemNo = Code;

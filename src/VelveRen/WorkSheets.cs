@@ -157,6 +157,11 @@ namespace VelveRen
             I.Structure = _Structure;
             I.WasteLimit = _WasteLimit;
             I.Usage= _Usage;
+            I.UnitPrice = _UnitPrice;
+            I.Vendorno = _Vendorno;
+            I.EntryNo = _EntryNo;
+            I.DetailInfo = _DetailInfo;
+            I.UseInCalulation = _UseInCalulation;
             return I;
         }
         public Part DuplicateAsPart()

@@ -1,9 +1,11 @@
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Xml;
 using VelveRen;
 using VelveRen.DataExchange;
+using VelveRen.Drawing.Printing;
 using VelveRen.General;
 using Xunit;
 
@@ -82,6 +84,24 @@ namespace OBNENOR.Tests
                 Assert.True(inPart.B > inPart.R, "the part is filled blue");
                 Assert.Equal(Color.Gray.ToArgb(), bitmap.GetPixel(399, 299).ToArgb());
             }
+            // an offcut drawn in grayscale keeps its label
+            Part offcut = new Part();
+            offcut.Left = 1000;
+            offcut.Length = 1000;
+            offcut.Width = 1000;
+            plan.UsableMaterial.Add(offcut);
+            DrawSetup gray = new DrawSetup();
+            gray.GrayScale = true;
+            using (Bitmap bitmap = new Bitmap(400, 300))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    engine.DrawResult(g, 400, 300, 0, false, gray);
+                bool label = false;
+                for (int x = 210; x < 390; x++)
+                    for (int y = 80; y < 120; y++)
+                        label |= bitmap.GetPixel(x, y).R < 128;
+                Assert.True(label, "the offcut's label is drawn");
+            }
         }
 
         [Fact]
@@ -90,7 +110,7 @@ namespace OBNENOR.Tests
             OptimizeEngine engine = new OptimizeEngine();
             Element e = Panel(3, 600, 400, "MDF", 18);
             e.L1 = "ABS|20";
-            e.L2 = "ABS";
+            e.L2 = "abs";
             e.W1 = "PVC";
             e.W2 = "";
             engine.PanelParts.Items.Add(e);
@@ -131,6 +151,8 @@ namespace OBNENOR.Tests
 
             Elements elements = new Elements();
             elements.LoadFromCSV(mappings, file, new Materials());
+            // the file is closed again
+            new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
             File.Delete(file);
 
             Assert.Equal(2, elements.Items.Count);
@@ -139,6 +161,116 @@ namespace OBNENOR.Tests
             Assert.Equal("MDF 18", elements[0].Refrance);
             Assert.Equal(PartType.Beam, elements[1].Type);
             Assert.Equal("EIKEN 40 X 60", elements[1].Refrance);
+        }
+
+        [Fact]
+        public void ListsCopyEveryFieldAndMatchOnTheirKey()
+        {
+            Aliases aliases = new Aliases();
+            aliases.Code = "A1";
+            aliases.Refrance = "X";
+            aliases.Insert();
+            aliases.Code = "A2";
+            aliases.Refrance = "A1";
+            aliases.Insert();
+            aliases.Refrance = "Y";
+            aliases.Insert();
+            Assert.Equal(new[] { "A1", "A2" }, aliases.Items.Select(a => a.Code));
+
+            Contacts contacts = new Contacts();
+            contacts.Init();
+            contacts.No = "V01";
+            contacts.PhoneNo = "010-1234567";
+            contacts.EMail = "info@example.nl";
+            contacts.HomePage = "www.example.nl";
+            contacts.Insert();
+            Assert.Equal("010-1234567", contacts.Items[0].PhoneNo);
+            Assert.Equal("info@example.nl", contacts.Items[0].EMail);
+            Assert.Equal("www.example.nl", contacts.Items[0].HomePage);
+
+            WorkSheetItem item = new WorkSheetItem();
+            item.UnitPrice = 12.5m;
+            item.Vendorno = "V01";
+            item.EntryNo = "E1";
+            item.UseInCalulation = true;
+            item.DetailInfo = new MaterialDetail();
+            WorkSheetItem copy = item.Duplicate();
+            Assert.Equal(12.5m, copy.UnitPrice);
+            Assert.Equal("V01", copy.Vendorno);
+            Assert.Equal("E1", copy.EntryNo);
+            Assert.True(copy.UseInCalulation);
+            Assert.Same(item.DetailInfo, copy.DetailInfo);
+
+            Part part = new Part();
+            part.Length = 600;
+            part.Width = 400;
+            part.Material = "MDF";
+            Part sheet = new Part();
+            sheet.Length = 2800;
+            sheet.Width = 2070;
+            Parts parts = new Parts();
+            parts.AddPart(2, part, sheet);
+            Assert.All(parts.Items, p => Assert.Equal("MDF", p.Material));
+        }
+
+        [Fact]
+        public void SetupNoticesAFirstCutChangeAndAPartFitsAnyStockPart()
+        {
+            OptimizeSetup setup = new OptimizeSetup();
+            setup.Type = PartType.Panel;
+            setup.Changed = false;
+            setup.FirstCut = Directions.Horizontal;
+            Assert.True(setup.Changed);
+
+            OptimizeJob job = new OptimizeJob();
+            MaterialDetail detail = new MaterialDetail();
+            detail.Type = PartType.Panel;
+            setup.MaterialDetail = detail;
+            job.Setup = setup;
+            Part big = new Part();
+            big.Length = 2000;
+            big.Width = 1000;
+            Part small = new Part();
+            small.Length = 500;
+            small.Width = 300;
+            job.StockItems.Items.Add(big);
+            job.StockItems.Items.Add(small);
+            Part piece = new Part();
+            piece.Length = 800;
+            piece.Width = 600;
+            Assert.True(job.ValidatePart(piece));
+        }
+
+        [Fact]
+        public void PrintEngineKeepsSectionsAboveTheBottomMarginAndLinesWithinTheirControl()
+        {
+            PrintEngine report = new PrintEngine(false);
+            report.PrintColls.Items.Add(new PrintColl("Aantal", 10, 20, StringAlignment.Far));
+            PrintElement first = report.Bodys.CreateSection();
+            Assert.Equal(4, first.AddControl("Aantal", "3", 4, 4).ClientRect.Height);
+            foreach (DrawType type in new[] { DrawType.Rect, DrawType.Right })
+            {
+                PrintControl line = first.AddControl();
+                line.Type = PrintControlType.BottomLine;
+                line.DrawType = type;
+                line.ClientRect = new Rectangle(100, type == DrawType.Rect ? 0 : 20, 50, 10);
+                line.Lines.Items.Add("");
+            }
+            // five sections of 50 mm do not fit between the margins of one page
+            first.Height = 50;
+            for (int i = 0; i < 4; i++)
+                report.Bodys.CreateSection().Height = 50;
+            PreviewPageInfo[] pages = OrderTests.Preview(report);
+            Assert.Equal(2, pages.Length);
+
+            // each line runs under its control, from 100 to 150 mm right of the left margin
+            Bitmap page = (Bitmap)pages[0].Image;
+            Margins margins = report.DefaultPageSettings.Margins;
+            foreach (int bottom in new[] { 10, 30 })
+            {
+                int y = (int)((margins.Top * 0.254f + bottom) * report.YPixPerMM);
+                Assert.Contains(Enumerable.Range(y - 3, 6), row => page.GetPixel((int)((margins.Left * 0.254f + 140) * report.XPixPerMM), row).R < 128);
+            }
         }
 
         static Mapping Map(string source, string destination, bool required, string options)

@@ -274,7 +274,7 @@ namespace OBNENOR.Tests
                 .SelectMany(s => (PrintControls)controls.GetValue(s)).SelectMany(c => c.Lines.Items).Where(t => t != null).ToArray();
         }
 
-        static PreviewPageInfo[] Preview(PrintEngine report)
+        internal static PreviewPageInfo[] Preview(PrintEngine report)
         {
             PreviewPrintController controller = new PreviewPrintController();
             report.PrintController = controller;

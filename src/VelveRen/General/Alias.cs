@@ -84,7 +84,7 @@ namespace VelveRen.General
         /// </summary>
         public void Insert()
         {
-            if (!Get(Refrance))
+            if (!Get(Code))
                 Items.Add(Duplicate());
         }
 

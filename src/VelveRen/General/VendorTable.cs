@@ -105,8 +105,7 @@ namespace VelveRen.General
 
         #region Duplicate
         /// <summary>
-        /// Copies No, Name, Address, PostCode and City only. PhoneNo, EMail and HomePage come out
-        /// null in the copy.
+        /// Copies every field of the contact.
         /// </summary>
         public Contact Duplicate()
         {
@@ -117,6 +116,9 @@ namespace VelveRen.General
             NewRec.Address = this.Address;
             NewRec.PostCode = this.PostCode;
             NewRec.City = this.City;
+            NewRec.PhoneNo = this.PhoneNo;
+            NewRec.EMail = this.EMail;
+            NewRec.HomePage = this.HomePage;
 
             return NewRec;
         }

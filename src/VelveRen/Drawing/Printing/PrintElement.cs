@@ -58,6 +58,11 @@ namespace VelveRen.Drawing.Printing
             set { _Engine = value; }
             get { return _Engine; }
         }
+        public IPrintable PrintObject
+        {
+            set { _printObject = value; }
+            get { return _printObject; }
+        }
 
         public void Print()
         {
@@ -112,7 +117,7 @@ namespace VelveRen.Drawing.Printing
             if (xPrintColum != null)
             {
                 xPrintControl.DrawFormat.Alignment = xPrintColum.Alignment;
-                xPrintControl.ClientRect = new Rectangle(xPrintColum.Left, pos, xPrintColum.Width, height);
+                xPrintControl.ClientRect = new Rectangle(xPrintColum.Left, pos, xPrintColum.Width, heigth);
                 xPrintControl.Width = xPrintColum.Width;
                 xPrintControl.CollID = column;
                 xPrintControl.Lines.Items.Add(text);
@@ -231,16 +236,16 @@ namespace VelveRen.Drawing.Printing
                                 switch (xPrintControl.DrawType)
                                 {
                                     case DrawType.Rect:
-                                        graphics.DrawLine(new Pen(Color.Black, 1f), new Point(Rect.Left, Rect.Bottom), new Point(Rect.Width, Rect.Bottom));
+                                        graphics.DrawLine(new Pen(Color.Black, 1f), new Point(Rect.Left, Rect.Bottom), new Point(Rect.Right, Rect.Bottom));
                                         break;
                                     case DrawType.Left:
-                                        graphics.DrawLine(new Pen(Color.Black, 1f), new Point(Rect.Left, Rect.Bottom), new Point(Rect.Width, Rect.Bottom));
+                                        graphics.DrawLine(new Pen(Color.Black, 1f), new Point(Rect.Left, Rect.Bottom), new Point(Rect.Right, Rect.Bottom));
                                         break;
                                     case DrawType.Right:
-                                        graphics.DrawLine(new Pen(Color.Black, 1f), new Point(Rect.Left, Rect.Bottom), new Point(Engine.XMarginToMM(Rect.Width), Rect.Bottom));
+                                        graphics.DrawLine(new Pen(Color.Black, 1f), new Point(Rect.Left, Rect.Bottom), new Point(Rect.Right, Rect.Bottom));
                                         break;
                                     case DrawType.Both:
-                                        graphics.DrawLine(new Pen(Color.Black, 1f), new Point(Rect.Left, Rect.Bottom), new Point(Rect.Width, Rect.Bottom));
+                                        graphics.DrawLine(new Pen(Color.Black, 1f), new Point(Rect.Left, Rect.Bottom), new Point(Rect.Right, Rect.Bottom));
                                         break;
                                 }
                                 break;

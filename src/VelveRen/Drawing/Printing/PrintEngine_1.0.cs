@@ -341,9 +341,11 @@ namespace VelveRen.Drawing.Printing
 
         public void ShowPreview()
         {
-            System.Windows.Forms.PrintPreviewDialog dialog = new System.Windows.Forms.PrintPreviewDialog();
-            dialog.Document = this;
-            dialog.ShowDialog();
+            using (System.Windows.Forms.PrintPreviewDialog dialog = new System.Windows.Forms.PrintPreviewDialog())
+            {
+                dialog.Document = this;
+                dialog.ShowDialog();
+            }
         }
         public void ShowPageSettings()
         {
@@ -458,10 +460,9 @@ namespace VelveRen.Drawing.Printing
             Graph = e.Graphics;
 
             // HardMarginX/Y are in hundredths of an inch; times DPI over 100 gives device pixels,
-            // and the further division by 25.4 scales that down again. Both lines multiply by
-            // DpiX, so the top margin assumes square pixels.
+            // and the further division by 25.4 scales that down again.
             _LeftMargin = (float)((PrinterSettings.DefaultPageSettings.HardMarginX * e.Graphics.DpiX / 100.0) / 25.4f);
-            _TopMargin = (float)((PrinterSettings.DefaultPageSettings.HardMarginY * e.Graphics.DpiX / 100.0) / 25.4f);
+            _TopMargin = (float)((PrinterSettings.DefaultPageSettings.HardMarginY * e.Graphics.DpiY / 100.0) / 25.4f);
 
             _xPixPerMM = e.Graphics.DpiX / 25.4f;
             _yPixPerMM = e.Graphics.DpiY / 25.4f;
@@ -486,18 +487,16 @@ namespace VelveRen.Drawing.Printing
             {
                 element.Y = (int)y;
                 element.Draw(this, e.Graphics, elementBounds);
-                // Header heights are in millimetres and are converted with the X pixels-per-mm
-                // factor, not the Y one. The body loop does the same, so on a printer whose DpiX
-                // and DpiY differ, vertical spacing follows the horizontal resolution.
-                y += (int)(element.Height * _xPixPerMM);
+                // Header heights are in millimetres and are converted with the Y pixels-per-mm
+                // factor, as in the body loop.
+                y += (int)(element.Height * _yPixPerMM);
             }
 
             float y2 = y;
             int nestedCount = 0;
-            // The bottom limit is the full physical page edge (PageBounds), not
-            // MarginBounds.Bottom, so body sections may run into the bottom margin. Example at 600
-            // DPI: 1169 hundredths * 0.254 * (600 / 25.4) gives about 7014 pixels.
-            int pYBottom = YMarginToMM(e.PageBounds.Bottom);
+            // The bottom limit is the bottom margin (MarginBounds.Bottom), less the hard margin as
+            // for the top, so body sections stay within the printable area.
+            int pYBottom = HundrethsOfInch2yPixPerMM(e.MarginBounds.Bottom) - HundrethsOfInch2yPixPerMM(PrinterSettings.DefaultPageSettings.HardMarginY);
             bool flage = false;
             PrintElement element2;
             float height;
@@ -507,7 +506,7 @@ namespace VelveRen.Drawing.Printing
             for (; _printIndex < _Bodys.Items.Count; _printIndex++)
             {
                 element2 = _Bodys.Items[_printIndex];
-                height = (int)(element2.Height * _xPixPerMM);
+                height = (int)(element2.Height * _yPixPerMM);
                 // The nestedCount check lets the first body section on a page print even when it
                 // is taller than the space left. Without it a section that can never fit would end
                 // every page without advancing _printIndex, and printing would never finish.
@@ -624,10 +623,10 @@ namespace VelveRen.Drawing.Printing
 
         public void Draw(PrintEngine engine, float yPos, Graphics graphics, Rectangle elementBounds)
         {
-            Pen p = new Pen(engine.PrintBrush, 1);
             // The line is drawn 2 pixels below yPos, inside the fixed 5-unit height that
             // CalculateHeight reports.
-            graphics.DrawLine(p, elementBounds.Left, (float)(yPos + 2), elementBounds.Right, (float)(yPos + 2));
+            using (Pen p = new Pen(engine.PrintBrush, 1))
+                graphics.DrawLine(p, elementBounds.Left, (float)(yPos + 2), elementBounds.Right, (float)(yPos + 2));
         }
 
     }
