@@ -251,9 +251,9 @@ namespace OBNENOR
             {
                 TextBox tb = (TextBox)ActiveControl;
                 BindingNavigator bn = new BindingNavigator();
-                if (tb.DataBindings.BindableComponent is BindingSource)
+                if (tb.DataBindings.Count > 0 && tb.DataBindings[0].DataSource is BindingSource)
                 {
-                    src = (BindingSource)tb.DataBindings.BindableComponent;
+                    src = (BindingSource)tb.DataBindings[0].DataSource;
                 }
             }
             return src;
@@ -507,7 +507,7 @@ namespace OBNENOR
                 if (ActiveControl is TextBox)
                 {
                     TextBox t = (TextBox)ActiveControl;
-                    t.Cut();
+                    t.Clear();
                 }
             }
         }
@@ -554,8 +554,8 @@ namespace OBNENOR
                         if (MessageBox.Show(msg, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
                         {
                             // When grid rows are selected, every selected bound item is removed
-                            // and the current record is not removed as well. Otherwise only the
-                            // current record goes.
+                            // from the grid's own list and the current record is not removed as
+                            // well. Otherwise only the current record goes.
                             bool docurrnet = true;
                             if (ActiveControl is DataGridView)
                             {
@@ -566,7 +566,7 @@ namespace OBNENOR
                                     {
                                         foreach (DataGridViewRow dc in dg.SelectedRows)
                                         {
-                                            src.Remove(dc.DataBoundItem);
+                                            ((BindingSource)dg.DataSource).Remove(dc.DataBoundItem);
                                         }
                                         docurrnet = false;
                                     }

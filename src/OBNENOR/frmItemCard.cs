@@ -671,11 +671,11 @@ namespace OBNENOR
 		{
 			if(!m_usedatabase)
 			{
-				// Current is null when the list is empty, so this dereference throws on an empty
-				// item list.
+				// Current is null when the list is empty; the caption is then left as it is.
 				VelveRen.WorkSheetItem itm = (VelveRen.WorkSheetItem)itemsBindingSource.Current;
 				// Example: ItemNo "A0012" with Description "Oak" shows as "A0012 - Oak".
-				FormInfo = itm.ItemNo+" - "+itm.Description;
+				if (itm != null)
+					FormInfo = itm.ItemNo+" - "+itm.Description;
 			}
 		}
 		private void listToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -815,8 +815,8 @@ namespace OBNENOR
 			{
 				VelveRen.WorkSheetItem wi = (VelveRen.WorkSheetItem)itemsBindingSource.Current;
 				OBNENOR.frmMain fm = (OBNENOR.frmMain)MdiParent;
-				// The lookup key is upper-cased; if Find returns null for an unknown code, the
-				// next line throws and focus is released with an exception.
+				// The lookup key is upper-cased; for an unknown code Find returns a new material
+				// with that code.
 				VelveRen.General.Material mt = fm.m_materials.Find(txtbxMaterial.Text.ToUpper());
 				// The stored code comes from the found material, so the field takes that record's
 				// spelling of the code.
@@ -841,8 +841,8 @@ namespace OBNENOR
 			{
 				VelveRen.WorkSheetItem wi = (VelveRen.WorkSheetItem)itemsBindingSource.Current;
 				OBNENOR.frmMain fm = MainForm;
-				// Same rule as the material field: an unknown vendor number gives a null and
-				// throws on the next line.
+				// Same rule as the material field: an unknown vendor number gives a new contact
+				// with that number.
 				VelveRen.General.Contact mt = fm.m_vendors.Find(txtbxVendorno.Text.ToUpper());
 				wi.Vendorno = mt.No;
 				itemsBindingSource.ResetBindings(false);

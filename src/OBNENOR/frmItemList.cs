@@ -61,6 +61,7 @@ namespace OBNENOR
             {
                 System.Net.WebProxy p = new System.Net.WebProxy(OBNENOR.Properties.Settings.Default.proxyaddress, true);
                 p.Credentials = new System.Net.NetworkCredential(OBNENOR.Properties.Settings.Default.proxyuser, OBNENOR.Properties.Settings.Default.proxypass, OBNENOR.Properties.Settings.Default.proxydomain);
+                System.Net.WebRequest.DefaultWebProxy = p;
             }
 
             return cl;

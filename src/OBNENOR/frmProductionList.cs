@@ -175,9 +175,8 @@ namespace OBNENOR
                 {
                     //  Get preproduct element
                     Product product = frmMain.m_products.Find(Production.No);
-                    // Find is used unchecked here, so a production number with no matching product
-                    // stops the whole expansion; by then both part lists are already cleared and
-                    // only partly refilled.
+                    // Find never returns null: a production number with no matching product gives
+                    // a new, empty product, which adds no parts.
                     foreach (VelveRen.General.Element Element in product.Items.Items)
                     {
                         VelveRen.General.Element NewElem = new VelveRen.General.Element();

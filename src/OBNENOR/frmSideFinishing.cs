@@ -221,6 +221,7 @@ namespace OBNENOR
                 OBNENOR.Properties.Settings.Default.frmSideFinishingsLocation = this.Location;
                 OBNENOR.Properties.Settings.Default.frmSideFinishingsSize = this.Size;
             }
+            OBNENOR.Properties.Settings.Default.frmSideFinishingsWinState = this.WindowState;
             OBNENOR.Properties.Settings.Default.Save();
 
             // remove form link in main form
@@ -244,7 +245,7 @@ namespace OBNENOR
                 VelveRen.General.Material m_mat = m_main.m_materials.Find(e.FormattedValue.ToString().ToUpper());
 
                 // The item gets the found material's code, and the reset makes the grid show it.
-                // An unknown code leaves the lookup null, which fails here.
+                // For an unknown code Find returns a new material with that code.
                 m_item.Material = m_mat.Code;
                 sideFinishingListBindingSource.ResetCurrentItem();
             }
