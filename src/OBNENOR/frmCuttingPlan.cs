@@ -393,6 +393,7 @@ namespace OBNENOR
             m_dlg.LoadDefaultReports(OptimizeCenter);
 
             m_dlg.ShowDialog();
+            m_dlg.Dispose();
 
         }
 
@@ -425,9 +426,8 @@ namespace OBNENOR
 
                 m_setup = new DrawSetup();
 
-                // The object created above is replaced by the engine's shared setup, so these
-                // screen settings overwrite what Print stored there; printing sets its own values
-                // again before opening the dialog.
+                // A copy of the engine's setup (DrawSetup is a struct), so these screen settings
+                // leave what Print stored there as it is.
                 m_setup = OptimizeCenter.DrawSetup;
 
                 m_setup.GrayScale = false;
@@ -438,6 +438,7 @@ namespace OBNENOR
 
                 // Draw result image
                 OptimizeCenter.DrawResult(m_grfx, m_clientrect, _CurrItem, false, m_setup);
+                m_grfx.Dispose();
             }
             catch (Exception) { }
         }

@@ -602,9 +602,8 @@ namespace OBNENOR
 			try
 			{
 				XmlSerializer xmlSerializer = new XmlSerializer(typeof(ColumnSettings));
-				TextReader textReader = new StreamReader(Application.StartupPath + "\\order_column_setup.xml");
-				setups = (ColumnSettings)xmlSerializer.Deserialize(textReader);
-				textReader.Close();
+				using (TextReader textReader = new StreamReader(Application.StartupPath + "\\order_column_setup.xml"))
+					setups = (ColumnSettings)xmlSerializer.Deserialize(textReader);
 			}
 			catch
 			{
@@ -901,6 +900,7 @@ namespace OBNENOR
 			{
 				WebProxy proxy = new WebProxy(Settings.Default.proxyaddress, true);
                 proxy.Credentials = new NetworkCredential(Settings.Default.proxyuser, Settings.Default.proxypass, Settings.Default.proxydomain);
+                WebRequest.DefaultWebProxy = proxy;
 			}
 			return result;
 		}
@@ -933,7 +933,7 @@ namespace OBNENOR
                 if (this.MainForm.vm.AddOrder(new OBNENOR.Model.Order()
                 {
                     documentno = jobInfo.No.ToUpper(),
-                    description = jobInfo.Description,
+                    description = xElement.Element("description").Value,
                     calculationdate = DateTime.Parse(xElement.Element("calculationdate").Value)
                 }))
 				{
@@ -1383,6 +1383,7 @@ namespace OBNENOR
 			frmPrintDialog.LoadDefaultReports();
 			frmPrintDialog.LoadDefaultReports(OptimizeCenter);
 			frmPrintDialog.ShowDialog();
+			frmPrintDialog.Dispose();
 		}
 
 		/// <summary>
@@ -2134,6 +2135,7 @@ namespace OBNENOR
 			}
 			if (flag)
 			{
+				text = text.TrimEnd('"');
 				string text2 = "''";
 				int num2 = text.IndexOf(text2);
 				while (num2 > 0)

@@ -487,15 +487,18 @@ namespace OBNENOR
                             text = text.Remove(0, i + Environment.NewLine.Length);
                             string[] cols = colText.Split('\t');
 
-                            // Only rows that end in a newline are read. A last row without a
-                            // trailing newline, or an empty line, stops the loop, so everything
-                            // after it is dropped.
+                            // A last row without a line break is read too; empty lines are
+                            // skipped.
+                            if (text.Length > 0 && !text.EndsWith(Environment.NewLine))
+                                text += Environment.NewLine;
                             i = text.IndexOf(Environment.NewLine);
-                            while (i > 0)
+                            while (i >= 0)
                             {
                                 string rowText = text.Substring(0, i);
                                 text = text.Remove(0, i + Environment.NewLine.Length);
                                 i = text.IndexOf(Environment.NewLine);
+                                if (rowText == "")
+                                    continue;
 
                                 WorkSheetItem item = null;
 

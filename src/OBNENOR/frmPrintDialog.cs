@@ -1161,6 +1161,7 @@ namespace OBNENOR
 				// DTD throws instead of loading.
 				readerSettings.DtdProcessing = DtdProcessing.Prohibit;
 				readerSettings.XmlResolver = null;
+				readerSettings.CloseInput = true;
 				using (XmlReader xmlReader = XmlReader.Create(textReader, readerSettings)) {
 					cl = (VelveRen.General.CustomLabel)deserializer.Deserialize(xmlReader);
 				}
@@ -1325,7 +1326,7 @@ namespace OBNENOR
 			
 		}
 		/// <summary>
-		/// Any print failure is ignored, and the dialog closes either way.
+		/// A print failure is shown, and the dialog closes either way.
 		/// </summary>
 		private void buttonPrint_Click(object sender, System.EventArgs e)
 		{
@@ -1333,13 +1334,14 @@ namespace OBNENOR
 				if (m_activeengine != null) {
 					m_activeengine.ShowPrintDialog();
 				}
-			} catch (Exception) {
+			} catch (Exception ex) {
+				MessageBox.Show(ex.Message, this.Text);
 			}
 			this.Close();
 		}
 
 		/// <summary>
-		/// As with printing, errors are ignored and the dialog closes after the preview.
+		/// As with printing, an error is shown and the dialog closes after the preview.
 		/// </summary>
 		private void buttonPreview_Click(object sender, System.EventArgs e)
 		{
@@ -1347,7 +1349,8 @@ namespace OBNENOR
 				if (m_activeengine != null) {
 					m_activeengine.ShowPreview();
 				}
-			} catch (Exception) {
+			} catch (Exception ex) {
+				MessageBox.Show(ex.Message, this.Text);
 			}
 			Close();
 		}
@@ -1416,7 +1419,8 @@ namespace OBNENOR
 				{					
 					m_activeengine.ShowPrintDialog();
 				}
-			} catch (Exception) {
+			} catch (Exception ex) {
+				MessageBox.Show(ex.Message, this.Text);
 			}
 		}
 

@@ -116,6 +116,9 @@ namespace OBNENOR.Tests
             Find<ComboBox>(order, "cmbxFirstCutPanel").SelectedIndex = 2;
             Find<NumericUpDown>(order, "nudSawWidthLength").Value = 3;
             order.Save();
+            // opened before the order list holds it, it is added to the list with its description
+            main.OpenOrder("ORD7");
+            Assert.Equal("Kast", main.vm.Orders.Single().description);
 
             frmOptimizeOrder opened = OpenFromList("ORD7");
 
