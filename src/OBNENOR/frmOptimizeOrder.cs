@@ -1835,9 +1835,8 @@ namespace OBNENOR
 						obj.Items.Add(new ColumnSetting(current3.Width, current3.Visible, "length", current3.Name, current3.Index));
 					}
 					XmlSerializer xmlSerializer = new XmlSerializer(typeof(ColumnSettings));
-					TextWriter textWriter = new StreamWriter(Application.StartupPath + "\\order_column_setup.xml");
-					xmlSerializer.Serialize(textWriter, obj);
-					textWriter.Close();
+					using (TextWriter textWriter = new StreamWriter(Application.StartupPath + "\\order_column_setup.xml"))
+						xmlSerializer.Serialize(textWriter, obj);
 				}
 				catch
 				{
