@@ -166,7 +166,7 @@ namespace VelveRen
             decimal dpimmy = (decimal)(TargetGraphics.DpiY / 25.4);
             // Beams are drawn as a fixed strip about 10 mm high, whatever their width, so length
             // is the only scaled size for them.
-            int maxbeamheigth = (int)(Convert.ToDecimal(10) * dpimmy);
+            int maxbeamheigth = (int)(10 * dpimmy);
             if (this.MainPart.Type == PartType.Beam && clipimage)
             {
                 TargetGraphics.Dispose();
@@ -190,7 +190,7 @@ namespace VelveRen
             // When drawing into the clip bitmap the plan starts at the bitmap origin, and the
             // whole image is moved by bounds plus the centring offset at the end.
             if (clipimage)
-                optirect = new Rectangle((int)(Convert.ToDecimal(0) / maxzoom), (int)(Convert.ToDecimal(0) / maxzoom), (int)((decimal)this.MainPart.Length * dpimmx / maxzoom), (int)((decimal)this.MainPart.Width * dpimmy / maxzoom));
+                optirect = new Rectangle((int)(0 / maxzoom), (int)(0 / maxzoom), (int)((decimal)this.MainPart.Length * dpimmx / maxzoom), (int)((decimal)this.MainPart.Width * dpimmy / maxzoom));
             else
                 optirect = new Rectangle(bounds.X, bounds.Y, (int)((decimal)this.MainPart.Length * dpimmx / maxzoom), (int)((decimal)this.MainPart.Width * dpimmy / maxzoom));
             if (this.MainPart.Type == PartType.Beam)
@@ -242,13 +242,12 @@ namespace VelveRen
                     optirect.Height = maxbeamheigth;
                 TargetGraphics.FillRectangle(mainbrush, optirect);
                 TargetGraphics.DrawRectangle(mainpen, optirect);
-                penpixel = 4;
 
                 Color prevcolor = mainpen.Color;
                 linedescription = "";
                 // Grain and arrow spacing is about one millimetre in pixels and is not divided by
                 // maxzoom, so on a zoomed-out plan the marks keep their physical size.
-                penpixel = (int)(Convert.ToDecimal(1) * dpimmx);
+                penpixel = (int)dpimmx;
                 int penpixel2 = (int)(dpimmx / 2);
                 mainpen.Color = Color.Blue;
                 if (drawsetup.GrayScale)
@@ -269,7 +268,7 @@ namespace VelveRen
                 // unturned part gets a horizontal one a third of its width long.
                 if (cutpart.Turned)
                 {
-                    penpixel = (int)(Convert.ToDecimal(1) * dpimmy);
+                    penpixel = (int)dpimmy;
                     int arrowlength = optirect.Height / 3 - penpixel;
                     TargetGraphics.DrawLine(mainpen, optirect.Left + penpixel * 2, optirect.Top + penpixel * 2, optirect.Left + penpixel * 2, optirect.Top + arrowlength);
                     Point[] pt = new Point[4];
@@ -296,10 +295,10 @@ namespace VelveRen
                     pt[3] = new Point(optirect.Left + penpixel, optirect.Top + penpixel * 2);
                     TargetGraphics.DrawLines(mainpen, pt);
                     Point[] pt2 = new Point[4];
-                    pt2[0] = new Point(optirect.Left + arrowlength + +penpixel, optirect.Top + penpixel * 2);
+                    pt2[0] = new Point(optirect.Left + arrowlength + penpixel, optirect.Top + penpixel * 2);
                     pt2[1] = new Point(optirect.Left + arrowlength, optirect.Top + penpixel * 2 + penpixel2);
                     pt2[2] = new Point(optirect.Left + arrowlength, optirect.Top + penpixel * 2 - penpixel2);
-                    pt2[3] = new Point(optirect.Left + arrowlength + +penpixel, optirect.Top + penpixel * 2);
+                    pt2[3] = new Point(optirect.Left + arrowlength + penpixel, optirect.Top + penpixel * 2);
                     TargetGraphics.DrawLines(mainpen, pt2);
                 }
                 mainpen.Color = prevcolor;
@@ -364,7 +363,7 @@ namespace VelveRen
             if (!drawsetup.HideWaste)
                 for (int j = 0; j < this.UsableMaterial.Count; j++)
                 {
-                    Part P = (Part)this.UsableMaterial[j];
+                    Part P = this.UsableMaterial[j];
                     // Waste offcuts are red and reusable ones green, both with an alpha-60 fill;
                     // grayscale turns both into black outline on white.
                     if (P.Waste)

@@ -847,19 +847,19 @@ namespace VelveRen
 			// Material details are built from the parts first, so every non-empty part reference
 			// has a detail before jobs are matched.
 			CheckMaterials();
-			bool gevonden;
+			bool nieuw;
 			OptimizeSetup os;
 
 			foreach (MaterialDetail md in _MaterialDetails.Items)
 			{
-				gevonden = true;
+				nieuw = true;
 				foreach (OptimizeJob e in _MainJobs.Items)
 				{
-					// Matches on the Dimentions string; gevonden is true when no existing job uses
-					// this material yet, despite the name.
+					// Matches on the Dimentions string; nieuw stays true when no existing job uses
+					// this material yet.
 					if (e.Setup.MaterialDetail.Dimentions == md.Dimentions)
 					{
-						gevonden = false;
+						nieuw = false;
 						if (update)
 						{
 							// Every job receives its own copy of the default setup (OptimizeSetup is
@@ -884,7 +884,7 @@ namespace VelveRen
 					}
 
 				}
-				if (gevonden)
+				if (nieuw)
 				{
 					OptimizeJob oj = new OptimizeJob();
 
@@ -969,7 +969,7 @@ namespace VelveRen
 				// Results and totals are reset before the main jobs are walked, so each run
 				// replaces rather than adds to earlier output.
 				_Info.Init();
-				JobList Jobs = new JobList();
+				JobList candidates = new JobList();
 
 
 				string currref = "";
@@ -1002,9 +1002,8 @@ namespace VelveRen
 						}
 					}
 
-					// Jobs is a local list that shadows the Jobs property; it is reused for every
-					// main job and cleared first.
-					Jobs.Items.Clear();
+					// The candidate list is reused for every main job and cleared first.
+					candidates.Items.Clear();
 
 
 					_mainparts.SortItems();
@@ -1036,13 +1035,13 @@ namespace VelveRen
 						oj1.CutOption = 0;
 						oj1.Setup = oj.Setup;
 						oj1.CurrIndex = oj.CurrIndex;
-						Jobs.Items.Add(oj1);
+						candidates.Items.Add(oj1);
 
 						oj1 = new OptimizeJob();
 						oj1.CutOption = 1;
 						oj1.Setup = oj.Setup;
 						oj1.CurrIndex = oj.CurrIndex;
-						Jobs.Items.Add(oj1);
+						candidates.Items.Add(oj1);
 					}
 					else
 					{
@@ -1051,19 +1050,18 @@ namespace VelveRen
 						// already had.
 						if (oj.Setup.CutDirection == Directions.Vertical) oj.CutOption = 0;
 						if (oj.Setup.CutDirection == Directions.Horizontal) oj.CutOption = 1;
-						Jobs.Items.Add(oj);
+						candidates.Items.Add(oj);
 
 					}
 
-					OptimizeJob oj2 = null;
-					WorkSheets vi;
-					WorkSheets si;
-					JobList jobliststats = new JobList();
+					OptimizeJob bestJob = null;
+					WorkSheets stockItems;
+					WorkSheets vendorItems;
 
 
-					vi = new WorkSheets();
-					si = new WorkSheets();
-					foreach (OptimizeJob j in Jobs.Items)
+					stockItems = new WorkSheets();
+					vendorItems = new WorkSheets();
+					foreach (OptimizeJob j in candidates.Items)
 					{
 
 
@@ -1079,11 +1077,9 @@ namespace VelveRen
 						j.MainVendorItems.Items.Clear();
 						j.MainStockItems.Items.Clear();
 
-						string dims;
-						dims = j.Setup.MaterialDetail.Dimentions;
 
-						vi.Items.Clear();
-						si.Items.Clear();
+						stockItems.Items.Clear();
+						vendorItems.Items.Clear();
 
 
 						foreach (WorkSheetItem wsi in _VendorItems.Items)
@@ -1093,18 +1089,17 @@ namespace VelveRen
 							if (wsi.Refrance == j.Setup.MaterialDetail.Dimentions & !wsi.Bloked)
 							{
 								// Worksheet items with a positive quantity go into the stock list
-								// and the rest into the vendor list, the reverse of the names they
-								// are assigned to below; blocked items and items of another
-								// material are left out.
+								// and the rest into the vendor list; blocked items and items of
+								// another material are left out.
 								if (wsi.Quantity > 0)
-									vi.Add(wsi.Duplicate());
+									stockItems.Add(wsi.Duplicate());
 								else
-									si.Add(wsi.Duplicate());
+									vendorItems.Add(wsi.Duplicate());
 							}
 						}
 
-						j.MainStockItems = vi;
-						j.MainVendorItems = si;
+						j.MainStockItems = stockItems;
+						j.MainVendorItems = vendorItems;
 
 						//load custom handlers
 						j.InitHandlers();
@@ -1125,11 +1120,11 @@ namespace VelveRen
 							}
 							j.Optimize();
 
-							if (oj2 == null) oj2 = j;
+							if (bestJob == null) bestJob = j;
 
 							// Keeps the candidate with the lowest waste percentage; on a tie the
 							// earlier job stays, so cut option 0 wins over option 1.
-							if (oj2.Info.WastePercentage > j.Info.WastePercentage) oj2 = j;
+							if (bestJob.Info.WastePercentage > j.Info.WastePercentage) bestJob = j;
 						}
 
 
@@ -1137,14 +1132,14 @@ namespace VelveRen
 					}
 
 
-					if (oj2 != null)
+					if (bestJob != null)
 					{
 						// The winning candidate replaces the main job in place, so after a run
 						// MainJobs holds the chosen cut option rather than the job built by
 						// LoadMultipleSetups.
-						_MainJobs.Items[ip] = oj2;
+						_MainJobs.Items[ip] = bestJob;
 
-						foreach (OptimizeBuffer ob in oj2.OptimizeResult)
+						foreach (OptimizeBuffer ob in bestJob.OptimizeResult)
 						{
 							_Results.Items.Add(ob);
 							_Info.Quantity += ob.Info.Quantity;
@@ -1154,7 +1149,7 @@ namespace VelveRen
 							// running totals; e.g. waste 300 over total 1200 gives 300 / (1200 /
 							// 100) = 25. A zero running TotalSurface throws DivideByZeroException
 							// here.
-							_Info.WastePercentage = _Info.WasteSurface / (_Info.TotalSurface / new decimal(100));
+							_Info.WastePercentage = _Info.WasteSurface / (_Info.TotalSurface / 100);
 						}
 
 

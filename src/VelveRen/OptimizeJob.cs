@@ -334,7 +334,7 @@ namespace VelveRen
         /// side into account, or failing that a stock part. For Mather plates with no fixed
         /// structure, both orientations are tried. Once a sheet fits, the result stays true.
         /// </summary>
-        public bool ValidatePart(Part AJob)
+        public bool ValidatePart(Part APart)
         {
             bool bresult;
             bool valid = false;
@@ -344,36 +344,36 @@ namespace VelveRen
             {
                 if (!bresult)
                 {
-                    if (AJob.Structure == Directions.None)
+                    if (APart.Structure == Directions.None)
                     {
                         if(Setup.MaterialDetail.Type == PartType.Panel) 
-                            bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width - (2 * Setup.Margin) >= AJob.Width || it.Width - (2 * Setup.Margin) >= AJob.Length && it.Length - (2 * Setup.Margin) >= AJob.Width;                       
+                            bresult = it.Length - (2 * Setup.Margin) >= APart.Length && it.Width - (2 * Setup.Margin) >= APart.Width || it.Width - (2 * Setup.Margin) >= APart.Length && it.Length - (2 * Setup.Margin) >= APart.Width;                       
                         else
-                            bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width >= AJob.Width;
+                            bresult = it.Length - (2 * Setup.Margin) >= APart.Length && it.Width >= APart.Width;
                         
                     }
                     //of horizontal
-                    if (AJob.Structure == Directions.Horizontal && Setup.MaterialDetail.Type == PartType.Panel)
+                    if (APart.Structure == Directions.Horizontal && Setup.MaterialDetail.Type == PartType.Panel)
                     {
                         if (it.Structure == Directions.Horizontal)
                         {
-                            bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width >= AJob.Width;
+                            bresult = it.Length - (2 * Setup.Margin) >= APart.Length && it.Width >= APart.Width;
                         }
                         if (it.Structure == Directions.Vertical)
                         {
-                            bresult = it.Width - (2 * Setup.Margin) >= AJob.Length && it.Length >= AJob.Width;
+                            bresult = it.Width - (2 * Setup.Margin) >= APart.Length && it.Length >= APart.Width;
                         }
                     }
                     //of vertical
-                    if (AJob.Structure == Directions.Vertical && Setup.MaterialDetail.Type == PartType.Panel)
+                    if (APart.Structure == Directions.Vertical && Setup.MaterialDetail.Type == PartType.Panel)
                     {
                         if (it.Structure == Directions.Vertical)
                         {
-                            bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width - (2 * Setup.Margin) >= AJob.Width;
+                            bresult = it.Length - (2 * Setup.Margin) >= APart.Length && it.Width - (2 * Setup.Margin) >= APart.Width;
                         }
                         if (it.Structure == Directions.Horizontal)
                         {
-                            bresult = it.Width - (2 * Setup.Margin) >= AJob.Length && it.Length - (2 * Setup.Margin) >= AJob.Width;
+                            bresult = it.Width - (2 * Setup.Margin) >= APart.Length && it.Length - (2 * Setup.Margin) >= APart.Width;
                         }
                     }
                 }
@@ -385,12 +385,12 @@ namespace VelveRen
                 foreach (Part it in StockItems.Items)
                 {
                     bresult = false;
-                    if (AJob.Structure == Directions.None)
+                    if (APart.Structure == Directions.None)
                     {
                         if (Setup.MaterialDetail.Type == PartType.Panel)
-                            bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width - (2 * Setup.Margin) >= AJob.Width  ||  it.Width - (2 * Setup.Margin) >= AJob.Length && it.Length - (2 * Setup.Margin) >= AJob.Width;
+                            bresult = it.Length - (2 * Setup.Margin) >= APart.Length && it.Width - (2 * Setup.Margin) >= APart.Width  ||  it.Width - (2 * Setup.Margin) >= APart.Length && it.Length - (2 * Setup.Margin) >= APart.Width;
                         else
-                            bresult = it.Length - (2 * Setup.Margin) >= AJob.Length && it.Width >= AJob.Width;   
+                            bresult = it.Length - (2 * Setup.Margin) >= APart.Length && it.Width >= APart.Width;   
                     }
                     // Once a stock part fits, the result stays true.
                     valid = valid || bresult;
@@ -406,9 +406,9 @@ namespace VelveRen
         public bool CanOptimizeWithParts()
         {
             bool bresult = true;
-            foreach (Part AJob in _Parts.Items)
+            foreach (Part APart in _Parts.Items)
             {
-                if (!ValidatePart(AJob))
+                if (!ValidatePart(APart))
                 {
                     bresult = false;
                     break;
@@ -422,16 +422,16 @@ namespace VelveRen
         public UnKnownMaterialExeption validateParts()
         {
             UnKnownMaterialExeption err=null;
-            foreach (Part AJob in _Parts.Items)
+            foreach (Part APart in _Parts.Items)
             {
-                if (!ValidatePart(AJob))
+                if (!ValidatePart(APart))
                 {
                     if (err == null)
                     {
                         err = new UnKnownMaterialExeption()
                         {
                             ID = 30000,
-                            Material = AJob.SizeRef()
+                            Material = APart.SizeRef()
                         };
                         return err;
                     }
@@ -452,9 +452,9 @@ namespace VelveRen
         public bool  CheckParts( )
         {
             bool valid = false;
-            foreach (Part AJob in this._Parts.Items)
+            foreach (Part APart in this._Parts.Items)
             {
-                if (ValidatePart(AJob))
+                if (ValidatePart(APart))
                 {
                     valid = true;
                 }
@@ -482,10 +482,6 @@ namespace VelveRen
                 itemsetup.FirstCut = firstcut;
                 item.Setup = itemsetup;
 
-                CalcBuffer calcbuffer = new CalcBuffer();
-                calcbuffer.CurrentPart = _VendorItems[i].DuplicateAsPart();
-                calcbuffer.MainPart = calcbuffer.CurrentPart;
-                calcbuffer.Surface = calcbuffer.MainPart.Surface;
                 foreach (Part aPart in _Parts.Items)
                 {
                     item.AddMaxPart(aPart.Quantity, aPart.Length, aPart.Width, aPart.Heigth, aPart.Structure, aPart.Type, aPart.Parts);
@@ -721,7 +717,7 @@ namespace VelveRen
 
                         case Directions.Vertical:
 
-                            if (vwsItem.Type == 0)
+                            if (vwsItem.Type == PartType.Panel)
                             {
                                 calculationlist.Add(CreateBuffer(CutDirection.Horizontal, 0, vwsItem,ref _Parts, 0));
                                 calculationlist.Add(CreateBuffer(CutDirection.Horizontal, 0, vwsItem,ref _Parts, 1));
@@ -816,8 +812,7 @@ namespace VelveRen
                             else if (calcbuffer._WastePercentage == calcBufferLocal._WastePercentage)
                             {
                                 // if waste percentages are same ,use the one whi dosent use more cuts
-                                OptimizeInfo currinfoBuffer = calcbuffer.Info;
-                                if (currinfoBuffer.Cuts < calcBufferLocal.Info.Cuts)
+                                if (calcbuffer.Info.Cuts < calcBufferLocal.Info.Cuts)
                                 {
                                     calcBufferLocal = calcbuffer;
                                 }
@@ -828,20 +823,20 @@ namespace VelveRen
                 }
                 if (  calcBufferLocal != null)
                 {
-                    OptimizeBuffer newHistory2 = new OptimizeBuffer();
-                    newHistory2.Setup = this._Setup;                  
+                    OptimizeBuffer bestBuffer = new OptimizeBuffer();
+                    bestBuffer.Setup = this._Setup;                  
                     OptimizeInfo currinfo = calcBufferLocal.Info;
                     currinfo.Material = _Setup.Material;
                     currinfo.SawWidth = _Setup.SawWidth;
                     calcBufferLocal.Info = currinfo;
-                    newHistory2.Info = calcBufferLocal.Info;
-                    newHistory2.CutMaterial = calcBufferLocal.CutMaterial;
-                    newHistory2.Surface = calcBufferLocal.Surface;
-                    newHistory2.UsableMaterial = calcBufferLocal.UsableMaterial;
+                    bestBuffer.Info = calcBufferLocal.Info;
+                    bestBuffer.CutMaterial = calcBufferLocal.CutMaterial;
+                    bestBuffer.Surface = calcBufferLocal.Surface;
+                    bestBuffer.UsableMaterial = calcBufferLocal.UsableMaterial;
 
  
                     // detect waste parts by sirg values.
-                    foreach (Part part in newHistory2.UsableMaterial)
+                    foreach (Part part in bestBuffer.UsableMaterial)
                     {
                         // A turned offcut has its length and width swapped, so the minimum waste
                         // length is checked against Width. An offcut below either minimum is
@@ -855,8 +850,8 @@ namespace VelveRen
                             part.Waste = (decimal)part.Length < _Setup.MinWasteLength | (decimal)part.Width < _Setup.MinWasteWidth;
                         }
                     }
-                    newHistory2.MainPart = calcBufferLocal.MainItem;
-                    this._BestCalculation = newHistory2;
+                    bestBuffer.MainPart = calcBufferLocal.MainItem;
+                    this._BestCalculation = bestBuffer;
                 }
                 if (_BestCalculation != null)
                 {
