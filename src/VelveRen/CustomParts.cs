@@ -35,12 +35,11 @@ namespace VelveRen
             // A part matches in either orientation. Unturned parts compare Length to Length;
             // turned parts compare with Length and Width swapped. Returns null when nothing
             // matches.
-            CustomPart r = _Items.Find(delegate(CustomPart APart)
+            return _Items.Find(delegate(CustomPart APart)
             {
                 return (APart.Length == p.Length && APart.Width == p.Width && APart.Heigth == p.Heigth && APart.Structure == p.Structure && APart.Type == p.Type && APart.Material == p.Material && !p.Turned) ||
                        (APart.Length == p.Width && APart.Width == p.Length && APart.Heigth == p.Heigth && APart.Structure == p.Structure && APart.Type == p.Type && APart.Material == p.Material && p.Turned);
             });
-            return r;
         }
     }
 }

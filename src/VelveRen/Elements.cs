@@ -85,16 +85,15 @@ namespace VelveRen
             // "*OAK*" gives ["", "OAK"].
             while (po > -1)
             {
-                string radj = curline.Substring(0, po);
+                string piece = curline.Substring(0, po);
                 curline = curline.Remove(0, po + what.Length);
-                res.Add(radj);
+                res.Add(piece);
                 po = curline.IndexOf(what);
             }
             // Null or empty input gives an empty list.
             if (curline != "")
             {
-                string radj = curline;
-                res.Add(radj);
+                res.Add(curline);
             }
             return res;
         }
@@ -111,8 +110,7 @@ namespace VelveRen
             //Convert separatore string to use tab if needed.
             if (mappings.FieldSeparator.ToLower() == "<tab>")
             {
-                char c = '\t';
-                fieldseperator = Convert.ToString(c);
+                fieldseperator = "\t";
             }
             else
                 fieldseperator = mappings.FieldStartDelimiter + mappings.FieldSeparator + mappings.FieldEndDelimiter;
@@ -178,14 +176,14 @@ namespace VelveRen
                             PropertyInfo[] properties = P.GetType().GetProperties();
                             foreach (PropertyInfo prop in properties)
                             {
-                                foreach (DataExchangeAttribute fields in prop.GetCustomAttributes(typeof(DataExchangeAttribute), true))
+                                foreach (DataExchangeAttribute attribute in prop.GetCustomAttributes(typeof(DataExchangeAttribute), true))
                                 {
                                     foreach (Mapping map in mappings.Items)
                                     {
                                         // Every mapping whose DestinationField matches the
                                         // property's DataExchange name is applied, in mapping
                                         // order, so a later mapping overwrites an earlier one.
-                                        if (map.DestinationField.ToUpper() == fields.name.ToUpper())
+                                        if (map.DestinationField.ToUpper() == attribute.name.ToUpper())
                                         {
                                             string dv="";
                                             // The default survives only when the source column is
@@ -222,11 +220,11 @@ namespace VelveRen
                                             // unlisted value leaves the property untouched.
                                             if (map.OptionValues != "")
                                             {
-                                                string Ppar = map.OptionValues;
+                                                string options = map.OptionValues;
                                                 List<string> values = new List<string>();
-                                                while (Ppar != "")
+                                                while (options != "")
                                                 {
-                                                    values.Add((GetNextValue(ref Ppar, ",")).ToUpper());
+                                                    values.Add((GetNextValue(ref options, ",")).ToUpper());
                                                 }
                                                 int pos = values.IndexOf(dv.ToUpper());
                                                 if (pos > -1)
@@ -234,15 +232,11 @@ namespace VelveRen
                                                     Type T = prop.PropertyType;
                                                     if (T == typeof(PartType))
                                                     {
-                                                        PartType PT = PartType.Panel;
-                                                        PT = (PartType)pos;
-                                                        P.Type = PT;
+                                                        P.Type = (PartType)pos;
                                                     }
                                                     if (T == typeof(Directions))
                                                     {
-                                                        Directions D = Directions.None;
-                                                        D = (Directions)pos;
-                                                        P.Structure = D;
+                                                        P.Structure = (Directions)pos;
                                                     }
                                                 }
                                             }
@@ -271,19 +265,19 @@ namespace VelveRen
                                                         // anywhere in the value.
                                                         List<string> aliasparts = SplitValues(Mat.Filter, "*");
                                                         bool ok = (aliasparts.Count > 0);
-                                                        int vv = 0;
+                                                        int searchFrom = 0;
                                                         foreach (string aliaspart in aliasparts)
                                                         {
                                                             if (ok == true)
                                                             {
-                                                                int vvf = valueToCheck.IndexOf(aliaspart, vv);
-                                                                if (vvf < 0)
+                                                                int foundAt = valueToCheck.IndexOf(aliaspart, searchFrom);
+                                                                if (foundAt < 0)
                                                                 {
                                                                     ok = false;
                                                                 }
                                                                 else
                                                                 {
-                                                                    vv = vvf + aliaspart.Length;
+                                                                    searchFrom = foundAt + aliaspart.Length;
                                                                 }
                                                             }
                                                         }

@@ -212,11 +212,10 @@ namespace VelveRen
         public Part GetNext(Part part)
         {
             SortItems();
-            Part item = _Items.Find(delegate(Part APart)
+            return _Items.Find(delegate(Part APart)
             {
                 return ((APart.Length <= part.Length) && (APart.Width <= part.Width));
             });
-            return item;
         }
         /// <summary>
         /// No sort is done, so matches come back in current list order. The result is an empty list
@@ -224,11 +223,10 @@ namespace VelveRen
         /// </summary>
         public List<Part> SelectParts(Part part)
         {
-            List<Part> list = _Items.FindAll(delegate(Part APart)
+            return _Items.FindAll(delegate(Part APart)
             {
                 return ((APart.Length <= part.Length) && (APart.Width <= part.Width));
             });
-            return list;
         }
         /// <summary>
         /// Compares surface only, so a part with a smaller area but a greater length is kept.
@@ -310,45 +308,45 @@ namespace VelveRen
         /// </summary>
         public void AddPart(Part APart, Part RefPart)
         {
-            bool flag = false;
-            bool flag2 = false;
+            bool turnInPlace = false;
+            bool addTurnedTwin = false;
             if (APart.Type == PartType.Panel)
             {
                 if ((APart.Structure == Directions.Vertical) && (RefPart.Structure == Directions.Horizontal))
                 {
-                    flag = true;
-                    flag2 = false;
+                    turnInPlace = true;
+                    addTurnedTwin = false;
                 }
                 if ((APart.Structure == Directions.Horizontal) && (RefPart.Structure == Directions.Vertical))
                 {
-                    flag = true;
-                    flag2 = false;
+                    turnInPlace = true;
+                    addTurnedTwin = false;
                 }
                 if ((APart.Structure == Directions.None) && (RefPart.Structure == Directions.None))
                 {
-                    flag = false;
-                    flag2 = true;
+                    turnInPlace = false;
+                    addTurnedTwin = true;
                 }
                 if ((APart.Structure == Directions.None) && (RefPart.Structure == Directions.Horizontal))
                 {
-                    flag = false;
-                    flag2 = true;
+                    turnInPlace = false;
+                    addTurnedTwin = true;
                 }
                 if ((APart.Structure == Directions.None) && (RefPart.Structure == Directions.Vertical))
                 {
-                    flag = false;
-                    flag2 = true;
+                    turnInPlace = false;
+                    addTurnedTwin = true;
                 }
             }
             if (APart.Cluster)
             {
-                flag = false;
-                flag2 = false;
+                turnInPlace = false;
+                addTurnedTwin = false;
             }
             // Any earlier GroupEntryNo is replaced. The twin shares the new one, so
             // DeleteByGroupEntryNo removes both.
             APart.GroupEntryNo = Guid.NewGuid();
-            if ((flag2 && (APart.Width <= RefPart.Length)) && (APart.Length <= RefPart.Width))
+            if ((addTurnedTwin && (APart.Width <= RefPart.Length)) && (APart.Length <= RefPart.Width))
             {
                 Part part = new Part();
                 part.Width = APart.Length;
@@ -372,9 +370,9 @@ namespace VelveRen
                 part.Mirror = APart;
                 APart.Mirror = part;
                 _Items.Add(part);
-                flag = false;
+                turnInPlace = false;
             }
-            if ((flag && (APart.Width <= RefPart.Length)) && (APart.Length <= RefPart.Width))
+            if ((turnInPlace && (APart.Width <= RefPart.Length)) && (APart.Length <= RefPart.Width))
             {
                 int num = APart.Width;
                 APart.Width = APart.Length;

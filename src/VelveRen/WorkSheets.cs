@@ -326,7 +326,7 @@ namespace VelveRen
         /// <param name="Type">Panel or Beam</param>
         public void Add(int Quantity,int Length,int Width, Directions Structure, PartType Type)
         {
-            Add(Type, Quantity, (decimal)Length, (decimal)Width, (decimal)0, "", Structure);
+            Add(Type, Quantity, Length, Width, 0, "", Structure);
         }
         public void SortParts()
         {
@@ -386,7 +386,7 @@ namespace VelveRen
             // Casts truncate toward zero: 600.9 becomes 600, and a height of 18.7 becomes 18.
             P.Length = (int)Length;
             P.Width = (int)Width;
-            P.Heigth = (decimal)(int)Heigth;
+            P.Heigth = (int)Heigth;
             P.Material = Material;
             P.Structure = Structure;
             _Items.Add(P);

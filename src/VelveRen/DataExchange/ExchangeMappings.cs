@@ -77,13 +77,12 @@ namespace VelveRen.DataExchange
         /// </summary>
         public Mapping GetMapping(string name)
         {
-            Mapping result =
+            return
                 _Items.Find(new Predicate<Mapping>(
                     (Mapping map) =>
                     {
                         return (map.Name == name);
                     }));
-            return result;
         }
         public bool MappingExists(string name)
         {

@@ -46,14 +46,12 @@ namespace VelveRen.General
         /// </summary>
         public Alias Duplicate()
         {
-            Alias newAlias = new Alias
+            return new Alias
             {
                 Refrance = Refrance,
                 Code = Code,
                 Description = Description
             };
-
-            return newAlias;
         }
     }
 
