@@ -182,9 +182,7 @@ namespace VelveRen.Drawing.Printing
                     r.X -= (int)Engine.LeftMargin;
                     r.Width = (int)(r.Width * Engine.XPixPerMM);
                     r.Height = (int)(r.Height * Engine.YPixPerMM);
-                    DrawSetup xDrawSetup = new DrawSetup();
-                    xDrawSetup = engine.OptimizeEngine.DrawSetup;
-                    engine.OptimizeEngine.DrawResult(graphics, r, _MyIndex, xDrawSetup);
+                    engine.OptimizeEngine.DrawResult(graphics, r, _MyIndex, engine.OptimizeEngine.DrawSetup);
                 }
             }
 
@@ -220,9 +218,7 @@ namespace VelveRen.Drawing.Printing
                             // This requires engine.OptimizeEngine to be set. The Type 1 branch
                             // checks it, but this branch does not.
                             case PrintControlType.Graphic:
-                                DrawSetup xDrawSetup = new DrawSetup();
-                                xDrawSetup = engine.OptimizeEngine.DrawSetup;
-                                engine.OptimizeEngine.DrawResult(graphics, Rect, _MyIndex, xDrawSetup);
+                                engine.OptimizeEngine.DrawResult(graphics, Rect, _MyIndex, engine.OptimizeEngine.DrawSetup);
                                 break;
                             case PrintControlType.Text:
                                 // Tokens are replaced at draw time, so each page resolves them
@@ -352,7 +348,7 @@ namespace VelveRen.Drawing.Printing
         /// <summary>
         /// Draws at the field's own Rect top-left corner, whatever position the caller passes.
         /// </summary>
-        public void Draw(PrintEngine engine, float xPos, Graphics graphics, Rectangle elementBounds)
+        public void Draw(PrintEngine engine, float yPos, Graphics graphics, Rectangle elementBounds)
         {
             graphics.DrawString(engine.ReplaceTokens(Text), engine.PrintFont, engine.PrintBrush, Rect.Left, Rect.Top, new StringFormat());
         }

@@ -87,8 +87,7 @@ namespace VelveRen.Drawing.Printing
             // This is the number of hundredths of an inch in one millimetre (100 / 25.4). The cast
             // truncates: 10 mm becomes 39, not 39.37.
             float mm2inch = 3.9370077f;
-            int hundreds = (int)(mm * mm2inch);
-            return hundreds;
+            return (int)(mm * mm2inch);
         }
 
         /// <summary>
@@ -99,8 +98,7 @@ namespace VelveRen.Drawing.Printing
             float mm2inch = 3.9370077f;
             // This truncates as well, so a round trip can lose a unit: 10 mm becomes 39
             // hundredths, and 39 becomes 9 mm.
-            int mm = (int)(HundrethsOfInch / mm2inch);
-            return mm;
+            return (int)(HundrethsOfInch / mm2inch);
         }
 
         /// <summary>
@@ -111,8 +109,7 @@ namespace VelveRen.Drawing.Printing
             float mm2inch = 3.9370077f;
             // Converts to millimetres, then to pixels using the factor set by OnPrintPage. Example
             // at 600 DPI: 100 hundredths is 25.4 mm, or about 600 pixels.
-            int pix = (int)(HundrethsOfInch / mm2inch * _xPixPerMM);
-            return pix;
+            return (int)(HundrethsOfInch / mm2inch * _xPixPerMM);
         }
         /// <summary>
         /// 1/100" to X Pix per MM
@@ -120,8 +117,7 @@ namespace VelveRen.Drawing.Printing
         public int HundrethsOfInch2xPixPerMM(float HundrethsOfInch)
         {
             float mm2inch = 3.9370077f;
-            int pix = (int)(HundrethsOfInch / mm2inch * _xPixPerMM);
-            return pix;
+            return (int)(HundrethsOfInch / mm2inch * _xPixPerMM);
         }
         /// <summary>
         /// 1/100" to Y Pix per MM
@@ -129,8 +125,7 @@ namespace VelveRen.Drawing.Printing
         public int HundrethsOfInch2yPixPerMM(int HundrethsOfInch)
         {
             float mm2inch = 3.9370077f;
-            int pix = (int)(HundrethsOfInch / mm2inch * _yPixPerMM);
-            return pix;
+            return (int)(HundrethsOfInch / mm2inch * _yPixPerMM);
         }
         /// <summary>
         /// 1/100" to Y Pix per MM
@@ -138,8 +133,7 @@ namespace VelveRen.Drawing.Printing
         public int HundrethsOfInch2yPixPerMM(float HundrethsOfInch)
         {
             float mm2inch = 3.9370077f;
-            int pix = (int)(HundrethsOfInch / mm2inch * _yPixPerMM);
-            return pix;
+            return (int)(HundrethsOfInch / mm2inch * _yPixPerMM);
         }
         #endregion
 
@@ -418,11 +412,11 @@ namespace VelveRen.Drawing.Printing
         /// The margin is in hundredths of an inch: 0.254 converts it to millimetres, then the
         /// pixels-per-mm factor converts to pixels. The result is pixels, not millimetres.
         /// </summary>
-        public int XMarginToMM(int margin)
+        public int XMarginToPixels(int margin)
         {
             return (int)(margin * 0.254f * XPixPerMM);
         }
-        public int YMarginToMM(int margin)
+        public int YMarginToPixels(int margin)
         {
             return (int)(margin * 0.254f * YPixPerMM);
         }
@@ -485,7 +479,7 @@ namespace VelveRen.Drawing.Printing
             int y = HundrethsOfInch2yPixPerMM(e.MarginBounds.Top) - HundrethsOfInch2yPixPerMM(PrinterSettings.DefaultPageSettings.HardMarginY);
             foreach (PrintElement element in Headers.Items)
             {
-                element.Y = (int)y;
+                element.Y = y;
                 element.Draw(this, e.Graphics, elementBounds);
                 // Header heights are in millimetres and are converted with the Y pixels-per-mm
                 // factor, as in the body loop.
@@ -493,11 +487,11 @@ namespace VelveRen.Drawing.Printing
             }
 
             float y2 = y;
-            int nestedCount = 0;
+            int sectionsOnPage = 0;
             // The bottom limit is the bottom margin (MarginBounds.Bottom), less the hard margin as
             // for the top, so body sections stay within the printable area.
             int pYBottom = HundrethsOfInch2yPixPerMM(e.MarginBounds.Bottom) - HundrethsOfInch2yPixPerMM(PrinterSettings.DefaultPageSettings.HardMarginY);
-            bool flage = false;
+            bool morePages = false;
             PrintElement element2;
             float height;
             // _printIndex is a field, not a local, so the next OnPrintPage call resumes at the
@@ -507,23 +501,23 @@ namespace VelveRen.Drawing.Printing
             {
                 element2 = _Bodys.Items[_printIndex];
                 height = (int)(element2.Height * _yPixPerMM);
-                // The nestedCount check lets the first body section on a page print even when it
+                // The sectionsOnPage check lets the first body section on a page print even when it
                 // is taller than the space left. Without it a section that can never fit would end
                 // every page without advancing _printIndex, and printing would never finish.
-                if (y2 + height > pYBottom && nestedCount != 0)
+                if (y2 + height > pYBottom && sectionsOnPage != 0)
                 {
-                    flage = true;
+                    morePages = true;
                     break;
                 }
                 element2.Y = (int)y2;
                 element2.Draw(this, e.Graphics, elementBounds);
                 y2 += height;
 
-                nestedCount++;
+                sectionsOnPage++;
             }
             // HasMorePages is true only when the loop broke on a full page. Once every body
             // section is drawn it stays false, and the framework stops asking for pages.
-            e.HasMorePages = flage;
+            e.HasMorePages = morePages;
         }
         #endregion
 
@@ -626,7 +620,7 @@ namespace VelveRen.Drawing.Printing
             // The line is drawn 2 pixels below yPos, inside the fixed 5-unit height that
             // CalculateHeight reports.
             using (Pen p = new Pen(engine.PrintBrush, 1))
-                graphics.DrawLine(p, elementBounds.Left, (float)(yPos + 2), elementBounds.Right, (float)(yPos + 2));
+                graphics.DrawLine(p, elementBounds.Left, yPos + 2, elementBounds.Right, yPos + 2);
         }
 
     }
