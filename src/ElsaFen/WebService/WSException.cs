@@ -60,19 +60,14 @@ namespace ElsaFen.WebService
 			xmlerrordetail.AppendChild(errorsource);
 			xmldetail.AppendChild(xmlerrordetail);
 
-			// Raise assignment
-			System.Web.Services.Protocols.SoapException newex = null;
-			newex = new System.Web.Services.Protocols.SoapException(errorMessage,
+			return new System.Web.Services.Protocols.SoapException(errorMessage,
 				faultCodeLocation, uri, xmldetail);
-			return newex;
 
 		}
 
 		// Retrieve the error message
 		public static string ErrorMsg(System.Web.Services.Protocols.SoapException soapEx)
 		{
-			string retVal = string.Empty;
-			
 			System.Xml.XmlDocument xmldoc = new System.Xml.XmlDocument();
 			// Expects the layout RaiseException builds, with the Error node in the WSSoapException
 			// namespace; a fault without it fails with a null reference.
@@ -87,9 +82,7 @@ namespace ElsaFen.WebService
 			string msg = node.SelectSingleNode("errorNS:ErrorMessage", xmlnsManager).InnerText;
 			string source = node.SelectSingleNode("errorNS:ErrorSource", xmlnsManager).InnerText;
 
-			retVal = msg;
-
-			return retVal;
+			return msg;
 		}
 
 		// Retrieve the error message
