@@ -52,7 +52,7 @@ namespace VelveRen
             {
                 foreach (Part p in CutMaterial.Items)
                 {
-                    // Posts are compared by area. A piece of 1000 x 600 is big when
+                    // Panels are compared by area. A piece of 1000 x 600 is big when
                     // MainPart.Surface is below 1200000.
                     if ((decimal)(p.Length * p.Width) > MainPart.Surface / 2)
                     {

@@ -305,7 +305,7 @@ namespace VelveRen
 
                 lines.Clear();
                 linedescription = "";
-                // A turned pallet part shows width before length, so the label follows the stock
+                // A turned panel part shows width before length, so the label follows the stock
                 // and not the part's own axes; beams show length only.
                 if (cutpart.Turned)
                 {
@@ -495,7 +495,7 @@ namespace VelveRen
         }
 
         /// <summary>
-        /// The stock is reduced by the margin on both ends; a pallet also loses it on both sides,
+        /// The stock is reduced by the margin on both ends; a panel also loses it on both sides,
         /// but a beam keeps its width.
         /// </summary>
         public void Optimize()
@@ -508,8 +508,8 @@ namespace VelveRen
             CurrPart.Length = CurrPart.Length - 2 * this._Setup.Margin;
             if (CurrPart.Type == PartType.Panel)
                 CurrPart.Width = CurrPart.Width - 2 * this._Setup.Margin;
-            // Auto first cut takes the horizontal direction only when the cut direction setting is
-            // horizontal; otherwise the current direction is left as it was before.
+            // A first cut of None takes the horizontal direction only when the cut direction
+            // setting is horizontal; otherwise the current direction is left as it was before.
             if (this._Setup.FirstCut == Directions.None && this._Setup.CutDirection == Directions.Horizontal)
                 _CurrCutDirection = CutDirection.Horizontal;
 

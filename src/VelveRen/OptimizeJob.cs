@@ -331,7 +331,7 @@ namespace VelveRen
 
         /// <summary>
         /// Returns whether the part fits at least one purchase sheet, taking the margin on each
-        /// side into account, or failing that a stock part. For Mather plates with no fixed
+        /// side into account, or failing that a stock part. For panels with no fixed
         /// structure, both orientations are tried. Once a sheet fits, the result stays true.
         /// </summary>
         public bool ValidatePart(Part APart)

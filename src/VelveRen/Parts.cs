@@ -299,7 +299,7 @@ namespace VelveRen
             }
         }
         /// <summary>
-        /// Turn rules, applied only to Standaard parts that are not clusters. Grain opposite to
+        /// Turn rules, applied only to panel parts that are not clusters. Grain opposite to
         /// RefPart (Vertical against Horizontal or the reverse) turns the part in place. A part
         /// with no grain gets a turned twin added next to it. Turning is allowed only when the
         /// swapped size fits RefPart: part width &lt;= RefPart.Length and part length &lt;=
