@@ -241,7 +241,6 @@ namespace OBNENOR
             if (ActiveControl is DataGridView)
             {
                 DataGridView dg = (DataGridView)ActiveControl;
-                BindingNavigator bn = new BindingNavigator();
                 if (dg.DataSource is BindingSource)
                 {
                     src = (BindingSource)dg.DataSource;
@@ -250,7 +249,6 @@ namespace OBNENOR
             if (ActiveControl is TextBox)
             {
                 TextBox tb = (TextBox)ActiveControl;
-                BindingNavigator bn = new BindingNavigator();
                 if (tb.DataBindings.Count > 0 && tb.DataBindings[0].DataSource is BindingSource)
                 {
                     src = (BindingSource)tb.DataBindings[0].DataSource;
@@ -339,7 +337,6 @@ namespace OBNENOR
                 if (ActiveControl is DataGridView)
                 {
                     DataGridView dg = (DataGridView)ActiveControl;
-                    BindingNavigator bn = new BindingNavigator();
                     if (dg.DataSource is BindingSource)
                     {
                         // Once the focused grid is bound to a BindingSource, the clipboard is
@@ -665,13 +662,13 @@ namespace OBNENOR
                     // Each column becomes one list item tagged with the column itself. The check
                     // box mirrors Visible, and the header goes in the second list column.
                     frmColumnSelect f = new frmColumnSelect();
-                    foreach (DataGridViewColumn cdc in dg.Columns)
+                    foreach (DataGridViewColumn column in dg.Columns)
                     {
                         ListViewItem lvi = new ListViewItem();
-                        lvi.Tag = cdc;
-                        lvi.Checked = cdc.Visible;
+                        lvi.Tag = column;
+                        lvi.Checked = column.Visible;
                         lvi.Text = "";
-                        lvi.SubItems.Add(cdc.HeaderText);
+                        lvi.SubItems.Add(column.HeaderText);
                         f.listView1.Items.Add(lvi);
                     }
 
@@ -680,8 +677,8 @@ namespace OBNENOR
                     {
                         foreach (ListViewItem lvi in f.listView1.Items)
                         {
-                            DataGridViewColumn ccd = (DataGridViewColumn)lvi.Tag;
-                            ccd.Visible = lvi.Checked;
+                            DataGridViewColumn column = (DataGridViewColumn)lvi.Tag;
+                            column.Visible = lvi.Checked;
                         }
                     }
                 }
