@@ -37,7 +37,7 @@ namespace OBNENOR
             }
             catch (Exception) { }
             // Misc. key handler:
-            KeyEventHelper keyHelper = new KeyEventHelper(this, components);
+            new KeyEventHelper(this, components);
         }
 
         /// <summary>

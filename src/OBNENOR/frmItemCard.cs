@@ -252,7 +252,7 @@ namespace OBNENOR
 			this.btnLookupMaterial.TabIndex = 8;
 			this.btnLookupMaterial.Text = "...";
 			this.btnLookupMaterial.UseVisualStyleBackColor = true;
-			this.btnLookupMaterial.Click += new System.EventHandler(this.button1_Click);
+			this.btnLookupMaterial.Click += new System.EventHandler(this.btnLookupMaterial_Click);
 			this.btnLookupMaterial.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtbxMaterial_KeyDown);
 			// 
 			// txtbxMaterial
@@ -549,7 +549,7 @@ namespace OBNENOR
 			}
 
 
-			VelveRen.Utilities.KeyEventHelper keyEventHelper = new VelveRen.Utilities.KeyEventHelper(this, components);
+			new VelveRen.Utilities.KeyEventHelper(this, components);
 			try
 			{
 				this.reposControls();
@@ -785,7 +785,7 @@ namespace OBNENOR
 			}
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void btnLookupMaterial_Click(object sender, EventArgs e)
 		{
 			LookupMaterial();
 		}

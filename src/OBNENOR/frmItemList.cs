@@ -22,7 +22,6 @@ namespace OBNENOR
                 DeleteAllowed = true;
                 ModifyAllowed = false;
                 this.FormClass = FormClass.Card;
-                frmMain m = (frmMain)MdiParent;
                 this.SourceTable = this.itemsBindingSource;
                 rm = new System.Resources.ResourceManager("OBNENOR.OBNENORResource", this.GetType().Assembly);
 
@@ -34,7 +33,7 @@ namespace OBNENOR
                     Size = OBNENOR.Properties.Settings.Default.frmItemsSize;
                 }
 
-                VelveRen.Utilities.KeyEventHelper kv = new VelveRen.Utilities.KeyEventHelper(this, components);
+                new VelveRen.Utilities.KeyEventHelper(this, components);
 
                 try
                 {
@@ -155,7 +154,6 @@ namespace OBNENOR
         }
         void frmMainItems_Leave(object sender, EventArgs e)
         {
-            frmMain m = (frmMain)MdiParent;
         }
 
         void frmMainItems_Activated(object sender, EventArgs e)

@@ -273,7 +273,7 @@ namespace OBNENOR
             this.txtbxCustomerNo.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.projectsBindingSource, "CustomerNo", true));
             this.txtbxCustomerNo.Font = null;
             this.txtbxCustomerNo.Name = "txtbxCustomerNo";
-            this.txtbxCustomerNo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox2_KeyDown);
+            this.txtbxCustomerNo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtbxCustomerNo_KeyDown);
             // 
             // lblCustomerNo
             // 
@@ -328,7 +328,7 @@ namespace OBNENOR
             this.btnProject.Font = null;
             this.btnProject.Name = "btnProject";
             this.btnProject.UseVisualStyleBackColor = true;
-            this.btnProject.Click += new System.EventHandler(this.button2_Click);
+            this.btnProject.Click += new System.EventHandler(this.btnProject_Click);
             // 
             // cmsProject
             // 
@@ -350,7 +350,7 @@ namespace OBNENOR
             this.itmList.BackgroundImage = null;
             this.itmList.Name = "itmList";
             this.itmList.ShortcutKeyDisplayString = null;
-            this.itmList.Click += new System.EventHandler(this.listToolStripMenuItem_Click);
+            this.itmList.Click += new System.EventHandler(this.itmList_Click);
             // 
             // frmProjectCard
             // 

@@ -46,7 +46,7 @@ namespace OBNENOR
             }
 
 
-            VelveRen.Utilities.KeyEventHelper khelper = new VelveRen.Utilities.KeyEventHelper(this, this.components);
+            new VelveRen.Utilities.KeyEventHelper(this, this.components);
         }
 
         public override void reposControls()
@@ -134,7 +134,7 @@ namespace OBNENOR
             
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnProject_Click(object sender, EventArgs e)
         {
             cmsProject.Show(this, btnProject.Left, btnProject.Bottom);
         }
@@ -150,7 +150,7 @@ namespace OBNENOR
             FormInfo = project.No + " - " + project.Description;
         }
 
-        private void listToolStripMenuItem_Click(object sender, EventArgs e)
+        private void itmList_Click(object sender, EventArgs e)
         {
             frmProjectList frm = new frmProjectList();                        
 
@@ -202,7 +202,7 @@ namespace OBNENOR
             LookupCustomer();
         }
 
-        private void textBox2_KeyDown(object sender, KeyEventArgs e)
+        private void txtbxCustomerNo_KeyDown(object sender, KeyEventArgs e)
         {
             // F6 in the customer number field opens the same customer lookup as the button.
             if (e.KeyCode == Keys.F6)

@@ -189,7 +189,7 @@ namespace OBNENOR
             this.itmCard.BackgroundImage = null;
             this.itmCard.Name = "itmCard";
             this.itmCard.ShortcutKeyDisplayString = null;
-            this.itmCard.Click += new System.EventHandler(this.itmList_Click);
+            this.itmCard.Click += new System.EventHandler(this.itmCard_Click);
             // 
             // frmProjectList
             // 

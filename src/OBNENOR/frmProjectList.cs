@@ -39,14 +39,13 @@ namespace OBNENOR
             catch (Exception) { }
             // The helper wires itself to this form's events and the components container, so its
             // reference need not be kept.
-            VelveRen.Utilities.KeyEventHelper KErvoc = new VelveRen.Utilities.KeyEventHelper(this, this.components);
+            new VelveRen.Utilities.KeyEventHelper(this, this.components);
             dataGridView.Select();
 
         }
 
         private void frmProjects_Load(object sender, EventArgs e)
         {
-            frmMain owner = (frmMain)this.MdiParent;
             btnOK.Visible = (this.FormClass == FormClass.Lookup);
             btnCancel.Visible = (this.FormClass == FormClass.Lookup);
             try
@@ -125,9 +124,8 @@ namespace OBNENOR
             CloseLookUpCancel();
         }
 
-        private void itmList_Click(object sender, EventArgs e)
+        private void itmCard_Click(object sender, EventArgs e)
         {
-            frmMain owner = (frmMain)this.MdiParent;
             // The card shares this list's data source and starts on the selected row.
             frmProjectCard child = new frmProjectCard();
             child.MdiParent = this.MdiParent;

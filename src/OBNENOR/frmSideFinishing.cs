@@ -172,8 +172,7 @@ namespace OBNENOR
             catch (Exception) { }
 
             // Set KeyEvent Handler
-            VelveRen.Utilities.KeyEventHelper KeyEventHandler =
-                new VelveRen.Utilities.KeyEventHelper(this, components);
+            new VelveRen.Utilities.KeyEventHelper(this, components);
 
             // Gives the grid the focus so keyboard editing can start right away.
             dataGridView.Select();
@@ -208,7 +207,6 @@ namespace OBNENOR
 
         private void frmSideFinishing_Leave(object sender, EventArgs e)
         {
-            frmMain m_main = (frmMain)MdiParent;
         }
 
         private void frmSideFinishing_FormClosed(object sender, FormClosedEventArgs e)

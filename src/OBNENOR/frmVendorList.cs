@@ -130,12 +130,11 @@ namespace OBNENOR
         {
             // The coordinates are in this form's client space, so the menu opens just below the
             // button.
-            this.cmsVendor.Show((System.Windows.Forms.Control)this, this.btnVendor.Left, this.btnVendor.Bottom);
+            this.cmsVendor.Show(this, this.btnVendor.Left, this.btnVendor.Bottom);
         }
 
         private void cardToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmMain xFather = (frmMain)this.MdiParent;
             frmVendorCard xNewFrm = new frmVendorCard();
             xNewFrm.MdiParent = this.MdiParent;
             xNewFrm.MainForm = MainForm;
