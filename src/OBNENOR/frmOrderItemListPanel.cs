@@ -37,7 +37,7 @@ namespace OBNENOR
         private DataGridViewComboBoxColumn StructureString;
         private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1;
         private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn2;
-        private DataGridViewTextBoxColumn Quantityw;
+        private DataGridViewTextBoxColumn WasteLimit;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn17;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn9;
 
@@ -72,13 +72,13 @@ namespace OBNENOR
             this.StructureString = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.dataGridViewCheckBoxColumn1 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.dataGridViewCheckBoxColumn2 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.Quantityw = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.WasteLimit = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn17 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn9 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.copyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.qweToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyPreviousToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.wissenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -115,7 +115,7 @@ namespace OBNENOR
             this.StructureString,
             this.dataGridViewCheckBoxColumn1,
             this.dataGridViewCheckBoxColumn2,
-            this.Quantityw,
+            this.WasteLimit,
             this.dataGridViewTextBoxColumn17,
             this.dataGridViewTextBoxColumn9});
             this.workSheetsDataGridView.ContextMenuStrip = this.contextMenuStrip1;
@@ -198,11 +198,11 @@ namespace OBNENOR
             this.dataGridViewCheckBoxColumn2.HeaderText = "Restmateriaal";
             this.dataGridViewCheckBoxColumn2.Name = "dataGridViewCheckBoxColumn2";
             // 
-            // Quantityw
+            // WasteLimit
             // 
-            this.Quantityw.DataPropertyName = "WasteLimit";
-            this.Quantityw.HeaderText = "Max. Afval %";
-            this.Quantityw.Name = "Quantityw";
+            this.WasteLimit.DataPropertyName = "WasteLimit";
+            this.WasteLimit.HeaderText = "Max. Afval %";
+            this.WasteLimit.Name = "WasteLimit";
             // 
             // dataGridViewTextBoxColumn17
             // 
@@ -221,7 +221,7 @@ namespace OBNENOR
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.copyToolStripMenuItem,
             this.toolStripMenuItem1,
-            this.qweToolStripMenuItem,
+            this.copyPreviousToolStripMenuItem,
             this.toolStripMenuItem3,
             this.toolStripMenuItem2,
             this.wissenToolStripMenuItem});
@@ -244,13 +244,13 @@ namespace OBNENOR
             this.toolStripMenuItem1.Text = "&Plakken";
             this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
             // 
-            // qweToolStripMenuItem
+            // copyPreviousToolStripMenuItem
             // 
-            this.qweToolStripMenuItem.Name = "qweToolStripMenuItem";
-            this.qweToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F8;
-            this.qweToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
-            this.qweToolStripMenuItem.Text = "&Vorige Kopiëren";
-            this.qweToolStripMenuItem.Click += new System.EventHandler(this.qweToolStripMenuItem_Click);
+            this.copyPreviousToolStripMenuItem.Name = "copyPreviousToolStripMenuItem";
+            this.copyPreviousToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F8;
+            this.copyPreviousToolStripMenuItem.Size = new System.Drawing.Size(197, 22);
+            this.copyPreviousToolStripMenuItem.Text = "&Vorige Kopiëren";
+            this.copyPreviousToolStripMenuItem.Click += new System.EventHandler(this.copyPreviousToolStripMenuItem_Click);
             // 
             // toolStripMenuItem3
             // 
@@ -365,7 +365,7 @@ namespace OBNENOR
         private ToolStripMenuItem toolStripMenuItem2;
         private ToolStripSeparator toolStripMenuItem3;
         private ToolStripMenuItem wissenToolStripMenuItem;
-        private ToolStripMenuItem qweToolStripMenuItem;
+        private ToolStripMenuItem copyPreviousToolStripMenuItem;
 
         public VelveRen.General.Materials m_materials;
         public bool DidChange;
@@ -511,9 +511,9 @@ namespace OBNENOR
                                 {
 
                                     // Cell index i2 follows header index. A row with fewer cells
-                                    // than the header throws on rows[i2], and that single property
+                                    // than the header throws on cells[i2], and that single property
                                     // is skipped by the inner catch.
-                                    string[] rows = rowText.Split('\t');
+                                    string[] cells = rowText.Split('\t');
 
 
                                     foreach (object o in prop.GetCustomAttributes(typeof(ReportingAttribute), true))
@@ -526,12 +526,6 @@ namespace OBNENOR
                                         int i2 = 0;
                                         foreach (string t_text in cols)
                                         {
-                                            bool skip = t_text.ToUpper() == "STRUCTUUR";
-                                            if (skip)
-                                            {
-                                                skip = false;
-                                            }
-
                                             if (s != null)
                                             {
                                                 try
@@ -539,12 +533,12 @@ namespace OBNENOR
                                                     if (t_text.ToUpper() == s.ToUpper())
                                                     {
                                                         Type propType = prop.PropertyType;
-                                                        string opnThisRow = rows[i2];
+                                                        string cellText = cells[i2];
                                                         // Convert.ChangeType uses the current culture, so
                                                         // decimal separators in pasted numbers must match
                                                         // that culture. Values that cannot convert are
                                                         // skipped and the property keeps its default.
-                                                        object o2 = Convert.ChangeType(opnThisRow, propType);
+                                                        object o2 = Convert.ChangeType(cellText, propType);
                                                         {
                                                             prop.SetValue(item, o2, null);
                                                         }
@@ -771,7 +765,7 @@ namespace OBNENOR
             Delete();
         }
 
-        private void qweToolStripMenuItem_Click(object sender, EventArgs e)
+        private void copyPreviousToolStripMenuItem_Click(object sender, EventArgs e)
         {
             CopyPrevious();
         }
