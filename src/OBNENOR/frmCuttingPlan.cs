@@ -204,8 +204,7 @@ namespace OBNENOR
             }
 
             // Set KeyEvent Handler
-            VelveRen.Utilities.KeyEventHelper KeyEventHandler =
-                new VelveRen.Utilities.KeyEventHelper(this, components);
+            new VelveRen.Utilities.KeyEventHelper(this, components);
 
             // Errors are ignored here because the controls may not have their final size yet; Load
             // and Shown call this again.
@@ -270,9 +269,8 @@ namespace OBNENOR
                     for (int q = 0; q < m_item.Info.Quantity; q++)
                     {
                         // Construct the description of the part
-                        Part m_newpart = m_part;
                         // Find corrseponding part
-                        CustomPart m_cpart = parts.FindPart(m_newpart);
+                        CustomPart m_cpart = parts.FindPart(m_part);
 
                         if (m_cpart != null)
                         {
@@ -280,7 +278,7 @@ namespace OBNENOR
                                 m_cpart.ColorCode = "";
                             // The key joins description and colour with a pipe; a null colour is
                             // first made empty so the key never holds the word null.
-                            m_newpart.Details.Add(m_cpart.Description + "|" + m_cpart.ColorCode, m_cpart.Description, m_cpart.ColorCode);
+                            m_part.Details.Add(m_cpart.Description + "|" + m_cpart.ColorCode, m_cpart.Description, m_cpart.ColorCode);
                             parts.Items.Remove(m_cpart);
                         }
                     }
@@ -288,16 +286,8 @@ namespace OBNENOR
 
                 decimal quantity = 0;
 
-                string length = m_item.MainPart.Heigth.ToString("0.00");
-
-                // Trailing zeros, then a trailing comma, are stripped, so 18,50 becomes 18,5 and
-                // 18,00 becomes 18. Only a comma decimal separator is handled; with a point the
-                // point stays. The result is not used further below.
-                length = length.TrimEnd(new char[] { '0' });
-                length = length.TrimEnd(new char[] { ',' });
-
                 ListViewItem m_lvitem = new ListViewItem();
-                m_lvitem.Text = m_item.Info.Quantity.ToString(); ;
+                m_lvitem.Text = m_item.Info.Quantity.ToString();
                 m_lvitem.Tag = m_item;
 
                 if (m_item.MainPart.Type == VelveRen.PartType.Beam)
@@ -387,8 +377,7 @@ namespace OBNENOR
             OptimizeCenter.DrawSetup = m_setup;
 
             frmPrintDialog m_dlg = new frmPrintDialog();
-            frmMain m_main = (frmMain)MdiParent;
-            m_dlg.m_main = m_main;
+            m_dlg.m_main = (frmMain)MdiParent;
             m_dlg.LoadDefaultReports();
             m_dlg.LoadDefaultReports(OptimizeCenter);
 
@@ -423,8 +412,6 @@ namespace OBNENOR
 
 
                 DrawSetup m_setup;
-
-                m_setup = new DrawSetup();
 
                 // A copy of the engine's setup (DrawSetup is a struct), so these screen settings
                 // leave what Print stored there as it is.
