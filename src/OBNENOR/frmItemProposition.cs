@@ -130,7 +130,6 @@ namespace OBNENOR
             this.DeleteAllowed = false;
             this.ModifyAllowed = false;
 
-            frmMain oFrmParent = (frmMain)this.MdiParent;
             this.SourceTable = null;
             this.rm = new ResourceManager("OBNENOR.OBNENORResource", this.GetType().Assembly);
             this.FormCaption = rm.GetString("FRM_NAME_ITEMPROPOSITION", culture);

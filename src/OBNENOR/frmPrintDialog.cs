@@ -172,9 +172,8 @@ namespace OBNENOR
 		public int MM2HundrethsOfInch(float mm)
 		{
 			//1mm = 0,0393700787401575 inch
-			float scaller = (float)1 / 0.254f;
-			int ret = (int)(mm * scaller);
-			return ret;
+			float scaller = 1 / 0.254f;
+			return (int)(mm * scaller);
 		}
 
 		/// <summary>
@@ -281,29 +280,27 @@ namespace OBNENOR
 			VelveRen.WorkSheets ws = new VelveRen.WorkSheets();
 			
 			foreach (VelveRen.OptimizeBuffer obi in optimizeengine.Results.Items) {
-				VelveRen.WorkSheetItem ws1;
-				ws1 = obi.MainPart.Duplicate();
-				ws.IncrementMe(ws1, obi.Info.Quantity);
+				ws.IncrementMe(obi.MainPart.Duplicate(), obi.Info.Quantity);
 			}
 			
-			VelveRen.Drawing.Printing.PrintEngine piecepart = new VelveRen.Drawing.Printing.PrintEngine();
+			VelveRen.Drawing.Printing.PrintEngine proposition = new VelveRen.Drawing.Printing.PrintEngine();
 
 			//The job headers
-			if (piecepart.Headers.Items.Count > 0) {
-				VelveRen.Drawing.Printing.PrintElement cg1header = piecepart.Headers.Items[0];
-				cg1header.AddControl(velveren.JobInfo.JobNo, new Rectangle(0, 15, 60, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.Description, new System.Drawing.Rectangle(0, 19, 60, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.Name, new System.Drawing.Rectangle(0, 23, 60, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.Address, new System.Drawing.Rectangle(0, 27, 60, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.PostCode + " " + velveren.JobInfo.City, new System.Drawing.Rectangle(0, 31, 60, 5), StringAlignment.Near);
+			if (proposition.Headers.Items.Count > 0) {
+				VelveRen.Drawing.Printing.PrintElement jobHeader = proposition.Headers.Items[0];
+				jobHeader.AddControl(velveren.JobInfo.JobNo, new Rectangle(0, 15, 60, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.Description, new System.Drawing.Rectangle(0, 19, 60, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.Name, new System.Drawing.Rectangle(0, 23, 60, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.Address, new System.Drawing.Rectangle(0, 27, 60, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.PostCode + " " + velveren.JobInfo.City, new System.Drawing.Rectangle(0, 31, 60, 5), StringAlignment.Near);
 
 			}
 
-			piecepart.OptimizeEngine = optimizeengine;
+			proposition.OptimizeEngine = optimizeengine;
 	
-			piecepart.CompanyName = m_CompanyName;
+			proposition.CompanyName = m_CompanyName;
 			ResourceManager rm = new ResourceManager("OBNENOR.OBNENORResource", this.GetType().Assembly);
-			piecepart.DocumentName = rm.GetString("REP0004", culture);
+			proposition.DocumentName = rm.GetString("REP0004", culture);
 			PropertyInfo[] pis;
 
 			Columns cols = new Columns();
@@ -389,18 +386,18 @@ namespace OBNENOR
 			cols.Items.Add(newCol1);
 			//the colls
 			VelveRen.Drawing.Printing.PrintElement headerSection;
-			headerSection = piecepart.Headers.CreateSection();
+			headerSection = proposition.Headers.CreateSection();
 			headerSection.Height = 4;
 			//fill the headers
 			foreach (Column col in cols.Items) {
-				piecepart.PrintColls.Items.Add(new VelveRen.Drawing.Printing.PrintColl(col));
+				proposition.PrintColls.Items.Add(new VelveRen.Drawing.Printing.PrintColl(col));
 				headerSection.AddColl(col.Name, col.Text , true);
 			}
 
 			//a mini reflection in the parts as workheetitems
 			foreach (WorkSheetItem ws1 in ws.Items) {
 				
-				headerSection = piecepart.Bodys.CreateSection();
+				headerSection = proposition.Bodys.CreateSection();
 				headerSection.Height = 4;
 
 				// A cell is filled only for properties whose ReportingAttribute name equals a
@@ -411,7 +408,6 @@ namespace OBNENOR
 					foreach (ReportingAttribute ra in prop.GetCustomAttributes(typeof(ReportingAttribute), true)) {
 						foreach (Column col in cols.Items) {
 							if (col.Name == ra.name) {
-								prop.GetType();
 								object o = prop.GetValue(ws1, null);
 								//translate booleans to readable text 
 								if (o is System.Boolean) {
@@ -438,7 +434,7 @@ namespace OBNENOR
 				}
 			}
 		
-			return piecepart;
+			return proposition;
 		}
 
 		/// <summary>
@@ -447,23 +443,17 @@ namespace OBNENOR
 		/// </summary>
 		public VelveRen.Drawing.Printing.PrintEngine SideFinising(VelveRen.OptimizeEngine optimizeengine) {
 
-			VelveRen.Parts tmp = new VelveRen.Parts();
-			foreach (VelveRen.OptimizeBuffer item in optimizeengine.Results.Items) {
-				tmp.Increment(item.MainPart.DuplicateAsPart());
-			}
-
-
 			VelveRen.Drawing.Printing.PrintEngine sidefinishing;
 			sidefinishing = new VelveRen.Drawing.Printing.PrintEngine(m_PrintFont);
 
 			//The job headers
 			if (sidefinishing.Headers.Items.Count > 0) {
-				VelveRen.Drawing.Printing.PrintElement cg1header = sidefinishing.Headers.Items[0];
-				cg1header.AddControl(velveren.JobInfo.JobNo, new Rectangle(0, 15, 60, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.Description, new System.Drawing.Rectangle(0, 19, 60, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.Name, new System.Drawing.Rectangle(0, 23, 60, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.Address, new System.Drawing.Rectangle(0, 27, 60, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.PostCode + " " + velveren.JobInfo.City, new System.Drawing.Rectangle(0, 31, 60, 5), StringAlignment.Near);
+				VelveRen.Drawing.Printing.PrintElement jobHeader = sidefinishing.Headers.Items[0];
+				jobHeader.AddControl(velveren.JobInfo.JobNo, new Rectangle(0, 15, 60, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.Description, new System.Drawing.Rectangle(0, 19, 60, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.Name, new System.Drawing.Rectangle(0, 23, 60, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.Address, new System.Drawing.Rectangle(0, 27, 60, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.PostCode + " " + velveren.JobInfo.City, new System.Drawing.Rectangle(0, 31, 60, 5), StringAlignment.Near);
 
 			}
 
@@ -518,25 +508,19 @@ namespace OBNENOR
 		//This is the report for the parts list
 		public VelveRen.Drawing.Printing.PrintEngine PartsList(VelveRen.OptimizeEngine optimizeengine)
 		{
-			VelveRen.Parts tmp = new VelveRen.Parts();
-			foreach (VelveRen.OptimizeBuffer item in optimizeengine.Results.Items) {
-				tmp.Increment(item.MainPart.DuplicateAsPart());
-			}
-
-
 			VelveRen.Drawing.Printing.PrintEngine itemListing;
 			itemListing = new VelveRen.Drawing.Printing.PrintEngine(m_PrintFont);
 
 			//The job headers
 			if (itemListing.Headers.Items.Count > 0) {
-				VelveRen.Drawing.Printing.PrintElement cg1header = itemListing.Headers.Items[0];
+				VelveRen.Drawing.Printing.PrintElement jobHeader = itemListing.Headers.Items[0];
 
-				cg1header.AddControl(velveren.JobInfo.JobNo, new Rectangle(0, 15, 70, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.JobNo, new Rectangle(0, 15, 70, 5), StringAlignment.Near);
 
-				cg1header.AddControl(velveren.JobInfo.Description, new System.Drawing.Rectangle(0, 19, 70, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.Name, new System.Drawing.Rectangle(0, 23, 70, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.Address, new System.Drawing.Rectangle(0, 27, 70, 5), StringAlignment.Near);
-				cg1header.AddControl(velveren.JobInfo.PostCode + " " + velveren.JobInfo.City, new System.Drawing.Rectangle(0, 31, 70, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.Description, new System.Drawing.Rectangle(0, 19, 70, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.Name, new System.Drawing.Rectangle(0, 23, 70, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.Address, new System.Drawing.Rectangle(0, 27, 70, 5), StringAlignment.Near);
+				jobHeader.AddControl(velveren.JobInfo.PostCode + " " + velveren.JobInfo.City, new System.Drawing.Rectangle(0, 31, 70, 5), StringAlignment.Near);
 
 			}
 
@@ -615,7 +599,6 @@ namespace OBNENOR
 							foreach (ReportingAttribute ra in prop.GetCustomAttributes(typeof(ReportingAttribute), true)) {
 								foreach (Column col in cols.Items) {
 									if (col.Name == ra.name) {
-										prop.GetType();
 										object o = prop.GetValue(item, null);
 										if (o != null) {
 											headerSection.AddColl(col.Name, o.ToString(), false);
@@ -636,7 +619,6 @@ namespace OBNENOR
 							foreach (ReportingAttribute ra in prop.GetCustomAttributes(typeof(ReportingAttribute), true)) {
 								foreach (Column col in cols.Items) {
 									if (col.Name == ra.name) {
-										prop.GetType();
 										object o = prop.GetValue(item, null);
 										if (o != null) {
 											headerSection.AddColl(col.Name, o.ToString(), false);
@@ -1437,9 +1419,7 @@ namespace OBNENOR
         /// </summary>
         private void frmPrintDialog_KeyDown(object sender, KeyEventArgs e)
         {
-            Keys key = e.KeyCode;
-           
-            if (key == Keys.Escape) {
+            if (e.KeyCode == Keys.Escape) {
                 Close();
             }
         }
