@@ -159,7 +159,7 @@ if (listViewDefaultItems.Items.Count > 0)
 {
 if (listViewDefaultItems.SelectedIndices.Count > 0)
 {
-ListViewItem item = (ListViewItem)listViewDefaultItems.SelectedItems[0];
+ListViewItem item = listViewDefaultItems.SelectedItems[0];
 WorkSheetItem wk = (WorkSheetItem)item.Tag;
 }
 }
@@ -203,7 +203,7 @@ private void buttonFunctions_Click(object sender, System.EventArgs e)
 {
 cmsFunctions.Show(this, buttonFunctions.Left, buttonFunctions.Bottom);
 }
-private void LoadItemsToCalculation2(VelveRen.PartType type, bool waste, System.Collections.ObjectModel.ObservableCollection<WorkSheetItem> Items, ref WorkSheets vendoritems)
+private void LoadItemsToCalculation(VelveRen.PartType type, bool waste, System.Collections.ObjectModel.ObservableCollection<WorkSheetItem> Items, ref WorkSheets vendoritems)
 {
 Elements checkelement;
 foreach (WorkSheetItem wk in Items)
@@ -269,9 +269,9 @@ if (MessageBox.Show(str1, "", MessageBoxButtons.OKCancel, MessageBoxIcon.Asteris
 WorkSheets Items = new WorkSheets();
 // Order matters: main-list panels, stock panels, main-list beams, stock beams, each appended in
 // turn to one new WorkSheets, so the list shows them in that sequence.
-LoadItemsToCalculation2(PartType.Panel, false, MainForm.vm.Items, ref Items);
+LoadItemsToCalculation(PartType.Panel, false, MainForm.vm.Items, ref Items);
 LoadItemsToCalculation(PartType.Panel, true, ref _StockItems, ref Items);
-LoadItemsToCalculation2(PartType.Beam, false, MainForm.vm.Items, ref Items);
+LoadItemsToCalculation(PartType.Beam, false, MainForm.vm.Items, ref Items);
 LoadItemsToCalculation(PartType.Beam, true, ref _StockItems, ref Items);
 VendorItems = Items;
 // A fresh reload clears the flag that SetSelection sets, so only a manual include or exclude after

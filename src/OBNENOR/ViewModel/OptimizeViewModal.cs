@@ -125,15 +125,15 @@ namespace OBNENOR.ViewModel
         
         public FreeOptimizeSoapClient CreateClient()
         {
-            var bindthings = new BasicHttpBinding();
+            var binding = new BasicHttpBinding();
             // Raises the default size limits so large responses are not rejected.
-            bindthings.MaxBufferSize = 20000000;
-            bindthings.MaxReceivedMessageSize = 20000000;
+            binding.MaxBufferSize = 20000000;
+            binding.MaxReceivedMessageSize = 20000000;
 
-            bindthings.ReaderQuotas.MaxArrayLength = 20000000;
+            binding.ReaderQuotas.MaxArrayLength = 20000000;
 
-            var epa = new EndpointAddress(Properties.Settings.Default.Url);
-            var nclient = new FreeOptimizeSoapClient(bindthings, epa);
+            var address = new EndpointAddress(Properties.Settings.Default.Url);
+            var client = new FreeOptimizeSoapClient(binding, address);
             if (Properties.Settings.Default.useproxy)
             {
                 WebProxy proxy = new WebProxy(Properties.Settings.Default.proxyaddress, true);
@@ -145,7 +145,7 @@ namespace OBNENOR.ViewModel
                 WebRequest.DefaultWebProxy = proxy;
 
             }
-            return nclient;
+            return client;
 
         }
 
