@@ -461,34 +461,34 @@ namespace OBNENOR
 					elements = OptimizeCenter.LengthParts;
 				}
 				string text = Clipboard.GetText();
-				int num = text.IndexOf(Environment.NewLine);
+				int lineEnd = text.IndexOf(Environment.NewLine);
 				// Nothing happens when the clipboard has no line break after the header, or when
 				// the active grid is neither parts grid.
-				if (num > 0 & elements != null)
+				if (lineEnd > 0 & elements != null)
 				{
-					string text2 = text.Substring(0, num);
-					text = text.Remove(0, num + Environment.NewLine.Length);
-					string[] array = text2.Split(new char[]
+					string line = text.Substring(0, lineEnd);
+					text = text.Remove(0, lineEnd + Environment.NewLine.Length);
+					string[] cells = line.Split(new char[]
 					{
 						'\t'
 					});
-					List<string> list = new List<string>(array);
+					List<string> header = new List<string>(cells);
 					// A Dikte column changes how Materiaal is read. With a thickness column
 					// present, Materiaal is the bare material name and goes into Material. Without
 					// one, it is taken as a full material reference and goes into Refrance.
-					int num2 = list.IndexOf("Materiaal");
-					int num3 = list.IndexOf("Dikte");
-					int num4 = 0;
+					int num2 = header.IndexOf("Materiaal");
+					int thicknessIndex = header.IndexOf("Dikte");
+					int emptyRows = 0;
 					// A last row without a line break is read too; an empty line is counted below.
 					if (text.Length > 0 && !text.EndsWith(Environment.NewLine))
 					{
 						text += Environment.NewLine;
 					}
-					for (num = text.IndexOf(Environment.NewLine); num >= 0; num = text.IndexOf(Environment.NewLine))
+					for (lineEnd = text.IndexOf(Environment.NewLine); lineEnd >= 0; lineEnd = text.IndexOf(Environment.NewLine))
 					{
-						text2 = text.Substring(0, num);
-						text = text.Remove(0, num + Environment.NewLine.Length);
-						num = text.IndexOf(Environment.NewLine);
+						line = text.Substring(0, lineEnd);
+						text = text.Remove(0, lineEnd + Environment.NewLine.Length);
+						lineEnd = text.IndexOf(Environment.NewLine);
 						Element element = new Element();
 						element.L1 = string.Empty;
 						element.L2 = string.Empty;
@@ -506,29 +506,29 @@ namespace OBNENOR
 						{
 							element.Type = PartType.Beam;
 						}
-						array = text2.Split(new char[]
+						cells = line.Split(new char[]
 						{
 							'\t'
 						});
-						List<string> data = new List<string>(array);
-						element.Quantity = this.ReadIntFromList(data, list, "Aantal");
-						element.Length = this.ReadIntFromList(data, list, "Lengte");
-						element.Width = this.ReadIntFromList(data, list, "Breedte");
-						element.Heigth = this.ReadIntFromList(data, list, "Dikte");
-						element.StructureString = this.ReadValueFromList(data, list, "Structuur");
+						List<string> data = new List<string>(cells);
+						element.Quantity = this.ReadIntFromList(data, header, "Aantal");
+						element.Length = this.ReadIntFromList(data, header, "Lengte");
+						element.Width = this.ReadIntFromList(data, header, "Breedte");
+						element.Heigth = this.ReadIntFromList(data, header, "Dikte");
+						element.StructureString = this.ReadValueFromList(data, header, "Structuur");
 						if (element.StructureString == string.Empty)
 						{
 							element.StructureString = "Geen";
 						}
-						element.Description = this.ReadValueFromList(data, list, "Omschrijving");
-						element.Heigth = this.ReadIntFromList(data, list, "Dikte");
-						if (num3 == -1)
+						element.Description = this.ReadValueFromList(data, header, "Omschrijving");
+						element.Heigth = this.ReadIntFromList(data, header, "Dikte");
+						if (thicknessIndex == -1)
 						{
-							element.Refrance = this.ReadValueFromList(data, list, "Materiaal");
+							element.Refrance = this.ReadValueFromList(data, header, "Materiaal");
 						}
 						else
 						{
-							element.Material = this.ReadValueFromList(data, list, "Materiaal");
+							element.Material = this.ReadValueFromList(data, header, "Materiaal");
 						}
 						// A reference that vm does not know is cleared instead of kept. An unknown
 						// value in the material combo column would otherwise raise grid data
@@ -559,7 +559,7 @@ namespace OBNENOR
 						}
 						else
 						{
-							num4++;
+							emptyRows++;
 						}
 					}
 					// Items were added to the underlying list directly, not through the
@@ -572,7 +572,7 @@ namespace OBNENOR
 					{
 						this.bindingLengthParts.ResetBindings(false);
 					}
-					if (num4 > 0)
+					if (emptyRows > 0)
 					{
 						MessageDialog.Message("Een of meerdere lege regels zijn niet verwerkt!", new string[0]);
 					}
@@ -2110,41 +2110,41 @@ namespace OBNENOR
 		/// </summary>
 		public string ReadValue(ref string line, string sep)
 		{
-			string text = string.Empty;
-			int num = 0;
-			bool flag = line.Substring(0, 1) == "\"";
-			if (flag)
+			string value = string.Empty;
+			int start = 0;
+			bool quoted = line.Substring(0, 1) == "\"";
+			if (quoted)
 			{
 				sep = "\";";
-				num = 1;
+				start = 1;
 			}
 			else
 			{
 				sep = ";";
 			}
-			if (line.IndexOf(sep) >= num)
+			if (line.IndexOf(sep) >= start)
 			{
-				text = line.Substring(num, line.IndexOf(sep) - num);
+				value = line.Substring(start, line.IndexOf(sep) - start);
 				line = line.Remove(0, line.IndexOf(sep) + sep.Length);
 			}
 			else
 			{
-				text = line.Substring(num, line.Length - num);
+				value = line.Substring(start, line.Length - start);
 				line = "";
 			}
-			if (flag)
+			if (quoted)
 			{
-				text = text.TrimEnd('"');
-				string text2 = "''";
-				int num2 = text.IndexOf(text2);
-				while (num2 > 0)
+				value = value.TrimEnd('"');
+				string doubledQuote = "''";
+				int pos = value.IndexOf(doubledQuote);
+				while (pos > 0)
 				{
-					text = text.Remove(num2, text2.Length);
-					text = text.Insert(num2, "\"");
-					num2 = text.IndexOf(text2);
+					value = value.Remove(pos, doubledQuote.Length);
+					value = value.Insert(pos, "\"");
+					pos = value.IndexOf(doubledQuote);
 				}
 			}
-			return text;
+			return value;
 		}
 
 		/// <summary>
@@ -2156,33 +2156,33 @@ namespace OBNENOR
 		{
 			FileStream stream = File.OpenRead(filename);
 			StreamReader streamReader = new StreamReader(stream);
-			bool flag = false;
+			bool headerRead = false;
 			StringCollection stringCollection = new StringCollection();
-			int num = 0;
-			string text = Settings.Default.ImportFieldStartDelimiter;
-			string text2 = Settings.Default.ImportFieldSeparator;
-			string text3 = Settings.Default.ImportFieldEndDelimiter;
-			string separator = text + text2 + text3;
-			if (string.IsNullOrEmpty(text2))
+			int emptyRows = 0;
+			string startDelimiter = Settings.Default.ImportFieldStartDelimiter;
+			string fieldSeparator = Settings.Default.ImportFieldSeparator;
+			string endDelimiter = Settings.Default.ImportFieldEndDelimiter;
+			string separator = startDelimiter + fieldSeparator + endDelimiter;
+			if (string.IsNullOrEmpty(fieldSeparator))
 			{
-				text2 = ";";
+				fieldSeparator = ";";
 			}
-			string text4 = "Part #" + separator + "Sub-Assembly" + separator + "Description" + separator + "Copies" + separator + "Thickness(T)" + separator + "Width(W)" + separator + "Length(L)" + separator + "Material Type" + separator + "Material Name" + separator + "Can Rotate";
-			List<string> list = new List<string>(text4.Split(separator.ToCharArray()));
-			string text5 = string.Empty;
-			int num2 = -1;
+			string defaultHeader = "Part #" + separator + "Sub-Assembly" + separator + "Description" + separator + "Copies" + separator + "Thickness(T)" + separator + "Width(W)" + separator + "Length(L)" + separator + "Material Type" + separator + "Material Name" + separator + "Can Rotate";
+			List<string> header = new List<string>(defaultHeader.Split(separator.ToCharArray()));
+			string line = string.Empty;
+			int thicknessIndex = -1;
 			while (streamReader.Peek() >= 0)
 			{
-				text5 = streamReader.ReadLine();
-				if (!flag)
+				line = streamReader.ReadLine();
+				if (!headerRead)
 				{
-					list = this.ReadLine(text5, text2);
-					flag = true;
-					num2 = list.IndexOf("Thickness(T)");
+					header = this.ReadLine(line, fieldSeparator);
+					headerRead = true;
+					thicknessIndex = header.IndexOf("Thickness(T)");
 				}
 				else
 				{
-					List<string> data = this.ReadLine(text5, text2);
+					List<string> data = this.ReadLine(line, fieldSeparator);
 					Element element = new Element();
 					element.L1 = string.Empty;
 					element.L2 = string.Empty;
@@ -2191,24 +2191,24 @@ namespace OBNENOR
 					element.ColorCode = string.Empty;
 					element.StructureString = "Geen";
 					element.Type = type;
-					element.Quantity = this.ReadIntFromList(data, list, "Copies");
-					element.Length = this.ReadIntFromList(data, list, "Length(L)");
-					element.Width = this.ReadIntFromList(data, list, "Width(W)");
-					element.Heigth = this.ReadIntFromList(data, list, "Thickness(T)");
-					element.StructureString = this.ReadValueFromList(data, list, "Structuur");
+					element.Quantity = this.ReadIntFromList(data, header, "Copies");
+					element.Length = this.ReadIntFromList(data, header, "Length(L)");
+					element.Width = this.ReadIntFromList(data, header, "Width(W)");
+					element.Heigth = this.ReadIntFromList(data, header, "Thickness(T)");
+					element.StructureString = this.ReadValueFromList(data, header, "Structuur");
 					if (element.StructureString == string.Empty)
 					{
 						element.StructureString = "Geen";
 					}
-					element.Description = this.ReadValueFromList(data, list, "Description");
-					element.Heigth = this.ReadIntFromList(data, list, "Thickness(T)");
-					if (num2 == -1)
+					element.Description = this.ReadValueFromList(data, header, "Description");
+					element.Heigth = this.ReadIntFromList(data, header, "Thickness(T)");
+					if (thicknessIndex == -1)
 					{
-						element.Refrance = this.ReadValueFromList(data, list, "Material Name");
+						element.Refrance = this.ReadValueFromList(data, header, "Material Name");
 					}
 					else
 					{
-						element.Material = this.ReadValueFromList(data, list, "Material Name");
+						element.Material = this.ReadValueFromList(data, header, "Material Name");
 					}
 					if (element.Type == PartType.Panel)
 					{
@@ -2234,7 +2234,7 @@ namespace OBNENOR
 					}
 					else
 					{
-						num++;
+						emptyRows++;
 					}
 				}
 			}
@@ -2257,33 +2257,33 @@ namespace OBNENOR
 		{
 			FileStream stream = File.OpenRead(filename);
 			StreamReader streamReader = new StreamReader(stream);
-			bool flag = false;
+			bool headerRead = false;
 			StringCollection stringCollection = new StringCollection();
-			int num = 0;
-			string text = Settings.Default.ImportFieldStartDelimiter;
-			string text2 = Settings.Default.ImportFieldSeparator;
-			string text3 = Settings.Default.ImportFieldEndDelimiter;
-			string separator = text + text2 + text3;
-			if (string.IsNullOrEmpty(text2))
+			int emptyRows = 0;
+			string startDelimiter = Settings.Default.ImportFieldStartDelimiter;
+			string fieldSeparator = Settings.Default.ImportFieldSeparator;
+			string endDelimiter = Settings.Default.ImportFieldEndDelimiter;
+			string separator = startDelimiter + fieldSeparator + endDelimiter;
+			if (string.IsNullOrEmpty(fieldSeparator))
 			{
-				text2 = ";";
+				fieldSeparator = ";";
 			}
-			string text4 = "Aantal" + separator + "Lengte" + separator + "Breedte" + separator + "Dikte" + separator + "Materiaal" + separator + "Structuur" + separator + "Omschrijving";
-			List<string> list = new List<string>(text4.Split(separator.ToCharArray()));
-			string text5 = string.Empty;
-			int num2 = -1;
+			string defaultHeader = "Aantal" + separator + "Lengte" + separator + "Breedte" + separator + "Dikte" + separator + "Materiaal" + separator + "Structuur" + separator + "Omschrijving";
+			List<string> header = new List<string>(defaultHeader.Split(separator.ToCharArray()));
+			string line = string.Empty;
+			int thicknessIndex = -1;
 			while (streamReader.Peek() >= 0)
 			{
-				text5 = streamReader.ReadLine();
-				if (!flag)
+				line = streamReader.ReadLine();
+				if (!headerRead)
 				{
-					list = this.ReadLine(text5, text2);
-					flag = true;
-					num2 = list.IndexOf("Dikte");
+					header = this.ReadLine(line, fieldSeparator);
+					headerRead = true;
+					thicknessIndex = header.IndexOf("Dikte");
 				}
 				else
 				{
-					List<string> data = this.ReadLine(text5, text2);
+					List<string> data = this.ReadLine(line, fieldSeparator);
 					Element element = new Element();
 					element.L1 = string.Empty;
 					element.L2 = string.Empty;
@@ -2292,24 +2292,24 @@ namespace OBNENOR
 					element.ColorCode = string.Empty;
 					element.StructureString = "Geen";
 					element.Type = type;
-					element.Quantity = this.ReadIntFromList(data, list, "Aantal");
-					element.Length = this.ReadIntFromList(data, list, "Lengte");
-					element.Width = this.ReadIntFromList(data, list, "Breedte");
-					element.Heigth = this.ReadIntFromList(data, list, "Dikte");
-					element.StructureString = this.ReadValueFromList(data, list, "Structuur");
+					element.Quantity = this.ReadIntFromList(data, header, "Aantal");
+					element.Length = this.ReadIntFromList(data, header, "Lengte");
+					element.Width = this.ReadIntFromList(data, header, "Breedte");
+					element.Heigth = this.ReadIntFromList(data, header, "Dikte");
+					element.StructureString = this.ReadValueFromList(data, header, "Structuur");
 					if (element.StructureString == string.Empty)
 					{
 						element.StructureString = "Geen";
 					}
-					element.Description = this.ReadValueFromList(data, list, "Omschrijving");
-					element.Heigth = this.ReadIntFromList(data, list, "Dikte");
-					if (num2 == -1)
+					element.Description = this.ReadValueFromList(data, header, "Omschrijving");
+					element.Heigth = this.ReadIntFromList(data, header, "Dikte");
+					if (thicknessIndex == -1)
 					{
-						element.Refrance = this.ReadValueFromList(data, list, "Materiaal");
+						element.Refrance = this.ReadValueFromList(data, header, "Materiaal");
 					}
 					else
 					{
-						element.Material = this.ReadValueFromList(data, list, "Materiaal");
+						element.Material = this.ReadValueFromList(data, header, "Materiaal");
 					}
 					if (element.Type == PartType.Panel)
 					{
@@ -2335,7 +2335,7 @@ namespace OBNENOR
 					}
 					else
 					{
-						num++;
+						emptyRows++;
 					}
 				}
 			}
