@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
@@ -476,7 +475,6 @@ namespace OBNENOR
 					// A Dikte column changes how Materiaal is read. With a thickness column
 					// present, Materiaal is the bare material name and goes into Material. Without
 					// one, it is taken as a full material reference and goes into Refrance.
-					int num2 = header.IndexOf("Materiaal");
 					int thicknessIndex = header.IndexOf("Dikte");
 					int emptyRows = 0;
 					// A last row without a line break is read too; an empty line is counted below.
@@ -759,7 +757,6 @@ namespace OBNENOR
 				this.trd.Abort();
 			}
 			this.m_cancelCalculation = true;
-			e = null;
 		}
 
 		public void Error(VelveRenException e)
@@ -853,15 +850,12 @@ namespace OBNENOR
 		/// </summary>
 		public int StrToInt(string value, CultureInfo ci)
 		{
-			decimal num = Convert.ToDecimal(value, ci);
-			int result = (int)num;
-			return result;
+			return (int)Convert.ToDecimal(value, ci);
 		}
 
 		public decimal StrToDec(string value, CultureInfo ci)
 		{
-			decimal result = Convert.ToDecimal(value, ci);
-			return result;
+			return Convert.ToDecimal(value, ci);
 		}
 
 		/// <summary>
@@ -919,8 +913,7 @@ namespace OBNENOR
 			{
 				FreeOptimizeSoapClient freeOptimizeSoapClient = this.CreateClient();
                 string data = freeOptimizeSoapClient.GetOrder(this.MainForm.sesionid, Settings.Default.AccountNo, Filename);
-				string xml = data;
-				XDocument xDocument = XDocument.Parse(xml);
+				XDocument xDocument = XDocument.Parse(data);
 				XElement xElement = xDocument.Element("resp").Element("order");
 				OptimizeJobInfo jobInfo = new OptimizeJobInfo
 				{
@@ -955,18 +948,17 @@ namespace OBNENOR
 				panelSetup.Type = PartType.Panel;
 				this.OptimizeCenter.PanelSetup = panelSetup;
 				panelSetup.SawWidth = this.StrToInt(xElement.Element("cutwidth").Value, ci);
-				this.nudSawWidthPanel.Value = (decimal)panelSetup.SawWidth;
+				this.nudSawWidthPanel.Value = panelSetup.SawWidth;
 				panelSetup.Margin = this.StrToInt(xElement.Element("marigin").Value, ci);
-				this.nudMarginPanel.Value = (decimal)panelSetup.Margin;
-				panelSetup.MinWasteLength = (decimal)this.StrToInt(xElement.Element("minwastelength").Value, ci);
+				this.nudMarginPanel.Value = panelSetup.Margin;
+				panelSetup.MinWasteLength = this.StrToInt(xElement.Element("minwastelength").Value, ci);
 				this.nudWasteLengthPanel.Value = panelSetup.MinWasteLength;
-				panelSetup.MinWasteWidth = (decimal)this.StrToInt(xElement.Element("minwastewidth").Value, ci);
+				panelSetup.MinWasteWidth = this.StrToInt(xElement.Element("minwastewidth").Value, ci);
 				this.nudWasteWidthPanel.Value = panelSetup.MinWasteWidth;
 				panelSetup.FirstCut = (Directions)this.StrToInt(xElement.Element("firstcut").Value, ci);
-				Directions firstCut = panelSetup.FirstCut;
 				// Combo index 0, 1, 2 matches the item order Geen, Horizontaal, Verticaal. Save
 				// and UpdatePanelSetup use the reverse of this mapping.
-				switch (firstCut)
+				switch (panelSetup.FirstCut)
 				{
 				case Directions.None:
 					this.cmbxFirstCutPanel.SelectedIndex = 0;
@@ -979,8 +971,7 @@ namespace OBNENOR
 					break;
 				}
 				panelSetup.CutDirection = (Directions)this.StrToInt(xElement.Element("cutdirection").Value, ci);
-				Directions cutDirection = panelSetup.CutDirection;
-				switch (cutDirection)
+				switch (panelSetup.CutDirection)
 				{
 				case Directions.None:
 					this.cmbxCutDirectionPanel.SelectedIndex = 0;
@@ -996,10 +987,10 @@ namespace OBNENOR
 				lengthSetup.Type = PartType.Beam;
 				this.OptimizeCenter.LengthSetup = lengthSetup;
 				lengthSetup.SawWidth = this.StrToInt(xElement.Element("cutwidthlength").Value, ci);
-				this.nudSawWidthLength.Value = (decimal)lengthSetup.SawWidth;
+				this.nudSawWidthLength.Value = lengthSetup.SawWidth;
 				lengthSetup.Margin = this.StrToInt(xElement.Element("mariginlength").Value, ci);
-				this.nudMariginLength.Value = (decimal)lengthSetup.Margin;
-				lengthSetup.MinWasteLength = (decimal)this.StrToInt(xElement.Element("minwastelengthlength").Value, ci);
+				this.nudMariginLength.Value = lengthSetup.Margin;
+				lengthSetup.MinWasteLength = this.StrToInt(xElement.Element("minwastelengthlength").Value, ci);
 				this.nudWasteLengthLength.Value = lengthSetup.MinWasteLength;
 				foreach (XElement current in xElement.Elements("elements").Elements("element"))
 				{
@@ -1008,7 +999,7 @@ namespace OBNENOR
 					element.Quantity =this.StrToInt(current.Element("quantity").Value, ci);
 					element.Length = this.StrToInt(current.Element("length").Value, ci);
 					element.Width = this.StrToInt(current.Element("width").Value, ci);
-					element.Heigth = (decimal)this.StrToInt(current.Element("height").Value, ci);
+					element.Heigth = this.StrToInt(current.Element("height").Value, ci);
 					element.Material = current.Element("material").Value;
 					element.Description = current.Element("description").Value;
 					element.Structure = Directions.None;
@@ -1074,7 +1065,7 @@ namespace OBNENOR
 					workSheetItem.Quantity = this.StrToInt(this.ReadValue(current, "quantity"), ci);
 					workSheetItem.Length = this.StrToInt(this.ReadValue(current, "length"), ci);
 					workSheetItem.Width = this.StrToInt(this.ReadValue(current, "width"), ci);
-					workSheetItem.Heigth = (decimal)this.StrToInt(this.ReadValue(current, "height"), ci);
+					workSheetItem.Heigth = this.StrToInt(this.ReadValue(current, "height"), ci);
 					workSheetItem.Material = this.ReadValue(current, "material");
 					workSheetItem.Description = this.ReadValue(current, "description");
 					workSheetItem.UnitPrice = this.StrToDec(this.ReadValue(current, "unitprice"), ci);
@@ -1095,7 +1086,7 @@ namespace OBNENOR
 					workSheetItem2.Quantity = this.StrToInt(this.ReadValue(current, "quantity"), ci);
 					workSheetItem2.Length = this.StrToInt(this.ReadValue(current, "length"), ci);
 					workSheetItem2.Width = this.StrToInt(this.ReadValue(current, "width"), ci);
-					workSheetItem2.Heigth = (decimal)this.StrToInt(this.ReadValue(current, "height"), ci);
+					workSheetItem2.Heigth = this.StrToInt(this.ReadValue(current, "height"), ci);
 					workSheetItem2.Material = this.ReadValue(current, "material");
 					workSheetItem2.Description = this.ReadValue(current, "description");
 					workSheetItem2.UnitPrice = this.StrToDec(this.ReadValue(current, "unitprice"), ci);
@@ -1136,7 +1127,6 @@ namespace OBNENOR
 		    bindingPanelMaterial.DataSource = MainForm.vm.PanelMaterial;
 		    partsBindingSource.DataSource = OptimizeCenter.PanelParts;
 		    bindingLengthParts.DataSource = OptimizeCenter.LengthParts;
-		    frmMain frmMain = (frmMain)MdiParent;
 		    UpdateStats();
 		    OptimizeCenter.Changed = false;
 		    optimizeJobInfoBindingSource.DataSource = OptimizeCenter.JobInfo;
@@ -1428,7 +1418,6 @@ namespace OBNENOR
 		private void loadItemsToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
 			string message = this.rm.GetString("CONFIRM_RELOADITEMS", this.culture);
-			this.rm.GetString("DLG_CAPTION", this.culture);
 			if (MessageDialog.Confirm(message, true, new string[0]))
 			{
 				List<WorkSheetItem> list = new List<WorkSheetItem>();
@@ -1524,7 +1513,6 @@ namespace OBNENOR
 			OptimizeCenter.MaterialEnd += MatStatHandler;
 			OptimizeCenter.Error += Error;
 
-			ResourceManager rm = new ResourceManager("OBNENOR.OBNENORResource", GetType().Assembly);
 			// The service finds the order by its number, so calculation cannot start without one.
 			if (textBoxNo.Text == "")
 			{
@@ -1540,8 +1528,6 @@ namespace OBNENOR
 				listView1.Items.Clear();
 				ListViewItem listViewItem = new ListViewItem(rm.GetString("STATUS_InitializingCalculation", culture), 3);
 				listView1.Items.Insert(0, listViewItem);
-				new FileInfo(Application.ExecutablePath);
-				_ = (frmMain)base.MdiParent;
 				// Items assigned by hand (BlockAutoUpdateItems) are kept as they are.
 				if (!OptimizeCenter.JobInfo.BlockAutoUpdateItems)
 				{
@@ -1605,9 +1591,8 @@ namespace OBNENOR
 				            MessageBox.Show(WSException.GetErrorMsg(ex.Message));
 				        }
 				    }
-				    catch (SoapException obj)
+				    catch (SoapException)
 				    {
-				        _ = obj.Message;
 				    }
 				}
 			}
@@ -1626,8 +1611,7 @@ namespace OBNENOR
 				Application.DoEvents();
 				client = CreateClient();
                 string data = client.GetResults(MainForm.sesionid, Settings.Default.AccountNo, OptimizeCenter.JobInfo.No.ToUpper());
-				string xml = data;
-				var xDocument = XDocument.Parse(xml);
+				var xDocument = XDocument.Parse(data);
 				OptimizeCenter.Results.Items.Clear();
 				CultureInfo ci = new CultureInfo("en-US");
 				int num = 0;
@@ -1649,7 +1633,7 @@ namespace OBNENOR
 					WorkSheetItem workSheetItem = new WorkSheetItem();
 					workSheetItem.Type = (PartType)this.StrToInt(current.Element("type").Value, ci);
 					workSheetItem.Length = this.StrToInt(current.Element("length").Value, ci);
-					workSheetItem.Heigth = (decimal)this.StrToInt(current.Element("height").Value, ci);
+					workSheetItem.Heigth = this.StrToInt(current.Element("height").Value, ci);
 					workSheetItem.Width = this.StrToInt(current.Element("width").Value, ci);
 					workSheetItem.Material = optimizeInfo.Material;
 					workSheetItem.Usage = (Usage)this.StrToInt(current.Element("usage").Value, ci);
@@ -1664,7 +1648,7 @@ namespace OBNENOR
 						part.Type = workSheetItem.Type;
 						part.Length = this.StrToInt(current2.Element("length").Value, ci);
 						part.Length = this.StrToInt(current2.Element("length").Value, ci);
-						part.Heigth = (decimal)this.StrToInt(current2.Element("height").Value, ci);
+						part.Heigth = this.StrToInt(current2.Element("height").Value, ci);
 						part.Width = this.StrToInt(current2.Element("width").Value, ci);
 						part.Top = this.StrToInt(current2.Element("top").Value, ci);
 						part.Left = this.StrToInt(current2.Element("left").Value, ci);
@@ -1729,9 +1713,8 @@ namespace OBNENOR
 				this.OptimizeCenter.SaveOrder();
 				this.listView1.Items.Insert(0, new ListViewItem(this.rm.GetString("STATUS_SendingOrder", this.culture), 3));
 			}
-			catch (SoapException ex)
+			catch (SoapException)
 			{
-				string message = ex.Message;
 			}
 		}
 
@@ -2157,7 +2140,6 @@ namespace OBNENOR
 			FileStream stream = File.OpenRead(filename);
 			StreamReader streamReader = new StreamReader(stream);
 			bool headerRead = false;
-			StringCollection stringCollection = new StringCollection();
 			int emptyRows = 0;
 			string startDelimiter = Settings.Default.ImportFieldStartDelimiter;
 			string fieldSeparator = Settings.Default.ImportFieldSeparator;
@@ -2258,7 +2240,6 @@ namespace OBNENOR
 			FileStream stream = File.OpenRead(filename);
 			StreamReader streamReader = new StreamReader(stream);
 			bool headerRead = false;
-			StringCollection stringCollection = new StringCollection();
 			int emptyRows = 0;
 			string startDelimiter = Settings.Default.ImportFieldStartDelimiter;
 			string fieldSeparator = Settings.Default.ImportFieldSeparator;
@@ -2374,7 +2355,6 @@ namespace OBNENOR
 				frmSelectDialog.listView2.Items.Add(listViewItem);
 				if (fileInfo.FullName == frmMain.GetDefaultSchema())
 				{
-					FileInfo selected = fileInfo;
 					listViewItem.Selected = true;
 				}
 			}
@@ -2578,8 +2558,7 @@ namespace OBNENOR
 		{
 			this.CurrSetup = this.OptimizeCenter.PanelSetup;
 			this.CurrSetup.Type = PartType.Panel;
-			int num = fieldno;
-			switch (num)
+			switch (fieldno)
 			{
 			case 0:
 				this.CurrSetup.SawWidth = (int)this.nudSawWidthPanel.Value;
@@ -2616,10 +2595,10 @@ namespace OBNENOR
 				}
 				break;
 			case 4:
-				this.CurrSetup.MinWasteLength = (decimal)((int)this.nudWasteLengthPanel.Value);
+				this.CurrSetup.MinWasteLength = (int)this.nudWasteLengthPanel.Value;
 				break;
 			case 5:
-				this.CurrSetup.MinWasteWidth = (decimal)((int)this.nudWasteWidthPanel.Value);
+				this.CurrSetup.MinWasteWidth = (int)this.nudWasteWidthPanel.Value;
 				break;
 			}
 			this.OptimizeCenter.PanelSetup = this.CurrSetup;
@@ -2653,8 +2632,7 @@ namespace OBNENOR
 		{
 			this.CurrSetup = this.OptimizeCenter.LengthSetup;
 			this.CurrSetup.Type = PartType.Beam;
-			int num = fieldno;
-			switch (num)
+			switch (fieldno)
 			{
 			case 0:
 				this.CurrSetup.SawWidth = (int)this.nudSawWidthLength.Value;
@@ -2663,7 +2641,7 @@ namespace OBNENOR
 				this.CurrSetup.Margin = (int)this.nudMariginLength.Value;
 				break;
 			case 2:
-				this.CurrSetup.MinWasteLength = (decimal)((int)this.nudWasteLengthLength.Value);
+				this.CurrSetup.MinWasteLength = (int)this.nudWasteLengthLength.Value;
 				break;
 			}
 			this.OptimizeCenter.LengthSetup = this.CurrSetup;
@@ -2709,7 +2687,7 @@ namespace OBNENOR
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.Title = "Importeren stuklijst lengtemateriaal";
-			openFileDialog.Filter = "CSV bestand|*.csv";
+			openFileDialog.Filter = CSV_FILTER;
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.ImportFile(openFileDialog.FileName, PartType.Beam);
@@ -2720,7 +2698,7 @@ namespace OBNENOR
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.Title = "Importeren stuklijst";
-			openFileDialog.Filter = "CSV bestand|*.csv";
+			openFileDialog.Filter = CSV_FILTER;
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.ImportSketchupFile(openFileDialog.FileName, PartType.Panel);
