@@ -47,15 +47,15 @@ namespace OBNENOR
 
 		private Label lblDescription;
 
-		private TextBox textBoxJobNo;
+		private TextBox textBoxCustomerNo;
 
-		private Label lblJobNo;
+		private Label lblCustomerNo;
 
 		private TextBox textBoxNo;
 
 		private Label lblNo;
 
-		private Button btnProject;
+		private Button btnJob;
 
 		private ContextMenuStrip cmsJob;
 
@@ -120,9 +120,9 @@ namespace OBNENOR
 
 		private ColumnHeader chWastePercentage;
 
-		private TextBox txtbxHomePage;
+		private TextBox txtbxRefrance;
 
-		private Label lblHomePage;
+		private Label lblRefrance;
 
 		private TextBox txtbxEMail;
 
@@ -582,7 +582,7 @@ namespace OBNENOR
 		/// Rebinds the material lists to the MDI parent, which is only available once the form is
 		/// loaded. It then restores column visibility and width from order_column_setup.xml.
 		/// </summary>
-		private void frmProject_Load(object sender, EventArgs e)
+		private void frmOptimizeOrder_Load(object sender, EventArgs e)
 		{
 			frmMain frmMain = (frmMain)base.MdiParent;
             this.materialsBindingSource.DataSource = frmMain.m_materials;
@@ -1244,7 +1244,7 @@ namespace OBNENOR
 
 		private void btnJob_Click(object sender, EventArgs e)
 		{
-			this.cmsJob.Show(this, this.btnProject.Left, this.btnProject.Bottom);
+			this.cmsJob.Show(this, this.btnJob.Left, this.btnJob.Bottom);
 		}
 
 		private void button6_Click(object sender, EventArgs e)
@@ -1278,7 +1278,7 @@ namespace OBNENOR
 		/// Stores the window state. A minimized window is stored as Normal, so the next order does
 		/// not open minimized.
 		/// </summary>
-		private void frmProject_FormClosed(object sender, FormClosedEventArgs e)
+		private void frmOptimizeOrder_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			if (WindowState == FormWindowState.Maximized)
 			{
@@ -1355,8 +1355,8 @@ namespace OBNENOR
 			this.buttonPrint.Location = location;
 			location.X = this.buttonPrint.Left - 12 - this.buttonFunctions.Width;
 			this.buttonFunctions.Location = location;
-			location.X = this.buttonFunctions.Left - 12 - this.btnProject.Width;
-			this.btnProject.Location = location;
+			location.X = this.buttonFunctions.Left - 12 - this.btnJob.Width;
+			this.btnJob.Location = location;
 		}
 
 		private void btnPrint_Click(object sender, EventArgs e)
@@ -1723,7 +1723,7 @@ namespace OBNENOR
 			bool flag = true;
 			this.textBoxNo.Enabled = flag;
 			this.txtbxDescription.Enabled = flag;
-			this.textBoxJobNo.Enabled = flag;
+			this.textBoxCustomerNo.Enabled = flag;
 			this.txtbxName.Enabled = flag;
 			this.txtbxAddress.Enabled = flag;
 			this.txtbxPostCode.Enabled = flag;
@@ -1751,7 +1751,7 @@ namespace OBNENOR
 		/// Asks before aborting a running calculation thread. After that, it offers to save unsaved
 		/// changes. Cancel on either question keeps the form open.
 		/// </summary>
-		private void frmProject_FormClosing(object sender, FormClosingEventArgs e)
+		private void frmOptimizeOrder_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			string message = this.rm.GetString("DLG_CAPTION", this.culture);
 			if (this.trd != null)
@@ -1794,8 +1794,8 @@ namespace OBNENOR
 				}
 			}
 			// Child windows owned by this order are closed, and the layout of both grids is saved
-			// for frmProject_Load, while this window still stands: Mono disposes a closed child
-			// before its FormClosed.
+			// for frmOptimizeOrder_Load, while this window still stands: Mono disposes a closed
+			// child before its FormClosed.
 			if (!e.Cancel)
 			{
 				frmMain frmMain = (frmMain)base.MdiParent;
@@ -1911,7 +1911,7 @@ namespace OBNENOR
 		/// the length materials, and to the column when vm accepts it. The exception is then thrown
 		/// into the local catch, which keeps the grid's default error dialog from appearing.
 		/// </summary>
-		private void dataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
+		private void dgvLengthParts_DataError(object sender, DataGridViewDataErrorEventArgs e)
 		{
 			try
 			{
@@ -2484,7 +2484,7 @@ namespace OBNENOR
 			this.OptimizeCenter.LoadMultipleSetups();
 		}
 
-		private void dataGridView_DataError_1(object sender, DataGridViewDataErrorEventArgs e)
+		private void dataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
 		{
 			try
 			{
@@ -2727,9 +2727,9 @@ namespace OBNENOR
             this.partsBindingSource = new System.Windows.Forms.BindingSource(this.components);
 			this.tabControl = new System.Windows.Forms.TabControl();
 			this.tabPage1 = new System.Windows.Forms.TabPage();
-			this.txtbxHomePage = new System.Windows.Forms.TextBox();
+			this.txtbxRefrance = new System.Windows.Forms.TextBox();
 			this.optimizeJobInfoBindingSource = new System.Windows.Forms.BindingSource(this.components);
-			this.lblHomePage = new System.Windows.Forms.Label();
+			this.lblRefrance = new System.Windows.Forms.Label();
 			this.txtbxEMail = new System.Windows.Forms.TextBox();
 			this.lblEMail = new System.Windows.Forms.Label();
 			this.txtbxCity = new System.Windows.Forms.TextBox();
@@ -2741,8 +2741,8 @@ namespace OBNENOR
 			this.lblAddress = new System.Windows.Forms.Label();
 			this.txtbxDescription = new System.Windows.Forms.TextBox();
 			this.lblDescription = new System.Windows.Forms.Label();
-			this.textBoxJobNo = new System.Windows.Forms.TextBox();
-			this.lblJobNo = new System.Windows.Forms.Label();
+			this.textBoxCustomerNo = new System.Windows.Forms.TextBox();
+			this.lblCustomerNo = new System.Windows.Forms.Label();
 			this.textBoxNo = new System.Windows.Forms.TextBox();
 			this.lblNo = new System.Windows.Forms.Label();
 			this.tabPage2 = new System.Windows.Forms.TabPage();
@@ -2789,7 +2789,7 @@ namespace OBNENOR
             this.chTotalWaste = new System.Windows.Forms.ColumnHeader();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.materialsBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.btnProject = new System.Windows.Forms.Button();
+            this.btnJob = new System.Windows.Forms.Button();
             this.cmsJob = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ToolStripMenuItemCuttingPlan = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
@@ -2899,8 +2899,8 @@ namespace OBNENOR
 			// 
 			// tabPage1
 			// 
-			this.tabPage1.Controls.Add(this.txtbxHomePage);
-			this.tabPage1.Controls.Add(this.lblHomePage);
+			this.tabPage1.Controls.Add(this.txtbxRefrance);
+			this.tabPage1.Controls.Add(this.lblRefrance);
 			this.tabPage1.Controls.Add(this.txtbxEMail);
 			this.tabPage1.Controls.Add(this.lblEMail);
 			this.tabPage1.Controls.Add(this.txtbxCity);
@@ -2912,8 +2912,8 @@ namespace OBNENOR
 			this.tabPage1.Controls.Add(this.lblAddress);
 			this.tabPage1.Controls.Add(this.txtbxDescription);
 			this.tabPage1.Controls.Add(this.lblDescription);
-			this.tabPage1.Controls.Add(this.textBoxJobNo);
-			this.tabPage1.Controls.Add(this.lblJobNo);
+			this.tabPage1.Controls.Add(this.textBoxCustomerNo);
+			this.tabPage1.Controls.Add(this.lblCustomerNo);
 			this.tabPage1.Controls.Add(this.textBoxNo);
 			this.tabPage1.Controls.Add(this.lblNo);
 			this.tabPage1.Location = new System.Drawing.Point(4, 22);
@@ -2925,28 +2925,28 @@ namespace OBNENOR
 			this.tabPage1.UseVisualStyleBackColor = true;
 			this.tabPage1.Click += new System.EventHandler(this.tabPage1_Click);
 			// 
-			// txtbxHomePage
+			// txtbxRefrance
 			// 
-            this.txtbxHomePage.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.optimizeJobInfoBindingSource, "Refrance", true));
-			this.txtbxHomePage.Location = new System.Drawing.Point(108, 42);
-			this.txtbxHomePage.Name = "txtbxHomePage";
-			this.txtbxHomePage.Size = new System.Drawing.Size(143, 20);
-			this.txtbxHomePage.TabIndex = 1;
+            this.txtbxRefrance.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.optimizeJobInfoBindingSource, "Refrance", true));
+			this.txtbxRefrance.Location = new System.Drawing.Point(108, 42);
+			this.txtbxRefrance.Name = "txtbxRefrance";
+			this.txtbxRefrance.Size = new System.Drawing.Size(143, 20);
+			this.txtbxRefrance.TabIndex = 1;
 			// 
 			// optimizeJobInfoBindingSource
 			// 
             this.optimizeJobInfoBindingSource.DataSource = typeof(VelveRen.OptimizeJobInfo);
             this.optimizeJobInfoBindingSource.CurrentChanged += new System.EventHandler(this.optimizeJobInfoBindingSource_CurrentChanged);
 			// 
-			// lblHomePage
+			// lblRefrance
 			// 
-			this.lblHomePage.AutoSize = true;
-			this.lblHomePage.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-			this.lblHomePage.Location = new System.Drawing.Point(6, 49);
-			this.lblHomePage.Name = "lblHomePage";
-			this.lblHomePage.Size = new System.Drawing.Size(56, 13);
-			this.lblHomePage.TabIndex = 32;
-			this.lblHomePage.Text = "Referentie";
+			this.lblRefrance.AutoSize = true;
+			this.lblRefrance.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+			this.lblRefrance.Location = new System.Drawing.Point(6, 49);
+			this.lblRefrance.Name = "lblRefrance";
+			this.lblRefrance.Size = new System.Drawing.Size(56, 13);
+			this.lblRefrance.TabIndex = 32;
+			this.lblRefrance.Text = "Referentie";
 			// 
 			// txtbxEMail
 			// 
@@ -3042,22 +3042,22 @@ namespace OBNENOR
 			this.lblDescription.TabIndex = 4;
 			this.lblDescription.Text = "Omschrijving";
 			// 
-			// textBoxJobNo
+			// textBoxCustomerNo
 			// 
-            this.textBoxJobNo.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.optimizeJobInfoBindingSource, "CustomerNo", true));
-			this.textBoxJobNo.Location = new System.Drawing.Point(108, 99);
-			this.textBoxJobNo.Name = "textBoxJobNo";
-			this.textBoxJobNo.Size = new System.Drawing.Size(100, 20);
-			this.textBoxJobNo.TabIndex = 3;
+            this.textBoxCustomerNo.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.optimizeJobInfoBindingSource, "CustomerNo", true));
+			this.textBoxCustomerNo.Location = new System.Drawing.Point(108, 99);
+			this.textBoxCustomerNo.Name = "textBoxCustomerNo";
+			this.textBoxCustomerNo.Size = new System.Drawing.Size(100, 20);
+			this.textBoxCustomerNo.TabIndex = 3;
 			// 
-			// lblJobNo
+			// lblCustomerNo
 			// 
-			this.lblJobNo.AutoSize = true;
-			this.lblJobNo.Location = new System.Drawing.Point(6, 106);
-			this.lblJobNo.Name = "lblJobNo";
-			this.lblJobNo.Size = new System.Drawing.Size(43, 13);
-			this.lblJobNo.TabIndex = 2;
-			this.lblJobNo.Text = "Klantnr.";
+			this.lblCustomerNo.AutoSize = true;
+			this.lblCustomerNo.Location = new System.Drawing.Point(6, 106);
+			this.lblCustomerNo.Name = "lblCustomerNo";
+			this.lblCustomerNo.Size = new System.Drawing.Size(43, 13);
+			this.lblCustomerNo.TabIndex = 2;
+			this.lblCustomerNo.Text = "Klantnr.";
 			// 
 			// textBoxNo
 			// 
@@ -3553,14 +3553,14 @@ namespace OBNENOR
             this.materialsBindingSource.DataSource = new VelveRen.General.Materials();
             this.materialsBindingSource.CurrentChanged += new System.EventHandler(this.materialsBindingSource_CurrentChanged);
 			// 
-			// btnProject
+			// btnJob
 			// 
-			this.btnProject.Location = new System.Drawing.Point(487, 528);
-			this.btnProject.Name = "btnProject";
-			this.btnProject.Size = new System.Drawing.Size(75, 23);
-			this.btnProject.TabIndex = 3;
-			this.btnProject.Text = "&Order";
-			this.btnProject.Click += new System.EventHandler(this.btnJob_Click);
+			this.btnJob.Location = new System.Drawing.Point(487, 528);
+			this.btnJob.Name = "btnJob";
+			this.btnJob.Size = new System.Drawing.Size(75, 23);
+			this.btnJob.TabIndex = 3;
+			this.btnJob.Text = "&Order";
+			this.btnJob.Click += new System.EventHandler(this.btnJob_Click);
 			// 
 			// cmsJob
 			// 
@@ -3759,7 +3759,7 @@ namespace OBNENOR
 			this.dataGridView.Size = new System.Drawing.Size(371, 478);
 			this.dataGridView.TabIndex = 1;
 			this.dataGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_CellContentClick);
-			this.dataGridView.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridView_DataError_1);
+			this.dataGridView.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridView_DataError);
 			this.dataGridView.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridView_RowsAdded);
 			this.dataGridView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView_KeyDown);
 			// 
@@ -3854,7 +3854,7 @@ namespace OBNENOR
 			this.dgvLengthParts.RowHeadersDefaultCellStyle = dataGridViewCellStyle6;
 			this.dgvLengthParts.Size = new System.Drawing.Size(371, 478);
 			this.dgvLengthParts.TabIndex = 1;
-			this.dgvLengthParts.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridView_DataError);
+			this.dgvLengthParts.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvLengthParts_DataError);
 			this.dgvLengthParts.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView_KeyDown);
 			// 
 			// dataGridViewTextBoxColumn1
@@ -4006,7 +4006,7 @@ namespace OBNENOR
 			this.ClientSize = new System.Drawing.Size(737, 560);
 			this.Controls.Add(this.tbcParts);
 			this.Controls.Add(this.panelStatus);
-			this.Controls.Add(this.btnProject);
+			this.Controls.Add(this.btnJob);
 			this.Controls.Add(this.buttonPrint);
 			this.Controls.Add(this.tabControl);
 			this.Controls.Add(this.buttonFunctions);
@@ -4014,9 +4014,9 @@ namespace OBNENOR
 			this.Name = "frmOptimizeOrder";
 			this.Text = "Optimize order";
 			this.Activated += new System.EventHandler(this.frmOptimizeOrder_Activated);
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmProject_FormClosing);
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmProject_FormClosed);
-			this.Load += new System.EventHandler(this.frmProject_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmOptimizeOrder_FormClosing);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmOptimizeOrder_FormClosed);
+			this.Load += new System.EventHandler(this.frmOptimizeOrder_Load);
 			this.Resize += new System.EventHandler(this.frmOptimizeOrder_Resize);
 			((System.ComponentModel.ISupportInitialize)(this.partsBindingSource)).EndInit();
 			this.tabControl.ResumeLayout(false);
