@@ -347,7 +347,7 @@ namespace OBNENOR
 					DataGridView dataGridView = (DataGridView)ActiveControl;
 					if (dataGridView.DataSource is BindingSource)
 					{
-						bool flag = true;
+						bool removeCurrent = true;
 						BindingSource bindingSource = (BindingSource)dataGridView.DataSource;
 						// Selected rows take priority. RemoveCurrent is the fallback only when no
 						// whole row is selected, for example when just a cell is focused.
@@ -357,9 +357,9 @@ namespace OBNENOR
 							{
 								bindingSource.Remove(dataGridViewRow.DataBoundItem);
 							}
-							flag = false;
+							removeCurrent = false;
 						}
-						if (flag)
+						if (removeCurrent)
 						{
 							// RemoveCurrent throws on an empty list, and that case is ignored.
 							try
@@ -407,14 +407,14 @@ namespace OBNENOR
 		public String ReadValueFromList(List<string> data, List<string> header, string name)
 		{
 			string result = String.Empty;
-			int num = header.IndexOf(name);
-			if (num == -1)
+			int index = header.IndexOf(name);
+			if (index == -1)
 			{
 				return result;
 			}
 			try
 			{
-				result = data[num];
+				result = data[index];
 			}
 			catch
 			{
@@ -1399,8 +1399,8 @@ namespace OBNENOR
 
 		private void sortPartsToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			string text = this.rm.GetString("DLG_CAPTION", this.culture);
-			if (MessageBox.Show("Would you like to sort the parts?", text, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
+			string caption = this.rm.GetString("DLG_CAPTION", this.culture);
+			if (MessageBox.Show("Would you like to sort the parts?", caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
 			{
 				this.OptimizeCenter.PanelParts.Sort();
 			}
@@ -1557,16 +1557,16 @@ namespace OBNENOR
 				        Save();
 				        // Empty parts are only reported. The OK/Cancel answer is not checked, so
 				        // the calculation continues in both cases.
-				        bool flag = false;
+				        bool hasEmptyParts = false;
 				        foreach (Element element in OptimizeCenter.PanelParts.Items)
 				        {
-				            flag = (flag || element.Empty());
+				            hasEmptyParts = (hasEmptyParts || element.Empty());
 				        }
-				        foreach (Element element2 in OptimizeCenter.LengthParts.Items)
+				        foreach (Element part in OptimizeCenter.LengthParts.Items)
 				        {
-				            flag = (flag || element2.Empty());
+				            hasEmptyParts = (hasEmptyParts || part.Empty());
 				        }
-				        if (flag)
+				        if (hasEmptyParts)
 				        {
 				            MessageBox.Show("Let op, Een of meer onderdelen zijn leeg! Deze worden niet berekend.", "Berekenen", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
 				        }
@@ -1614,14 +1614,14 @@ namespace OBNENOR
 				var xDocument = XDocument.Parse(data);
 				OptimizeCenter.Results.Items.Clear();
 				CultureInfo ci = new CultureInfo("en-US");
-				int num = 0;
+				int planNo = 0;
 				
 				foreach (XElement current in xDocument.Element("resp").Elements("orderresult"))
 				{
-					num++;
+					planNo++;
 					var optimizeBuffer = new OptimizeBuffer();
 					OptimizeInfo optimizeInfo = default(OptimizeInfo);
-					optimizeInfo.CuttingPlanNo = num;
+					optimizeInfo.CuttingPlanNo = planNo;
 					optimizeInfo.Quantity = this.StrToInt(current.Element("quantity").Value, ci);
 					optimizeInfo.Material = current.Element("material").Value;
 					optimizeInfo.SawWidth = this.StrToInt(current.Element("sawwidth").Value, ci);
@@ -1682,18 +1682,18 @@ namespace OBNENOR
 		{
 			if (e.Error != null)
 			{
-				string text = e.Error.Message;
-				text = text.Replace("System.Web.Services.Protocols.SoapException: ", "");
-				int num = text.IndexOf('\n');
-				if (num == 0)
+				string message = e.Error.Message;
+				message = message.Replace("System.Web.Services.Protocols.SoapException: ", "");
+				int lineEnd = message.IndexOf('\n');
+				if (lineEnd == 0)
 				{
-					num = text.Length;
+					lineEnd = message.Length;
 				}
-				if (num >= 0)
+				if (lineEnd >= 0)
 				{
-					text = text.Substring(0, num);
+					message = message.Substring(0, lineEnd);
 				}
-				this.listView1.Items.Insert(0, new ListViewItem(text, 2));
+				this.listView1.Items.Insert(0, new ListViewItem(message, 2));
 				this.m_cancelCalculation = true;
 				return;
 			}
@@ -1720,31 +1720,31 @@ namespace OBNENOR
 
 		private void SetControlStatus()
 		{
-			bool flag = true;
-			this.textBoxNo.Enabled = flag;
-			this.txtbxDescription.Enabled = flag;
-			this.textBoxCustomerNo.Enabled = flag;
-			this.txtbxName.Enabled = flag;
-			this.txtbxAddress.Enabled = flag;
-			this.txtbxPostCode.Enabled = flag;
-			this.txtbxCity.Enabled = flag;
-			this.dataGridView.Enabled = flag;
-			this.dgvLengthParts.Enabled = flag;
-			this.nudSawWidthLength.Enabled = flag;
-			this.nudMariginLength.Enabled = flag;
-			this.nudWasteLengthLength.Enabled = flag;
-			this.optimizeToolStripMenuItem.Enabled = flag;
-			this.cancelToolStripMenuItem1.Enabled = !flag;
-			this.ToolStripMenuItemCuttingPlan.Enabled = flag;
-			this.toolStripMenuItem7.Enabled = flag;
-			this.sideFinishingListToolStripMenuItem.Enabled = flag;
-			this.productionListToolStripMenuItem.Enabled = flag;
-			this.ToolStripMenuItemItemProposition.Enabled = flag;
-			this.ToolStripMenuItemloadItems.Enabled = flag;
-			this.calculateRequiredSideFinishingToolStripMenuItem.Enabled = flag;
-			this.ToolStripMenuItemloadItems.Enabled = flag;
-			this.importerenToolStripMenuItem.Enabled = flag;
-			this.buttonPrint.Enabled = flag;
+			bool enabled = true;
+			this.textBoxNo.Enabled = enabled;
+			this.txtbxDescription.Enabled = enabled;
+			this.textBoxCustomerNo.Enabled = enabled;
+			this.txtbxName.Enabled = enabled;
+			this.txtbxAddress.Enabled = enabled;
+			this.txtbxPostCode.Enabled = enabled;
+			this.txtbxCity.Enabled = enabled;
+			this.dataGridView.Enabled = enabled;
+			this.dgvLengthParts.Enabled = enabled;
+			this.nudSawWidthLength.Enabled = enabled;
+			this.nudMariginLength.Enabled = enabled;
+			this.nudWasteLengthLength.Enabled = enabled;
+			this.optimizeToolStripMenuItem.Enabled = enabled;
+			this.cancelToolStripMenuItem1.Enabled = !enabled;
+			this.ToolStripMenuItemCuttingPlan.Enabled = enabled;
+			this.toolStripMenuItem7.Enabled = enabled;
+			this.sideFinishingListToolStripMenuItem.Enabled = enabled;
+			this.productionListToolStripMenuItem.Enabled = enabled;
+			this.ToolStripMenuItemItemProposition.Enabled = enabled;
+			this.ToolStripMenuItemloadItems.Enabled = enabled;
+			this.calculateRequiredSideFinishingToolStripMenuItem.Enabled = enabled;
+			this.ToolStripMenuItemloadItems.Enabled = enabled;
+			this.importerenToolStripMenuItem.Enabled = enabled;
+			this.buttonPrint.Enabled = enabled;
 		}
 
 		/// <summary>
@@ -1753,11 +1753,11 @@ namespace OBNENOR
 		/// </summary>
 		private void frmOptimizeOrder_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			string message = this.rm.GetString("DLG_CAPTION", this.culture);
+			string caption = this.rm.GetString("DLG_CAPTION", this.culture);
 			if (this.trd != null)
 			{
-				string message2 = this.rm.GetString("CONFIRM_CANCELCALCULATION", this.culture);
-				if (MessageDialog.Confirm(message2, true, new string[0]))
+				string cancelQuestion = this.rm.GetString("CONFIRM_CANCELCALCULATION", this.culture);
+				if (MessageDialog.Confirm(cancelQuestion, true, new string[0]))
 				{
 					if (this.trd != null)
 					{
@@ -1777,8 +1777,8 @@ namespace OBNENOR
 			}
 			if (!e.Cancel && this.OptimizeCenter.Changed)
 			{
-				string text = this.rm.GetString("CONFIRM_SAVE", this.culture);
-				DialogResult dialogResult = MessageBox.Show(text, message, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
+				string saveQuestion = this.rm.GetString("CONFIRM_SAVE", this.culture);
+				DialogResult dialogResult = MessageBox.Show(saveQuestion, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
 				if (dialogResult == DialogResult.Yes)
 				{
 					this.Save();
