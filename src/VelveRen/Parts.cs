@@ -103,16 +103,16 @@ namespace VelveRen
             }
             else
             {
-                Part part2 = new Part();
-                part2.GroupEntryNo = Guid.NewGuid();
-                part2.Quantity = Quantity;
-                part2.Length = Length;
-                part2.Width = Width;
-                part2.Heigth = Heigth;
-                part2.Structure = Structure;
-                part2.Type = Type;
-                part2.Material = material;
-                _Items.Add(part2);
+                Part entry = new Part();
+                entry.GroupEntryNo = Guid.NewGuid();
+                entry.Quantity = Quantity;
+                entry.Length = Length;
+                entry.Width = Width;
+                entry.Heigth = Heigth;
+                entry.Structure = Structure;
+                entry.Type = Type;
+                entry.Material = material;
+                _Items.Add(entry);
             }
         }
         /// <summary>
@@ -132,22 +132,22 @@ namespace VelveRen
             }
             else
             {
-                Part part2 = new Part();
-                part2.GroupEntryNo = Guid.NewGuid();
-                part2.Quantity = part.Quantity;
-                part2.Length = part.Length;
-                part2.Width = part.Width;
-                part2.Heigth = part.Heigth;
-                part2.Structure = part.Structure;
-                part2.Type = part.Type;
-                part2.Material = part.Material;
-                foreach (Part part3 in part.Parts.Items)
+                Part entry = new Part();
+                entry.GroupEntryNo = Guid.NewGuid();
+                entry.Quantity = part.Quantity;
+                entry.Length = part.Length;
+                entry.Width = part.Width;
+                entry.Heigth = part.Heigth;
+                entry.Structure = part.Structure;
+                entry.Type = part.Type;
+                entry.Material = part.Material;
+                foreach (Part subPart in part.Parts.Items)
                 {
                     Part newPart = new Part();
-                    newPart.Copy(part3);
-                    part2.Parts.Items.Add(newPart);
+                    newPart.Copy(subPart);
+                    entry.Parts.Items.Add(newPart);
                 }
-                _Items.Add(part2);
+                _Items.Add(entry);
             }
         }
         /// <summary>
@@ -157,14 +157,14 @@ namespace VelveRen
         /// </summary>
         public void Increment(Part part)
         {
-            int num;
+            int width;
             Part temppart = new Part();
             temppart.Copy(part);
             if (part.Turned)
             {
-                num = temppart.Width;
+                width = temppart.Width;
                 temppart.Width = temppart.Length;
-                temppart.Length = num;
+                temppart.Length = width;
             }
             Part item = _Items.Find(delegate(Part APart)
             {
@@ -176,16 +176,16 @@ namespace VelveRen
             }
             else
             {
-                Part part3 = new Part();
-                part3.GroupEntryNo = Guid.NewGuid();
-                part3.Quantity = 1;
-                part3.Length = temppart.Length;
-                part3.Width = temppart.Width;
-                part3.Heigth = temppart.Heigth;
-                part3.Structure = temppart.Structure;
-                part3.Type = temppart.Type;
-                part3.Material = temppart.Material;
-                _Items.Add(part3);
+                Part entry = new Part();
+                entry.GroupEntryNo = Guid.NewGuid();
+                entry.Quantity = 1;
+                entry.Length = temppart.Length;
+                entry.Width = temppart.Width;
+                entry.Heigth = temppart.Heigth;
+                entry.Structure = temppart.Structure;
+                entry.Type = temppart.Type;
+                entry.Material = temppart.Material;
+                _Items.Add(entry);
             }
         }
 
@@ -291,9 +291,9 @@ namespace VelveRen
                 newPart.Material = CurrPart.Material;
                 foreach (Part APart in CurrPart.Parts.Items)
                 {
-                    Part part2 = new Part();
-                    part2.Copy(APart);
-                    newPart.Parts.Items.Add(part2);
+                    Part subPart = new Part();
+                    subPart.Copy(APart);
+                    newPart.Parts.Items.Add(subPart);
                 }
                 this.AddPart(newPart, RefPart);
             }
@@ -358,10 +358,10 @@ namespace VelveRen
                 part.Material = APart.Material;
                 part.Heigth = APart.Heigth;
                 part.GroupEntryNo = APart.GroupEntryNo;
-                foreach (Part part2 in APart.Parts.Items)
+                foreach (Part subPart in APart.Parts.Items)
                 {
                     Part newPart = new Part();
-                    newPart.Copy(part2);
+                    newPart.Copy(subPart);
                     part.Parts.Items.Add(newPart);
                 }
                 // Link and Mirror join part and twin in both directions.
@@ -374,9 +374,9 @@ namespace VelveRen
             }
             if ((turnInPlace && (APart.Width <= RefPart.Length)) && (APart.Length <= RefPart.Width))
             {
-                int num = APart.Width;
+                int width = APart.Width;
                 APart.Width = APart.Length;
-                APart.Length = num;
+                APart.Length = width;
                 APart.Turned = true;
             }
             // APart itself is always added, turned or not.

@@ -492,15 +492,15 @@ namespace VelveRen.Drawing.Printing
             // for the top, so body sections stay within the printable area.
             int pYBottom = HundrethsOfInch2yPixPerMM(e.MarginBounds.Bottom) - HundrethsOfInch2yPixPerMM(PrinterSettings.DefaultPageSettings.HardMarginY);
             bool morePages = false;
-            PrintElement element2;
+            PrintElement section;
             float height;
             // _printIndex is a field, not a local, so the next OnPrintPage call resumes at the
             // first body section that did not fit. OnBeginPrint resets it to zero, so each print
             // or preview run starts from the first section.
             for (; _printIndex < _Bodys.Items.Count; _printIndex++)
             {
-                element2 = _Bodys.Items[_printIndex];
-                height = (int)(element2.Height * _yPixPerMM);
+                section = _Bodys.Items[_printIndex];
+                height = (int)(section.Height * _yPixPerMM);
                 // The sectionsOnPage check lets the first body section on a page print even when it
                 // is taller than the space left. Without it a section that can never fit would end
                 // every page without advancing _printIndex, and printing would never finish.
@@ -509,8 +509,8 @@ namespace VelveRen.Drawing.Printing
                     morePages = true;
                     break;
                 }
-                element2.Y = (int)y2;
-                element2.Draw(this, e.Graphics, elementBounds);
+                section.Y = (int)y2;
+                section.Draw(this, e.Graphics, elementBounds);
                 y2 += height;
 
                 sectionsOnPage++;
