@@ -263,8 +263,8 @@ vendoritems.Add(tmpwk);
 }
 private void loadAvailibleItemsToolStripMenuItem_Click(object sender, System.EventArgs e)
 {
-string str1 = rm.GetString("CONFIRM_RELOADITEMS", culture);
-if (MessageBox.Show(str1, "", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
+string question = rm.GetString("CONFIRM_RELOADITEMS", culture);
+if (MessageBox.Show(question, "", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
 {
 WorkSheets Items = new WorkSheets();
 // Order matters: main-list panels, stock panels, main-list beams, stock beams, each appended in
